@@ -1,0 +1,137 @@
+namespace IrisPda.Data.CodeResultSetResultSets {
+    using System;
+    using System.Data;
+    using System.Data.SqlServerCe;
+    using System.Windows.Forms;
+    
+    public class DetermType_CFResultSet : SqlCeResultSet {
+
+        private ResultSetOptions resultSetOptions;
+        private bool disposed = false;
+        private string resultSetConnectionString = null;
+        private SqlCeConnection sqlCeConnection = null;
+
+        public DetermType_CFResultSet() {
+            resultSetOptions = ResultSetOptions.Updatable |
+                               ResultSetOptions.Scrollable |
+                               ResultSetOptions.Sensitive;
+
+            if (CodeResultSetUtil.DesignerUtil.IsDesignTime()) {
+                resultSetConnectionString = @"Data Source=C:\src.NET\IrisCF3\Windows\IrisPda\Data\IrisPda.sdf";
+            } else {
+                resultSetConnectionString = @"Data Source =" + System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\IrisPda.sdf;";
+            }
+
+            Open();
+        }
+
+        public DetermType_CFResultSet(string connectionString, ResultSetOptions options) {
+            resultSetConnectionString = connectionString;
+            resultSetOptions = options;
+            Open();
+        }
+
+        public SqlCeConnection Connection {
+            get { return this.sqlCeConnection; }
+        }
+
+
+        public  string DetType {
+            get {
+                return this.GetString(this.GetOrdinal("DetType"));
+            }
+            set {
+                this.SetString(this.GetOrdinal("DetType"), value);
+            }
+        }
+        
+        public  string DetTypeName {
+            get {
+                try {
+                    return this.GetString(this.GetOrdinal("DetTypeName"));
+                }
+                catch (InvalidCastException e) {
+                    throw new StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                }
+            }
+            set {
+                this.SetString(this.GetOrdinal("DetTypeName"), value);
+            }
+        }
+        
+        public  DateTime ModDate {
+            get {
+                return this.GetDateTime(this.GetOrdinal("ModDate"));
+            }
+            set {
+                this.SetDateTime(this.GetOrdinal("ModDate"), value);
+            }
+        }
+        
+        
+        public void Open() {
+            SqlCeCommand selectCommand = null;
+            try {
+                this.sqlCeConnection = new SqlCeConnection(this.resultSetConnectionString);
+                this.sqlCeConnection.Open();
+                selectCommand = this.sqlCeConnection.CreateCommand();
+                selectCommand.CommandText = "DetermType_CF";
+                selectCommand.CommandType = System.Data.CommandType.TableDirect;
+                selectCommand.ExecuteResultSet(this.resultSetOptions, this);
+            }
+            finally {
+                if (selectCommand != null) {
+                    selectCommand.Dispose();
+                }
+            }
+        }
+
+
+        public void MoveToRow(int Row) {
+            this.ReadAbsolute(Row);
+        }
+        
+        public void DeleteRecord() {
+            this.Delete();
+        }
+        
+        public  bool IsDetTypeNameNull() {
+            return this.IsDBNull(this.GetOrdinal("DetTypeName"));
+        }
+
+        public  void SetDetTypeNameNull() {
+            this.SetValue(this.GetOrdinal("DetTypeName"), DBNull.Value);
+        }
+
+        public void AddDetermType_CFRecord(string DetType, string DetTypeName, DateTime ModDate) {
+            SqlCeUpdatableRecord rec = this.CreateRecord();
+            rec["DetType"] = DetType;
+            rec["DetTypeName"] = DetTypeName;
+            rec["ModDate"] = ModDate;
+            this.Insert(rec);
+        }
+
+        /// <summary>
+        /// <para>Binds this object's resultset to the given binding source.</para>
+        /// </summary>
+        public void Bind(BindingSource bindingSource) {
+            bindingSource.DataSource = this.ResultSetView;
+        }
+
+        protected override void Dispose(bool disposing) {
+            if (disposed) {
+                return;
+            }
+
+            try {
+                if (disposing) {
+                    if (this.sqlCeConnection != null) this.sqlCeConnection.Dispose();
+                }
+                disposed = true;
+            }
+            finally {
+                base.Dispose(disposing);
+            }
+        }
+    }
+}

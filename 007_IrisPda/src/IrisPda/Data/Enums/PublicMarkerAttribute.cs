@@ -1,0 +1,9 @@
+using System;
+
+namespace IrisPda.Data.Enums
+{
+    [AttributeUsage(AttributeTargets.Field)]
+    public class PublicMarkerAttribute : System.Attribute
+    {
+    }
+}
