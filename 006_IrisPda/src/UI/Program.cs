@@ -29,7 +29,7 @@ namespace IrisPda.UI
         /// <summary>
         /// The main entry point for the application.
         /// </summary>
-        [MTAThread]
+        [STAThread]
         static void Main()
         {
             // Subscribed before Application.Run so errors thrown while the form is built or

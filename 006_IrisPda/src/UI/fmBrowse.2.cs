@@ -473,7 +473,7 @@ namespace IrisPda.UI
         private void DoOpenCultivation(int Accid, int AccessionItemId, AccessionLookupMode lookupMode)
         {
             //should I be here
-            if ((m_UserMode == SearchBehaviour.Default) || (m_UserMode == SearchBehaviour.ListByValue))
+            if ((m_UserMode == SearchBehaviour.Search) || (m_UserMode == SearchBehaviour.ListByValue))
             {
                 // The dialog is shown only if OpenAccession reports that the record loaded. The
                 // scanner stays off while the modal dialog is up so scans do not reach this form.
@@ -492,16 +492,6 @@ namespace IrisPda.UI
             }
         }
 
-        /// <summary>
-        /// Says how much of a record was resolved: nothing, the accession alone, or the accession
-        /// together with one of its items.
-        /// </summary>
-        enum AccessionSearchResult
-        {
-            None,
-            Accession,
-            AccessionItem
-        }
 
         /// <summary>
         /// Classifies what was found into result and returns whether it meets the current mode.
@@ -794,10 +784,6 @@ namespace IrisPda.UI
             return fname;
         }
 
-        /// <summary>
-        /// Scan mode used when NavigateByQRCode restarts a camera scan after a failed QR parse.
-        /// </summary>
-        static bool m_BarcodeScanAsync = false;
 
         /// <summary>
         /// Completion callback for the async decoder. It drops the reference so a new decode can be

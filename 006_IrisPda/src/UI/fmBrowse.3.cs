@@ -308,15 +308,15 @@ namespace IrisPda.UI
         {
             // The full height is captured the first time the splitter is used, before any
             // collapse.
-            if (this.m_SearchPanelHeight == 0)
+            if (m_SearchPanelHeight == 0)
                 // search result panel height not yet stored from original layout (is 0)
-                this.m_SearchPanelHeight = this.dvSearch.Size.Height;
+                m_SearchPanelHeight = this.dvSearch.Size.Height;
             // A height of exactly 1 marks the collapsed state, and any other height is treated as
             // expanded.
             int n = this.dvSearch.Size.Height;
             if (n == 1)
                 // restore search result panel height from stored value
-                this.dvSearch.Size = new Size(this.dvSearch.Size.Width, this.m_SearchPanelHeight);
+                this.dvSearch.Size = new Size(this.dvSearch.Size.Width, m_SearchPanelHeight);
             else
                 // set search result panel height to minimal
                 this.dvSearch.Size = new Size(this.dvSearch.Size.Width, 1);

@@ -34,5 +34,31 @@ namespace IrisPda.UI
         }
 
         private delegate void MethodInvoker();
+
+        /// <summary>
+        /// Image indices of the explorer tree's nodes.
+        /// </summary>
+        public enum ImageList
+        {
+            Atom = 0,
+            GenusIcon = 1,
+            Cultivation = 2
+        }
+
+        private void fmBrowse_Activated(object sender, System.EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Disposing components also disposes the Disposer added in the constructor.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 }

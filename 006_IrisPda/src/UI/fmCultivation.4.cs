@@ -17,10 +17,6 @@ namespace IrisPda.UI
         private static Int16 m_CameraExceptionCount = 0;
         private static Int16 m_GpsExceptionCount = 0;
         private static Int16 m_ImageSaveExceptionCount = 0;
-        private static int PreviewImageWidth = 0;
-        private static int PreviewImageHeight = 0;
-        private static int PreviewImageWidthMargin = 0;
-        private static int PreviewImagePadding = 0;
         #endregion
 
         #region"パブリック変数"

@@ -826,7 +826,7 @@ namespace IrisPda.UI
         /// shown; CancelEditMapLocation must follow the same branch to undo it.
         /// </summary>
         private void BeginEditMapLocation() {
-            if (this.EditMapByPanning) {
+            if (EditMapByPanning) {
                 tpStatus.ShowMessage(this, Resources.EditMapNotification, StatusType.Info);
                 gMap.BeginEditByPanning();
             }
@@ -838,7 +838,7 @@ namespace IrisPda.UI
         }
 
         private void CancelEditMapLocation() {
-            if (this.EditMapByPanning)
+            if (EditMapByPanning)
                 gMap.CancelEditByPanning();
             else {
                 gMap.CancelEditMapLocation();

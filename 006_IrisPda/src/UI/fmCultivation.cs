@@ -24,12 +24,6 @@ using GMap.NET;
 namespace IrisPda.UI
 {
     /// <summary>
-    /// Passed to OpenAccession and stored in m_LookupMode only after the accession has loaded, so a
-    /// failed open leaves the previous value.
-    /// </summary>
-    public enum AccessionLookupMode { Context, Default }
-
-    /// <summary>
     /// DetailView page numbers for dvCultivation; EnablePropagation compares CurrentPageIndex
     /// against these.
     /// </summary>
@@ -121,7 +115,6 @@ namespace IrisPda.UI
         IrisPlantMapControl gMap;
         IrisSearchMapControl m_SearchMap;
         bool m_GpsActive;
-        int m_UpdatingDb;
 
         System.ComponentModel.IContainer components;
         System.Windows.Forms.Panel pnlAccessionHeading;
