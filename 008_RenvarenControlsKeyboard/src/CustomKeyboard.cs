@@ -51,6 +51,23 @@ namespace Renvaren.Controls.Keyboard
 		[DllImport("user32.dll", EntryPoint = "GetFocus")]
 		private static extern IntPtr GetFocusWin();
 
+		// Mono's Windows Forms on Linux has no user32: its own XplatUI layer keeps the focus and
+		// hands window messages to the controls.
+		private static readonly Type _xplatUI = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+		private static readonly Type _xplatMsg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+
+		private static IntPtr GetFocusMono()
+		{
+			return (IntPtr)_xplatUI.GetMethod("GetFocus", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static).Invoke(null, null);
+		}
+
+		private static int SendMessageMono(IntPtr hWnd, UInt32 Msg, UInt32 wParam, UInt32 lParam)
+		{
+			MethodInfo m = _xplatUI.GetMethod("SendMessage", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static, null,
+				new Type[] { typeof(IntPtr), _xplatMsg, typeof(IntPtr), typeof(IntPtr) }, null);
+			return ((IntPtr)m.Invoke(null, new object[] { hWnd, Enum.ToObject(_xplatMsg, Msg), (IntPtr)wParam, (IntPtr)lParam })).ToInt32();
+		}
+
 		#endregion External Routines
 
 		#region Non-Public Fields
@@ -187,12 +204,12 @@ namespace Renvaren.Controls.Keyboard
 
 		public bool StretchImage
 		{
-			get { return Layout.m_StretchImage; }
+			get { return Renvaren.Controls.Keyboard.Layout.m_StretchImage; }
 			set
 			{
-				if (Layout.m_StretchImage != value)
+				if (Renvaren.Controls.Keyboard.Layout.m_StretchImage != value)
 				{
-					Layout.m_StretchImage = value;
+					Renvaren.Controls.Keyboard.Layout.m_StretchImage = value;
 					Invalidate();
 				}
 			}
@@ -200,7 +217,7 @@ namespace Renvaren.Controls.Keyboard
 
 		protected virtual bool ShouldSerializeStretchImage()
 		{
-			return Layout.m_StretchImage;
+			return Renvaren.Controls.Keyboard.Layout.m_StretchImage;
 		}
 
 		public bool IsVgaDevice
@@ -264,10 +281,10 @@ namespace Renvaren.Controls.Keyboard
 
 		public bool DebugMode
 		{
-			get { return Layout.DebugMode; }
+			get { return Renvaren.Controls.Keyboard.Layout.DebugMode; }
 			set
 			{
-				Layout.DebugMode = value;
+				Renvaren.Controls.Keyboard.Layout.DebugMode = value;
 				Invalidate();
 			}
 		}
@@ -333,6 +350,8 @@ namespace Renvaren.Controls.Keyboard
 				KeyDescriptor.m_VgaOffset = gr.DpiX == 192 ? 2 : 1;
 			}
 			TabStop = false;
+			// a tap must leave the focus on the control the keys are typed into
+			SetStyle(ControlStyles.Selectable, false);
 			ResizeRequired();
 			EnableKeyboardEventHandlers();
 		}
@@ -689,6 +708,11 @@ namespace Renvaren.Controls.Keyboard
 			}
 			else
 			#endif
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+			{
+				return SendMessageMono(hwnd, msg, wParam, lParam);
+			}
+			else
 			{
 				return SendMessageWin(hwnd, msg, wParam, lParam);
 			}
@@ -703,6 +727,11 @@ namespace Renvaren.Controls.Keyboard
 			}
 			else
 			#endif
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+			{
+				return GetFocusMono();
+			}
+			else
 			{
 				return GetFocusWin();
 			}

@@ -30,7 +30,11 @@ namespace Renvaren.Controls.Keyboard
             /// <summary>
             /// Returns a value based on Keys.
             /// </summary>
-            Keys
+            Keys,
+            /// <summary>
+            /// The name CustomKeyboard uses for KeyText: the characters of KeyText are typed.
+            /// </summary>
+            UnicodeChars = KeyText
         };
 
         #region Key refreshing
