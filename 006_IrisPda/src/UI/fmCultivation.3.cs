@@ -20,16 +20,12 @@ using IrisPda.Data;
 using IrisPda.DallBusiness;
 using IrisPda.Gps;
 using Renvaren.Controls.ScrollBar;
-using CslaEx;
 using Renvaren.Controls.MessageBox;
 using OpenNETCF.Net;
 using IrisPda.Resources;
-using Csla.Core;
 using IrisPda.UI.Resources;
 
-using Csla.Windows;
 
-using Csla.Properties;
 
 namespace IrisPda.UI
 {
