@@ -36,7 +36,7 @@ namespace IrisMobileSync
       Logger.CreateLogDirectory();
       try
       {
-        if (Environment.OSVersion.Version.Major >= 6) // Vista eller senare
+        if (Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.OSVersion.Version.Major >= 6) // Vista eller senare
           SetProcessDPIAware();
         Application.EnableVisualStyles();
         Application.SetCompatibleTextRenderingDefault(false);

@@ -65,6 +65,11 @@ namespace OpenNETCF.Desktop.Communication
             File.Copy(localFileName, target, overwrite);
         }
 
+        public void CopyFileFromDevice(string localFileName, string remoteFileName, bool overwrite)
+        {
+            File.Copy(LocalPath(remoteFileName), localFileName, overwrite);
+        }
+
         public bool DeviceFileExists(string remoteFileName)
         {
             return File.Exists(LocalPath(remoteFileName));

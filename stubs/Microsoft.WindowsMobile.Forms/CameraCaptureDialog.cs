@@ -1,0 +1,75 @@
+/*
+ * Stand-in for Microsoft.WindowsMobile.Forms.CameraCaptureDialog (Windows Mobile camera). There is
+ * no camera here: ShowDialog lets the user pick an existing picture in a file dialog, and that
+ * picture is the one "taken". As the camera does, it is stored as DefaultFileName in
+ * InitialDirectory when both are set, and FileName names the stored picture.
+ */
+using System;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+
+namespace Microsoft.WindowsMobile.Forms
+{
+    public enum CameraCaptureMode
+    {
+        Still = 0
+    }
+
+    public enum CameraCaptureStillQuality
+    {
+        Default = 0,
+        Low = 1,
+        Normal = 2,
+        High = 3
+    }
+
+    public class CameraCaptureDialog : IDisposable
+    {
+        private string m_FileName = String.Empty;
+
+        public Form Owner { get; set; }
+        public CameraCaptureMode Mode { get; set; }
+        public CameraCaptureStillQuality StillQuality { get; set; }
+        public string DefaultFileName { get; set; }
+        public string InitialDirectory { get; set; }
+        public string Title { get; set; }
+
+        /// <summary>
+        /// Kept as set; the picked picture keeps its own size. An empty size means the camera's
+        /// default resolution.
+        /// </summary>
+        public Size Resolution { get; set; }
+
+        public string FileName
+        {
+            get { return m_FileName; }
+        }
+
+        public DialogResult ShowDialog()
+        {
+            using (OpenFileDialog dlg = new OpenFileDialog())
+            {
+                dlg.Title = Title;
+                dlg.Filter = "Pictures (*.jpg;*.jpeg;*.png;*.bmp;*.gif)|*.jpg;*.jpeg;*.png;*.bmp;*.gif|All files (*.*)|*.*";
+                dlg.CheckFileExists = true;
+                DialogResult result = dlg.ShowDialog(Owner);
+                if (result != DialogResult.OK)
+                    return result;
+
+                m_FileName = dlg.FileName;
+                if (!String.IsNullOrEmpty(DefaultFileName) && !String.IsNullOrEmpty(InitialDirectory))
+                {
+                    string captured = Path.Combine(InitialDirectory, DefaultFileName);
+                    File.Copy(dlg.FileName, captured, true);
+                    m_FileName = captured;
+                }
+                return DialogResult.OK;
+            }
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+}
