@@ -26,13 +26,8 @@ namespace System.Data.SqlServerCe
     [Flags]
     public enum DbRangeOptions
     {
-        Default = 0,
         InclusiveStart = 0,
-        InclusiveEnd = 0,
-        ExclusiveStart = 1,
-        ExclusiveEnd = 2,
         ExcludeNulls = 4,
-        Prefix = 8,
         Match = 16
     }
 
@@ -136,11 +131,6 @@ namespace System.Data.SqlServerCe
             return new SqlCeParameter();
         }
 
-        public new SqlCeParameter CreateParameter()
-        {
-            return new SqlCeParameter();
-        }
-
         public override int ExecuteNonQuery()
         {
             using (SQLiteCommand command = CreateInnerCommand())
@@ -183,7 +173,6 @@ namespace System.Data.SqlServerCe
         /// </summary>
         public SqlCeResultSet ExecuteResultSet(ResultSetOptions options, SqlCeResultSet resultSet)
         {
-            resultSet.Options = options;
             Fill(resultSet);
             return resultSet;
         }
@@ -202,8 +191,7 @@ namespace System.Data.SqlServerCe
         /// <summary>
         /// SELECT rowid, * FROM table, ordered by the index's columns, where the range applies to those
         /// columns: Match = equal to the given leading keys; otherwise start and end bound the leading
-        /// keys (inclusive unless ExclusiveStart/ExclusiveEnd); ExcludeNulls drops rows whose leading
-        /// index column is NULL.
+        /// keys (inclusive); ExcludeNulls drops rows whose leading index column is NULL.
         /// </summary>
         private void FillTable(SqlCeDataReader reader)
         {
@@ -223,8 +211,8 @@ namespace System.Data.SqlServerCe
                 }
                 else
                 {
-                    AddRange(command, where, indexColumns, rangeStart, (rangeOptions & DbRangeOptions.ExclusiveStart) != 0 ? ">" : ">=", "s");
-                    AddRange(command, where, indexColumns, rangeEnd, (rangeOptions & DbRangeOptions.ExclusiveEnd) != 0 ? "<" : "<=", "e");
+                    AddRange(command, where, indexColumns, rangeStart, ">=", "s");
+                    AddRange(command, where, indexColumns, rangeEnd, "<=", "e");
                 }
                 if (where.Count > 0)
                     sql.Append(" WHERE ").Append(string.Join(" AND ", where.ToArray()));

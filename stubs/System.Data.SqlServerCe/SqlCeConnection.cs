@@ -89,14 +89,9 @@ namespace System.Data.SqlServerCe
             return CreateCommand();
         }
 
-        public new SqlCeTransaction BeginTransaction()
-        {
-            return new SqlCeTransaction(this, Inner.BeginTransaction());
-        }
-
         protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel)
         {
-            return BeginTransaction();
+            return new SqlCeTransaction(this, Inner.BeginTransaction());
         }
 
         public override void ChangeDatabase(string databaseName)

@@ -11,41 +11,13 @@ namespace System.Data.SqlServerCe
 {
     public sealed class SqlCeDataAdapter : DbDataAdapter
     {
-        public SqlCeDataAdapter()
-        {
-        }
-
         public SqlCeDataAdapter(string selectCommandText, SqlCeConnection selectConnection)
         {
             SelectCommand = new SqlCeCommand(selectCommandText, selectConnection);
         }
-
-        public new SqlCeCommand SelectCommand
-        {
-            get { return (SqlCeCommand)base.SelectCommand; }
-            set { base.SelectCommand = value; }
-        }
-
-        public new SqlCeCommand InsertCommand
-        {
-            get { return (SqlCeCommand)base.InsertCommand; }
-            set { base.InsertCommand = value; }
-        }
-
-        public new SqlCeCommand UpdateCommand
-        {
-            get { return (SqlCeCommand)base.UpdateCommand; }
-            set { base.UpdateCommand = value; }
-        }
-
-        public new SqlCeCommand DeleteCommand
-        {
-            get { return (SqlCeCommand)base.DeleteCommand; }
-            set { base.DeleteCommand = value; }
-        }
     }
 
-    public sealed class SqlCeCommandBuilder : IDisposable
+    public sealed class SqlCeCommandBuilder
     {
         private readonly SqlCeDataAdapter adapter;
         private SQLiteCommandBuilder inner;
@@ -61,7 +33,7 @@ namespace System.Data.SqlServerCe
             {
                 if (inner == null)
                 {
-                    SqlCeCommand select = adapter.SelectCommand;
+                    SqlCeCommand select = (SqlCeCommand)adapter.SelectCommand;
                     inner = new SQLiteCommandBuilder(new SQLiteDataAdapter(SqlCeCommand.Translate(select.CommandText), select.Connection.Inner));
                 }
                 return inner;
@@ -85,7 +57,7 @@ namespace System.Data.SqlServerCe
 
         private SqlCeCommand Convert(SQLiteCommand source)
         {
-            SqlCeCommand command = new SqlCeCommand(source.CommandText, adapter.SelectCommand.Connection);
+            SqlCeCommand command = new SqlCeCommand(source.CommandText, ((SqlCeCommand)adapter.SelectCommand).Connection);
             foreach (SQLiteParameter p in source.Parameters)
             {
                 SqlCeParameter parameter = new SqlCeParameter(p.ParameterName, p.Value);
@@ -96,12 +68,6 @@ namespace System.Data.SqlServerCe
                 command.Parameters.Add(parameter);
             }
             return command;
-        }
-
-        public void Dispose()
-        {
-            if (inner != null)
-                inner.Dispose();
         }
     }
 }

@@ -11,7 +11,6 @@ namespace System.Data.SqlServerCe
     public sealed class SqlCeParameter : DbParameter
     {
         private object value;
-        private SqlDbType sqlDbType = SqlDbType.NVarChar;
         private DbType dbType = DbType.String;
 
         public SqlCeParameter()
@@ -31,19 +30,12 @@ namespace System.Data.SqlServerCe
             : this()
         {
             ParameterName = parameterName;
-            SqlDbType = dbType;
         }
 
         public override DbType DbType
         {
             get { return dbType; }
             set { dbType = value; }
-        }
-
-        public SqlDbType SqlDbType
-        {
-            get { return sqlDbType; }
-            set { sqlDbType = value; }
         }
 
         public override ParameterDirection Direction { get; set; }

@@ -23,40 +23,10 @@ namespace System.Data.SqlServerCe
         {
         }
 
-        internal ResultSetOptions Options { get; set; }
-
-        public bool Scrollable
-        {
-            get { return (Options & ResultSetOptions.Scrollable) != 0; }
-        }
-
-        public bool Updatable
-        {
-            get { return (Options & ResultSetOptions.Updatable) != 0; }
-        }
-
-        public bool Sensitivity
-        {
-            get { return (Options & ResultSetOptions.Sensitive) != 0; }
-        }
-
         public bool ReadFirst()
         {
             position = 0;
             return rows.Count > 0;
-        }
-
-        public bool ReadLast()
-        {
-            position = rows.Count - 1;
-            return rows.Count > 0;
-        }
-
-        public bool ReadPrevious()
-        {
-            if (position >= 0)
-                position--;
-            return position >= 0;
         }
 
         /// <summary>
@@ -64,22 +34,13 @@ namespace System.Data.SqlServerCe
         /// </summary>
         public bool ReadAbsolute(int position)
         {
-            return MoveTo(position >= 0 ? position : rows.Count + position);
-        }
-
-        public bool ReadRelative(int position)
-        {
-            return MoveTo(this.position + position);
-        }
-
-        private bool MoveTo(int index)
-        {
+            int index = position >= 0 ? position : rows.Count + position;
             if (index < 0 || index >= rows.Count)
             {
-                position = index < 0 ? -1 : rows.Count;
+                this.position = index < 0 ? -1 : rows.Count;
                 return false;
             }
-            position = index;
+            this.position = index;
             return true;
         }
 
@@ -241,7 +202,7 @@ namespace System.Data.SqlServerCe
 
         public SqlCeUpdatableRecord CreateRecord()
         {
-            return new SqlCeUpdatableRecord(names, types);
+            return new SqlCeUpdatableRecord(names);
         }
 
         /// <summary>
@@ -254,7 +215,7 @@ namespace System.Data.SqlServerCe
             {
                 StringBuilder columns = new StringBuilder();
                 StringBuilder values = new StringBuilder();
-                for (int i = 0; i < record.FieldCount; i++)
+                for (int i = 0; i < names.Length; i++)
                 {
                     if (!record.assigned[i])
                         continue;
@@ -289,18 +250,13 @@ namespace System.Data.SqlServerCe
         internal readonly object[] values;
         internal readonly bool[] assigned;
 
-        internal SqlCeUpdatableRecord(string[] names, Type[] types)
+        internal SqlCeUpdatableRecord(string[] names)
         {
             this.names = names;
             values = new object[names.Length];
             assigned = new bool[names.Length];
             for (int i = 0; i < values.Length; i++)
                 values[i] = DBNull.Value;
-        }
-
-        public int FieldCount
-        {
-            get { return names.Length; }
         }
 
         public int GetOrdinal(string name)
@@ -313,19 +269,13 @@ namespace System.Data.SqlServerCe
             return i;
         }
 
-        public object this[int ordinal]
-        {
-            get { return values[ordinal]; }
-            set { SetValue(ordinal, value); }
-        }
-
         public object this[string name]
         {
             get { return values[GetOrdinal(name)]; }
             set { SetValue(GetOrdinal(name), value); }
         }
 
-        public void SetValue(int ordinal, object value)
+        private void SetValue(int ordinal, object value)
         {
             values[ordinal] = value ?? DBNull.Value;
             assigned[ordinal] = true;
@@ -342,11 +292,12 @@ namespace System.Data.SqlServerCe
         }
 
         /// <summary>
-        /// current with length bytes of buffer written at dataIndex, grown as needed.
+        /// current with length bytes of buffer written at dataIndex, grown as needed; a write at 0 starts
+        /// a new value, so a chunked write replaces the old one.
         /// </summary>
         internal static byte[] WriteBytes(byte[] current, long dataIndex, byte[] buffer, int bufferIndex, int length)
         {
-            byte[] data = current ?? new byte[0];
+            byte[] data = dataIndex == 0 || current == null ? new byte[0] : current;
             if (dataIndex + length > data.Length)
                 Array.Resize(ref data, (int)(dataIndex + length));
             Array.Copy(buffer, bufferIndex, data, dataIndex, length);
