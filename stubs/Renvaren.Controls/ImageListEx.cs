@@ -1,0 +1,63 @@
+// Stand-in for the Renvaren mobile control toolkit's ImageListEx (namespace Renvaren.Controls): an image
+// list component whose Images are looked up by index (by AdvancedList image cells).
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+
+namespace Renvaren.Controls
+{
+	public class ImageListEx : Component, ISupportInitialize
+	{
+		private readonly ImageCollectionEx images = new ImageCollectionEx();
+
+		public ImageListEx()
+		{
+		}
+
+		public ImageCollectionEx Images
+		{
+			get { return images; }
+		}
+
+		public SizeF AutoScaleDimensions { get; set; }
+
+		public Size ImageSize { get; set; }
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
+	}
+
+	public class ImageCollectionEx
+	{
+		private readonly List<Image> images = new List<Image>();
+
+		public void Add(Image image)
+		{
+			images.Add(image);
+		}
+
+		public int Count
+		{
+			get { return images.Count; }
+		}
+
+		public Image this[int index]
+		{
+			get { return images[index]; }
+		}
+	}
+
+	public enum RenvarenBorderStyle
+	{
+		None,
+		Flat,
+		FlatSplit,
+		ReadOnly,
+		RoundRect
+	}
+}
