@@ -2,7 +2,7 @@ using System.Xml;
 using System.Reflection;
 using System.IO;
 
-namespace IrisPda
+namespace IrisPda.Data
 {
     public class XmlLicence
     {
@@ -51,8 +51,7 @@ namespace IrisPda
 
         public bool VerifyLicense()
         {
-            string LicenseFile = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
-            LicenseFile += "\\License.xml";
+            string LicenseFile = ProgramFolder.PathOf("License.xml");
             return VerifyLicense(LicenseFile);
         }
 

@@ -1,12 +1,13 @@
 using System;
 using CslaCE;
-using CslaCE.Security;
 using CslaCE.Validation;
 
 using IrisPda.Data;
-using IrisPda.Data.CodeResultSets;
+using static IrisPda.Data.CodeResultSets;
 
 using IrisPda.Data.AccessionRSResultSets;
+namespace IrisPda.Data
+{
 
 
 [Serializable()]
@@ -38,7 +39,7 @@ public partial class Accession : BusinessBase<Accession>
     private int? _SexTypeID = null;
     private string _Comment = string.Empty;
 
-    private short _updateKind = (short)IrisPda.Data.UpdateKind.NoUpdate;
+    private short _updateKind = (short)IrisPda.Data.UpdateKind.None;
     private SmartDate _regDate = new SmartDate(DateTime.Today);
     private string _regInit = string.Empty;
     private SmartDate _modDate = new SmartDate(DateTime.Today);
@@ -642,7 +643,7 @@ public partial class Accession : BusinessBase<Accession>
                 _detPerson = UserDetails.Instance.UserName;
                 _regDate = DateTime.Now;
                 _regInit = UserDetails.Instance.UserInit;
-                _updateKind = (short)IrisPda.Data.UpdateKind.PendingInsert;
+                _updateKind = (short)IrisPda.Data.UpdateKind.Insert;
                 break;
             case IrisPda.Data.UpdateKind.Update:
                 break;
@@ -652,8 +653,8 @@ public partial class Accession : BusinessBase<Accession>
 
         _modDate = DateTime.Now;
         _modInit = UserDetails.Instance.UserInit;
-        if (_updateKind != (short)IrisPda.Data.UpdateKind.PendingInsert)
-            _updateKind = (short)IrisPda.Data.UpdateKind.PendingUpdate;
+        if (_updateKind != (short)IrisPda.Data.UpdateKind.Insert)
+            _updateKind = (short)IrisPda.Data.UpdateKind.Update;
     }
 
     public string BuildItemAccNoFull(int _itemNo, object _ItemTypeCode)
@@ -712,7 +713,7 @@ public partial class Accession : BusinessBase<Accession>
 
     public static bool CanEditTaxonImages()
     {
-        return UserDetails.Instance.HasAccessionPermission(RoleAccess.Write);
+        return UserDetails.Instance.HasTaxonImagesPermission(RoleAccess.Write);
     }
 
     public static bool CanEditPartOfObject()
@@ -770,7 +771,7 @@ public partial class Accession : BusinessBase<Accession>
             throw new System.Security.SecurityException(Resources.CannotInsert);
         if (!CanEditPartOfObject())
             throw new System.Security.SecurityException(Resources.CannotEdit);
-        if (_updateKind == (short)IrisPda.Data.UpdateKind.NoUpdate && _accId < (int)0)
+        if (_updateKind == (short)IrisPda.Data.UpdateKind.None && _accId < (int)0)
             throw new System.Security.SecurityException(Resources.CannotEditInInbox);
 
         Accession _acc = base.Save();
@@ -790,7 +791,7 @@ public partial class Accession : BusinessBase<Accession>
     {
         if (!CanEditObject()) return false;
 
-        if (_updateKind == (short)IrisPda.Data.UpdateKind.NoUpdate && _accId < (int)0)
+        if (_updateKind == (short)IrisPda.Data.UpdateKind.None && _accId < (int)0)
             return false;
 
         return true;
@@ -963,4 +964,5 @@ public partial class Accession : BusinessBase<Accession>
     }
 
     #endregion
+}
 }

@@ -11,6 +11,8 @@ using System.Data.SqlServerCe;
 using CslaCE;
 using CslaCE.Core;
 using IrisPda.Data.CollEventRSResultSets;
+namespace IrisPda.Data
+{
 
 /// <summary>
 /// Retrieve all the CollEvent entries
@@ -203,4 +205,5 @@ public class CollEventEntries : BusinessListBase<CollEventEntries,CollEventEntry
             return String.Join(",", itemList);
         }
 
+}
 }

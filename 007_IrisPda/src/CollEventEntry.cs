@@ -10,6 +10,8 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlServerCe;
 using IrisPda.Data;
+namespace IrisPda.Data
+{
 
 [Serializable()]
 public partial class CollEventEntry : CslaCE.BusinessBase<Cultivation>
@@ -178,8 +180,8 @@ public partial class CollEventEntry : CslaCE.BusinessBase<Cultivation>
         // assignments go through the EntryStatus property, so both the status and the status text
         // are announced.
         if (_entryStatus.HasValue == false || EntryStatus.Value == (int)Pellavo.Data.Rules.EventEntryStatus.Completed)
-            EntryStatus = (int)Pellavo.Data.Rules.EventEntryStatus.Planned;
-        else if (EntryStatus.Value == (int)Pellavo.Data.Rules.EventEntryStatus.Planned)
+            EntryStatus = (int)Pellavo.Data.Rules.EventEntryStatus.Open;
+        else if (EntryStatus.Value == (int)Pellavo.Data.Rules.EventEntryStatus.Open)
             EntryStatus = (int)Pellavo.Data.Rules.EventEntryStatus.Registered;
         else
             EntryStatus = (int)Pellavo.Data.Rules.EventEntryStatus.Completed;
@@ -393,43 +395,43 @@ public partial class CollEventEntry : CslaCE.BusinessBase<Cultivation>
     {
         // Kind and object ID are written to fields without notification. The property sets below
         // raise change notifications, and the status starts at Planned.
-        _entryKind = (int)EventEntryKind.Accession;
+        _entryKind = (int)Pellavo.Data.Rules.EventEntryKind.Accession;
         _objectID = _source.AccId;
         EntryName = _source.AccNoFull;
         EntryInfo1 = _source.TaxonName;
-        EntryStatus = (int)Pellavo.Data.Rules.EventEntryStatus.Planned;
+        EntryStatus = (int)Pellavo.Data.Rules.EventEntryStatus.Open;
     }
 
     public void AssignAccessionItemDetails(Accession _parent, Cultivation _source)
     {
         // Same as for an accession, plus the item ID and the item's place code in EntryInfo2.
-        _entryKind = (int)EventEntryKind.AccessionItem;
+        _entryKind = (int)Pellavo.Data.Rules.EventEntryKind.Item;
         _objectID = _source.AccId;
         _itemID=_source.CultId;
         EntryName = _source.ItemAccNoFull;
         EntryInfo1 = _source.TaxonName;
         EntryInfo2=_source.PlaceCode;
-        EntryStatus = (int)Pellavo.Data.Rules.EventEntryStatus.Planned;
+        EntryStatus = (int)Pellavo.Data.Rules.EventEntryStatus.Open;
     }
 
     public void AssignLocationDetails(int placeId, string placeCodeTree, string placeName)
     {
         // Location entries use PlaceID, with the code tree as the name and the place name as the
         // first info line.
-        _entryKind = (int)EventEntryKind.Location;
+        _entryKind = (int)Pellavo.Data.Rules.EventEntryKind.Location;
         _placeID = placeId;
         EntryName = placeCodeTree;
         EntryInfo1 = placeName;
-        EntryStatus = (int)Pellavo.Data.Rules.EventEntryStatus.Planned;
+        EntryStatus = (int)Pellavo.Data.Rules.EventEntryStatus.Open;
     }
 
     public void AssignTaxonDetails(int taxonId, string taxonName)
     {
         // Taxon entries fill only TaxonID and the name; EntryInfo1 is left as it was.
-        _entryKind = (int)EventEntryKind.Taxon;
+        _entryKind = (int)Pellavo.Data.Rules.EventEntryKind.Taxon;
         _taxonID = taxonId;
         EntryName = taxonName;
-        EntryStatus = (int)Pellavo.Data.Rules.EventEntryStatus.Planned;
+        EntryStatus = (int)Pellavo.Data.Rules.EventEntryStatus.Open;
     }
 
     private void AddCustomRules()
@@ -561,7 +563,7 @@ public partial class CollEventEntry : CslaCE.BusinessBase<Cultivation>
         // enum's hash code as its integer value.
         _eventID = parent.EventID;
         if (!_entryStatus.HasValue)
-            _entryStatus = Pellavo.Data.Rules.EventEntryStatus.Planned.GetHashCode();
+            _entryStatus = Pellavo.Data.Rules.EventEntryStatus.Open.GetHashCode();
     }
 
     private void ExecuteInsert(SqlCeConnection cn, CollEvent parent)
@@ -690,4 +692,5 @@ public partial class CollEventEntry : CslaCE.BusinessBase<Cultivation>
         ExecuteDelete(Database.IrisPdaConnection, (Criteria)criteria);
     }
 
+}
 }

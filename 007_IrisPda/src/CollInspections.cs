@@ -1,6 +1,8 @@
 using System;
 using System.Data.SqlServerCe;
 using IrisPda.Data;
+namespace IrisPda.Data
+{
 
 [Serializable]
 public class CollInspections : CslaCE.BusinessListBase<CollInspections, CollInspection>
@@ -96,4 +98,5 @@ public class CollInspections : CslaCE.BusinessListBase<CollInspections, CollInsp
         return String.Join(",", adendaArray);
     }
     
+}
 }

@@ -3,6 +3,8 @@ using System.IO;
 using System.Data;
 using System.Data.SqlServerCe;
 using System.Reflection;
+namespace IrisPda.Data
+{
 
 public static class Database
 {
@@ -51,9 +53,8 @@ public static class Database
     {
         if (m_connection == null)
         {
-            string entryDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
-            string connectString = String.Format("Data Source={0}\\IrisPda.sdf;Max Database Size=1024;Max Buffer Size=1024;Temp File Max Size=512;"
-                + "Persist Security Info=False;", entryDir);
+            string connectString = String.Format("Data Source={0};Max Database Size=1024;Max Buffer Size=1024;Temp File Max Size=512;"
+                + "Persist Security Info=False;", ProgramFolder.PathOf("IrisPda.sdf"));
             m_connection = new SqlCeConnection(connectString);
             m_connection.Open();
         }
@@ -130,4 +131,5 @@ public static class Database
         return true;
     }
 
+}
 }

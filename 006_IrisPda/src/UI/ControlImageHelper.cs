@@ -63,6 +63,11 @@ namespace IrisPda.UI
             cell.ImageDefault = Images.GetImage(name);
         }
 
+        public static void ChangeDefaultImage(Renvaren.Controls.AdvancedTree.ButtonCell cell, string name)
+        {
+            cell.ImageDefault = Images.GetImage(name);
+        }
+
         public static void AssignCheckboxImage(TouchCheckBox checkBox)
         {
             checkBox.CheckedImage = Images.GetImage("Buttons.ConfirmSml");

@@ -55,8 +55,8 @@ namespace IrisPda.UI
     /// <summary>
     /// Both values start as UNKNOWN and are filled on first use, then never recomputed.
     /// </summary>
-    static private DisplayResolution _DisplayRes = DisplayResolution.UNKNOWN;
-    static private DisplayResolutionGroup _DisplayResGroup = DisplayResolutionGroup.UNKNOWN;
+    static private DisplayResolution _DisplayRes = DisplayResolution.Unknown;
+    static private DisplayResolutionGroup _DisplayResGroup = DisplayResolutionGroup.Unknown;
 
     /// <summary>
     /// Form types of the open modal dialogs in the order they were shown; the last entry is the
@@ -203,34 +203,34 @@ namespace IrisPda.UI
 
     static public DisplayResolution ScreenResolution(this Form obj)
     {
-      if (_DisplayRes == DisplayResolution.UNKNOWN)
+      if (_DisplayRes == DisplayResolution.Unknown)
       {
         // Only the sum of width and height is used, so portrait and landscape give the same
-        // result; for example, 480 x 640 gives 1120 and maps to Vga2X.
+        // result; for example, 480 x 640 gives 1120 and maps to VGA.
         switch (Screen.PrimaryScreen.Bounds.Width + Screen.PrimaryScreen.Bounds.Height)
         {
           case (480):
           case (240 + 400):
-            _DisplayRes = DisplayResolution.Wvga;
+            _DisplayRes = DisplayResolution.OTHER;
             break;
           case (240 + 320):
-            _DisplayRes = DisplayResolution.Vga;
+            _DisplayRes = DisplayResolution.QVGA;
             break;
           case (480 + 480):
-            _DisplayRes = DisplayResolution.Wvga2X;
+            _DisplayRes = DisplayResolution.SQHIGH;
             break;
           case (480 + 640):
-            _DisplayRes = DisplayResolution.Vga2X;
+            _DisplayRes = DisplayResolution.VGA;
             break;
           case (480 + 800):
-            _DisplayRes = DisplayResolution.Wvga3X;
+            _DisplayRes = DisplayResolution.WVGA;
             break;
           default:
-            // Sums not listed fall back by size: above 1120 is UHD, anything smaller is Qvga.
+            // Sums not listed fall back by size: above 1120 is OTHERHIGH, anything smaller is SQLOW.
             if (Screen.PrimaryScreen.Bounds.Width + Screen.PrimaryScreen.Bounds.Height > (480 + 640))
-              _DisplayRes = DisplayResolution.UHD;
+              _DisplayRes = DisplayResolution.OTHERHIGH;
             else
-              _DisplayRes = DisplayResolution.Qvga;
+              _DisplayRes = DisplayResolution.SQLOW;
             break;
         }
       }
@@ -242,23 +242,23 @@ namespace IrisPda.UI
     {
       switch (res)
       {
-        case DisplayResolution.Wvga2X:
-        case DisplayResolution.Vga2X:
-        case DisplayResolution.Wvga3X:
-        case DisplayResolution.UHD:
+        case DisplayResolution.SQHIGH:
+        case DisplayResolution.VGA:
+        case DisplayResolution.WVGA:
+        case DisplayResolution.OTHERHIGH:
           return DisplayResolutionGroup.HighRes;
-        case DisplayResolution.Wvga:
-        case DisplayResolution.Vga:
-        case DisplayResolution.Qvga:
-          return DisplayResolutionGroup.StandardRes;
+        case DisplayResolution.OTHER:
+        case DisplayResolution.QVGA:
+        case DisplayResolution.SQLOW:
+          return DisplayResolutionGroup.LowRes;
       }
       // Reached only for UNKNOWN or any other value outside the six listed.
-      return DisplayResolutionGroup.UNKNOWN;
+      return DisplayResolutionGroup.Unknown;
     }
 
     static public void CheckDisplayResolution(this Form obj)
     {
-      if (_DisplayResGroup == DisplayResolutionGroup.UNKNOWN)
+      if (_DisplayResGroup == DisplayResolutionGroup.Unknown)
         _DisplayResGroup = FormHelper.ResolutionToGroup(FormHelper.ScreenResolution(obj));
     }
 

@@ -20,7 +20,6 @@ using GMap.NET.MapProviders;
 using GMap.NET.WindowsMobile;
 using GMap.NET.WindowsForms;
 
-using ParentClass;
 using System.Data.SqlServerCe;
 using System.Windows.Forms;
 
@@ -41,18 +40,15 @@ namespace IrisPda.UI
         #region constructors
         /// <summary>
         /// Uses the configured map folder as the tile cache when one is set; otherwise it builds a
-        /// GMap.NET folder beside the executing assembly. The format string puts the separator both
-        /// before and after the folder name, so a code base directory of \App yields
-        /// \App\GMap.NET\.
+        /// GMap.NET folder in the program folder, ending with a separator, so a program folder of
+        /// \App yields \App\GMap.NET\.
         /// </summary>
         public IrisMapControl()
         {
             if (Settings.Instance.MapFolder.Length > 0)
                 CacheLocation = Settings.Instance.MapFolder;
             else
-                CacheLocation = String.Format("{0}{1}{2}{1}",
-                                              Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase),
-                                              Path.DirectorySeparatorChar, "GMap.NET");
+                CacheLocation = ProgramFolder.PathOf("GMap.NET") + Path.DirectorySeparatorChar;
         }
         #endregion
 
@@ -68,9 +64,9 @@ namespace IrisPda.UI
         /// the previous marker's label mode is restored.
         /// </summary>
         protected GMapMarker m_MarkerCurrent;
-        MarkerType m_MarkerTypeLocation = MarkerType.GoldBullet;
+        MarkerType m_MarkerTypeLocation = MarkerType.DotYellow;
         MarkerType m_MarkerTypePlanting;
-        MarkerType m_MarkerTypePlantingInArea = MarkerType.BlueDiamond;
+        MarkerType m_MarkerTypePlantingInArea = MarkerType.DiamondBlue;
         /// <summary>
         /// Used when no map setting exists, and by the centre menu item, which always returns to
         /// this level.
@@ -504,8 +500,8 @@ namespace IrisPda.UI
         public bool TrySetMarkerTypes(int _markertypeLocation, int _markertypePlanting)
         {
             // Each assignment is tried on its own so that a failure in one leaves the other in
-            // place. A failed location type falls back to GreyCross and a failed planting type to
-            // RedLetter, and the result is false if either one fell back.
+            // place. A failed location type falls back to CrossRed and a failed planting type to
+            // PinRed, and the result is false if either one fell back.
             bool scOverall = true;
             try
             {
@@ -513,7 +509,7 @@ namespace IrisPda.UI
             }
             catch
             {
-                MarkerTypeLocation = MarkerType.GreyCross;
+                MarkerTypeLocation = MarkerType.CrossRed;
                 scOverall = false;
             }
             try
@@ -522,7 +518,7 @@ namespace IrisPda.UI
             }
             catch
             {
-                MarkerTypePlanting = MarkerType.RedLetter;
+                MarkerTypePlanting = MarkerType.PinRed;
                 scOverall = false;
             }
             return scOverall;

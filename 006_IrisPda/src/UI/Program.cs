@@ -35,15 +35,17 @@ namespace IrisPda.UI
             // Subscribed before Application.Run so errors thrown while the form is built or
             // running reach the handler.
             AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(CurrentDomain_UnhandledException);
-            Application.Run(new fmMain());
+            // A failed licence or clock check closes, and so disposes, the form in its constructor;
+            // the app then ends without running it.
+            fmMain mainForm = new fmMain();
+            if (!mainForm.IsDisposed)
+                Application.Run(mainForm);
 
         }
 
         public static void LoggMessage(string _message)
         {
-            // CodeBase is the assembly's own path, so its directory is the program folder.
-            string curDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
-            string logfile = curDir + "\\Errorlog.txt";
+            string logfile = IrisPda.Data.ProgramFolder.PathOf("Errorlog.txt");
             // Append creates the file if absent and writes at its end; each call opens and closes
             // the file.
             using (FileStream fs2 = File.Open(logfile, FileMode.Append, FileAccess.Write))

@@ -317,14 +317,14 @@ namespace IrisPda.UI
                     // EventKind is 1 when only the task permission holds and 4 when only the
                     // inspection permission holds. When both or neither hold, EventKind is left as
                     // EventSeekOptions sets it.
-                    if (!UserDetails.Instance.HasEventPermission(RoleAccess.Modify))
+                    if (!UserDetails.Instance.HasEventPermission(RoleAccess.Write))
                     {
                         options.EventKind = 2;
                     }
-                    else if (UserDetails.Instance.HasTaskPermission(RoleAccess.Modify) != UserDetails.Instance.HasInspectionPermission(RoleAccess.Modify))
+                    else if (UserDetails.Instance.HasTaskPermission(RoleAccess.Write) != UserDetails.Instance.HasInspectionPermission(RoleAccess.Write))
                     {
                         // only one of those two permissions exists, hopefully, select what is allowed.
-                        if (UserDetails.Instance.HasTaskPermission(RoleAccess.Modify))
+                        if (UserDetails.Instance.HasTaskPermission(RoleAccess.Write))
                         {
                             options.EventKind = 1;
                         }
@@ -406,7 +406,7 @@ namespace IrisPda.UI
                     CollEventEntry newEntry;
                     // Other kinds follow the radio choice: an item entry needs both targets, while
                     // an accession entry needs only the accession.
-                    if (this.m_currentEntryKind == EventEntryKind.AccessionItem)
+                    if (this.m_currentEntryKind == EventEntryKind.Item)
                     {
                         // Save Item List.
                         newEntry = evt.EventEntries.AddNewAccessionItem(m_Targetaccession, m_TargetCultivation);
@@ -466,7 +466,7 @@ namespace IrisPda.UI
 
             switch (Settings.Instance.KeyCodeOperation(e.KeyCode))
             {
-                case CustomKeyOperation.Accept:
+                case CustomKeyOperation.Ok:
                     if (tbSave.Enabled)
                         CommitChanges();
                     break;
@@ -514,7 +514,7 @@ namespace IrisPda.UI
         private void rbAddAccessionItem_CheckedChanged(object sender, EventArgs e)
         {
             if (rbAddAccessionItem.Checked)
-                this.CurrentEventEntryKind = EventEntryKind.AccessionItem;
+                this.CurrentEventEntryKind = EventEntryKind.Item;
         }
 
         private void rbAddAccession_CheckedChanged(object sender, EventArgs e)

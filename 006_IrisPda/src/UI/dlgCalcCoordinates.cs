@@ -85,14 +85,14 @@ namespace IrisPda.UI
                     m_DistanceType = value;
                     switch (m_DistanceType)
                     {
-                        case AzimuthDistanceType.Meter:
+                        case AzimuthDistanceType.InMeters:
                             // DistanceLabel is a format string whose {0} gets the unit
                             // abbreviation; EditDistance also uses the resulting text as the
                             // calculator title.
                             lblDistance.Text = string.Format(Resources.DistanceLabel, "m");
                             break;
 
-                        case AzimuthDistanceType.Feet:
+                        case AzimuthDistanceType.InFeet:
                             lblDistance.Text = string.Format(Resources.DistanceLabel, "ft");
                             break;
 
@@ -274,14 +274,14 @@ namespace IrisPda.UI
             // is marked handled.
             switch (Settings.Instance.KeyCodeOperation(e.KeyCode))
             {
-                case CustomKeyOperation.Accept:
+                case CustomKeyOperation.Ok:
                     if (tbOk.Enabled)
                     {
                         CommitChanges();
                     }
                     break;
 
-                case CustomKeyOperation.Close:
+                case CustomKeyOperation.Back:
                     CancelChanges();
                     e.Handled = true;
                     break;
@@ -337,9 +337,10 @@ namespace IrisPda.UI
                 tpStatusTip.ShowMessage(this, Resources.AzimuthCalcFieldsMissing, StatusType.Warning);
                 return;
             }
-            // Coordinates are read from the DataSource resultset object, not looked up from
-            // SelectedValue.
+            // Coordinates are read from the DataSource resultset object, positioned on the selected
+            // row (the combo lists the rows in the result set's order).
             CultPlace_Resultset dr = (CultPlace_Resultset) cboPlaceId.DataSource;
+            dr.ReadAbsolute(cboPlaceId.SelectedIndex);
             if (dr.CoordLatDDisDBNull || dr.CoordLongDDisDBNull)
             {
                 tpStatusTip.ShowMessage(this, Resources.SurveyPointMissingCoordinates, StatusType.Warning);

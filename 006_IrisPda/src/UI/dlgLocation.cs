@@ -301,7 +301,7 @@ namespace IrisPda.UI {
             this.BindControls();
         }
 
-        private void alLocations_ButtonClick(object sender, CellEventArgs e) {
+        private void alLocations_ButtonClick(object sender, Renvaren.Controls.AdvancedList.CellEventArgs e) {
             this.AddSelectedLocation();
         }
 
@@ -332,17 +332,17 @@ namespace IrisPda.UI {
             // Keys are mapped through Settings, so the key mapped to OpenKeyboard runs the default
             // operation here; unmapped operations leave the key unhandled.
             switch (Settings.Instance.KeyCodeOperation(e.KeyCode)) {
-                case CustomKeyOperation.OpenKeyboard: {
+                case CustomKeyOperation.Ok: {
                         e.Handled = this.DoDefaultOperation();
                         break;
                     }
-                case CustomKeyOperation.MoveUp: {
+                case CustomKeyOperation.ScrollUp: {
                         // true moves the selection up, false moves it down.
                         AdvancedListControlHelper.SelectNextRow(this.alLocations, true);
                         e.Handled = true;
                         break;
                     }
-                case CustomKeyOperation.MoveDown: {
+                case CustomKeyOperation.ScrollDown: {
                         AdvancedListControlHelper.SelectNextRow(this.alLocations, false);
                         e.Handled = true;
                         break;

@@ -183,11 +183,11 @@ namespace IrisPda.UI {
 		/// </summary>
 		private void dlgNewCollEvent_KeyDown(object sender, KeyEventArgs e) {
 			switch (Settings.Instance.KeyCodeOperation(e.KeyCode)) {
-				case CustomKeyOperation.Save:
+				case CustomKeyOperation.Ok:
 					e.Handled = SaveAndClose();
 					break;
 
-				case CustomKeyOperation.Cancel:
+				case CustomKeyOperation.Back:
 					CancelAndClose();
 					e.Handled = true;
 					break;

@@ -5,7 +5,6 @@
  * DoDispose then clears the shared field, so the next Instance call builds a new dialog.
  */
 using Renvaren.Controls.AdvancedList;
-using IrisSmartDeviceProject.Survey;
 using IrisPda.Data;
 using Pellavo.Data.Rules;
 

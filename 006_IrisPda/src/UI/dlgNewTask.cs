@@ -4,7 +4,6 @@
  * disposes the dialog only when this type is not on the call stack.
  */
 using Renvaren.Controls.AdvancedList;
-using IrisSmartDeviceProject.Survey;
 using IrisPda.Data;
 using Pellavo.Data.Rules;
 
@@ -34,8 +33,8 @@ namespace IrisPda.UI
 			// Get a new item
 			m_BoCollEvent = CollEvent.NewEvent(EventKind.Task);
 
-			// The task starts with the Edit entry kind, and its entry-kind combo stays visible.
-			m_BoCollEvent.EventEntryKind = EventEntryKind.Edit;
+			// The task starts with the Undefined entry kind, and its entry-kind combo stays visible.
+			m_BoCollEvent.EventEntryKind = (int)EventEntryKind.Undefined;
 
 			base.InitNew();
 		}

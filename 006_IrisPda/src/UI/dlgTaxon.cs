@@ -15,6 +15,7 @@ using IrisPda.Data;
 using Renvaren.Controls.ScrollBar;
 using System.Data.SqlServerCe;
 using IrisPda.Properties;
+using IrisPda.UI.Extentions;
 
 namespace IrisPda.UI
 {
@@ -443,24 +444,24 @@ namespace IrisPda.UI
 			// Handled is set only when something happened, letting other keys pass on.
 			switch ( Settings.Instance.KeyCodeOperation( e.KeyCode ) )
 			{
-				case CustomKeyOperation.CloseForm:
+				case CustomKeyOperation.Back:
 					DoClose();
 					e.Handled = true;
 					break;
 
-				case CustomKeyOperation.PreviousPage:
+				case CustomKeyOperation.ScrollUp:
 					AdvancedTreeControlHelper.NextPage( atGenus, true );
 
 					e.Handled = true;
 					break;
 
-				case CustomKeyOperation.NextPage:
+				case CustomKeyOperation.ScrollDown:
 					AdvancedTreeControlHelper.NextPage( atGenus, false );
 
 					e.Handled = true;
 					break;
 
-				case CustomKeyOperation.DefaultOperation:
+				case CustomKeyOperation.Ok:
 					e.Handled = DoDefaultOperation();
 					break;
 			}

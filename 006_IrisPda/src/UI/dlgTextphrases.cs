@@ -17,6 +17,7 @@ using Renvaren.Controls.SmartGrid;
 using Renvaren.Controls.MessageBox;
 using IrisPda.Data;
 using IrisPda.Properties;
+using IrisPda.UI.Extentions;
 
 namespace IrisPda.UI
 {
@@ -499,19 +500,19 @@ namespace IrisPda.UI
       var operation = Settings.Instance.KeyCodeOperation(e.KeyCode);
       switch (operation)
       { 
-        case CustomKeyOperation.Cancel:
+        case CustomKeyOperation.Back:
           CancelAndClose();
           e.Handled = true;
           break;
-        case CustomKeyOperation.DefaultOperation:
+        case CustomKeyOperation.Ok:
           DoDefaultOperation();
           e.Handled = true;
           break;
-        case CustomKeyOperation.SelNextItem:
+        case CustomKeyOperation.ScrollDown:
           SmartGridControlHelper.SelectNextRow(sgText, true);
           e.Handled = true;
           break;
-        case CustomKeyOperation.SelPreviousItem:
+        case CustomKeyOperation.ScrollUp:
           SmartGridControlHelper.SelectNextRow(sgText, false);
           e.Handled = true;
           break;

@@ -297,11 +297,11 @@ namespace IrisPda.UI
 				}
 				else if (rbUpdateLabelType1.Checked)
 				{
-					CommitUpdateLabelInfo(LabelTypeIndex.LabelType1);
+					CommitUpdateLabelInfo(LabelTypeIndex.Label1);
 				}
 				else if (rbUpdateLabelType2.Checked)
 				{
-					CommitUpdateLabelInfo(LabelTypeIndex.LabelType2);
+					CommitUpdateLabelInfo(LabelTypeIndex.Label2);
 				}
 				else if (rbUpdateLocation.Checked)
 				{
@@ -557,7 +557,7 @@ namespace IrisPda.UI
 			this.tpStatusTip.HideNow();
 			switch (Data.Settings.Instance.KeyCodeOperation(e.KeyCode))
 			{
-				case CustomKeyOperation.Accept:
+				case CustomKeyOperation.Ok:
 					{
 						// Accept is ignored while Save is disabled, that is, while no action is
 						// chosen.
@@ -577,7 +577,7 @@ namespace IrisPda.UI
 					this.DoScroll(true);
 					e.Handled = true;
 					break;
-				case CustomKeyOperation.Cancel:
+				case CustomKeyOperation.Back:
 					this.CancelUpdates();
 					e.Handled = true;
 					break;

@@ -24,6 +24,7 @@ using CslaCE.Core;
 using CslaCE.Validation;
 using IrisPda.Data;
 using System.Security;
+using IrisPda.UI.Extentions;
 
 namespace IrisPda.UI
 {
@@ -134,12 +135,12 @@ namespace IrisPda.UI
             m_UpdateMode = UpdateKind.Update;
             // BeginInit before swapping DataSource and binding, EndInit after, so the binding
             // source settles once on the new object.
-            m_bsAccession.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)m_bsAccession).BeginInit();
             m_BoAccession = _accession;
             m_bsAccession.DataSource = m_BoAccession;
 
             BindControls();
-            m_bsAccession.EndInit();
+            ((System.ComponentModel.ISupportInitialize)m_bsAccession).EndInit();
             // Year and number are read-only for an existing accession; PrepareNewAccession turns
             // them back on.
             dvcAccYear.ReadOnly = true;
@@ -170,12 +171,12 @@ namespace IrisPda.UI
         private void PrepareNewAccession()
         {
             m_UpdateMode = UpdateKind.Insert;
-            m_bsAccession.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)m_bsAccession).BeginInit();
             m_BoAccession = Accession.NewAccession();
             m_bsAccession.DataSource = m_BoAccession;
             
             BindControls();
-            m_bsAccession.EndInit();
+            ((System.ComponentModel.ISupportInitialize)m_bsAccession).EndInit();
             dvcAccYear.ReadOnly = false;
             dvcAccNoAbs.ReadOnly = false;
 
@@ -193,7 +194,7 @@ namespace IrisPda.UI
             // With nothing bound, the answer falls back to the user's insert permission for
             // accessions.
             if (m_BoAccession == null)
-                return UserDetails.Instance.HasAccessionPermission(RoleAccess.CanInsert);
+                return UserDetails.Instance.HasAccessionPermission(RoleAccess.Write);
 
             return m_BoAccession.CanModifyObject();
         }

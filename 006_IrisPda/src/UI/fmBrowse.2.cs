@@ -156,11 +156,11 @@ namespace IrisPda.UI
             // start.
             if (cbSearchByItemNo.Checked)
             {
-                Settings.Instance.SearchModeEnum = SearchMode.ByAccessionItem;
+                Settings.Instance.SearchModeEnum = SearchMode.ItemNumber;
             }
             else
             {
-                Settings.Instance.SearchModeEnum = SearchMode.ByAccession;
+                Settings.Instance.SearchModeEnum = SearchMode.Default;
             }
 
             Cursor.Current = Cursors.WaitCursor;
@@ -230,10 +230,10 @@ namespace IrisPda.UI
             
             dvSearch.ClearContents();
             // Items[5] is the active/archived filter that DoSearch() parses with Enum.Parse. Its
-            // text must stay a name of ActiveSearch, so it is reset to Not_Archived rather than
+            // text must stay a name of ActiveSearch, so it is reset to Active rather than
             // left empty.
             ItemComboBox cb = dvSearch.Items[5] as ItemComboBox;
-            cb.Text = ActiveSearch.Not_Archived.ToString();
+            cb.Text = ActiveSearch.Active.ToString();
         }
 
         private void ClearLookupSearch()
@@ -251,11 +251,11 @@ namespace IrisPda.UI
 
                 switch (Settings.Instance.NumberingStyle)
                 {
-                    case AccessionNumberingStyle.YearAccNumber:
+                    case AccessionNumberingStyle.NumberYear:
                         edtAccSearch.DefaultText =  Resources.AccessionSearchTextNumberYear;
                         keybSearch.ActiveLayoutIndex = 0;
                         break;
-                    case AccessionNumberingStyle.AccNumberOnly:
+                    case AccessionNumberingStyle.NumberOnly:
                         edtAccSearch.DefaultText = Resources.AccessionSearchTextNumberOnly;
                         keybSearch.ActiveLayoutIndex = 1;
                         break;
@@ -426,7 +426,7 @@ namespace IrisPda.UI
             if (dvSearch.Items[0].Value != null) options.AccNo = dvSearch.Items[0].Value.ToString();
 
             if(dvSearch.Items[5] == null) 
-                options.SearchFor = ActiveSearch.Not_Archived;
+                options.SearchFor = ActiveSearch.Active;
             else
                 options.SearchFor = (ActiveSearch)System.Enum.Parse(typeof(ActiveSearch), dvSearch.Items[5].Value.ToString(), true/*ignorecase*/);
 
@@ -747,9 +747,9 @@ namespace IrisPda.UI
 
                         // Sets the capture resolution explicitly only for one device type in the
                         // settings.
-                        if (Settings.Instance.DeviceType == OemDeviceType.HTCHD2)
-                            dlg.Resolution = Settings.Instance.HTCHD2CameraResolution(CameraResolution.Size3MP,
-                                                                                      CameraAspectRatio.FourByThree);
+                        if (Settings.Instance.DeviceType == OemDeviceType.HTC_HD2)
+                            dlg.Resolution = Settings.Instance.HTCHD2CameraResolution(CameraResolution.High,
+                                                                                      CameraAspectRatio.Traditional);
                         if (dlg.ShowDialog() == DialogResult.OK)
                         {
                             fname = dlg.FileName;
@@ -1122,7 +1122,7 @@ namespace IrisPda.UI
 
                 // The checkbox must be restored before ClearLookupSearch, which reads it to pick
                 // the hint text and keyboard layout.
-                if (Settings.Instance.SearchModeEnum == SearchMode.ByAccessionItem)
+                if (Settings.Instance.SearchModeEnum == SearchMode.ItemNumber)
                     cbSearchByItemNo.Checked = true;
                 else
                     cbSearchByItemNo.Checked = false;

@@ -22,11 +22,11 @@ using Renvaren.Controls.AdvancedTree;
 using Renvaren.Controls.CommonControls;
 using Renvaren.Controls.AdvancedComboBox;
 using IrisPda.Data;
-using IrisPda.Data.XmlDefinition;
 using Symbol.Barcode2;
 using CslaCE;
 using Renvaren.Controls.ScrollBar;
 using ZXing;
+using IrisPda.UI.Extentions;
 
 
 namespace IrisPda.UI
@@ -142,7 +142,7 @@ namespace IrisPda.UI
             { // Add - automatically
                 // In the year-based numbering style, the dash completes the year part. Its result
                 // depends on how many characters of the year have been typed.
-                if (Data.Settings.Instance.NumberingStyle == AccessionNumberingStyle.ByYearYearAccSeq)
+                if (Data.Settings.Instance.NumberingStyle == AccessionNumberingStyle.YearNumber)
                 {
                     switch (this.edtAccSearch.Text.Length)
                     {
@@ -204,7 +204,7 @@ namespace IrisPda.UI
             // After a four-character year, the separator is inserted automatically before the next
             // character. For example, "1998" followed by '5' gives "1998-5".
             if (this.edtAccSearch.Text.Length == 4 && (!this.cbSearchByItemNo.Checked) 
-                && (Data.Settings.Instance.NumberingStyle == AccessionNumberingStyle.ByYearYearAccSeq))
+                && (Data.Settings.Instance.NumberingStyle == AccessionNumberingStyle.YearNumber))
                 this.edtAccSearch.Text = this.edtAccSearch.Text + "-";
             // Characters beyond MaxLength are ignored without notice.
             if (this.edtAccSearch.Text.Length < this.edtAccSearch.MaxLength)
@@ -915,7 +915,7 @@ namespace IrisPda.UI
             CustomKeyOperation keyOp = IrisPda.Data.Settings.Instance.KeyCodeOperation(e.KeyCode);
             switch (keyOp)
             {
-                case CustomKeyOperation.DefaultOperation: 
+                case CustomKeyOperation.Ok: 
                     e.Handled = DoDefaultOperation();
                     break;
                 case CustomKeyOperation.ScrollDown :

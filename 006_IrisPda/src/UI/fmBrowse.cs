@@ -32,6 +32,7 @@ using Renvaren.Controls.MessageBox;
 using IrisPda.Data;
 
 using Symbol.Barcode2;
+using IrisPda.UI.Extentions;
 
 #endregion
 
@@ -321,7 +322,7 @@ namespace IrisPda.UI
             // do the search for given place by faking search options
             IrisPda.Data.CultivationSeekOptions opts = new IrisPda.Data.CultivationSeekOptions();
             opts.PlaceId = _placeID;
-            opts.SearchFor = IrisPda.Data.ActiveSearch.Taxon;
+            opts.SearchFor = IrisPda.Data.ActiveSearch.Active;
 
             // Hide the advanced combo box etc.    
             AdvancedSearchVisible = false;
@@ -346,7 +347,7 @@ namespace IrisPda.UI
             // do the search for given taxon by faking search options
             IrisPda.Data.CultivationSeekOptions opts = new IrisPda.Data.CultivationSeekOptions();
             opts.TaxonId = _taxonID;
-            opts.SearchFor = IrisPda.Data.ActiveSearch.Taxon;
+            opts.SearchFor = IrisPda.Data.ActiveSearch.Active;
 
             // Hide the advanced combo box etc.    
             AdvancedSearchVisible = false;
@@ -402,9 +403,9 @@ namespace IrisPda.UI
                 if (enable)
                 {
                     // Enable, Disable and the reconfiguration run only on devices other than
-                    // Unitech6200 that report a camera; on other devices the scanner is just armed
-                    // with Scan. The configuration is reapplied after every Enable.
-                    if (IrisPda.Data.Settings.Instance.DeviceType != IrisPda.Data.OemDeviceType.Unitech6200 
+                    // the Other device type that report a camera; on other devices the scanner is
+                    // just armed with Scan. The configuration is reapplied after every Enable.
+                    if (IrisPda.Data.Settings.Instance.DeviceType != IrisPda.Data.OemDeviceType.Other 
                         && IrisPda.Data.Settings.Instance.DeviceHasCamera())
                     {
                         barcodeScanner.Enable();
@@ -418,7 +419,7 @@ namespace IrisPda.UI
                     // The pending read is cancelled on every device before the conditional
                     // Disable.
                     barcodeScanner.ScanCancel();
-                    if (IrisPda.Data.Settings.Instance.DeviceType != IrisPda.Data.OemDeviceType.Unitech6200
+                    if (IrisPda.Data.Settings.Instance.DeviceType != IrisPda.Data.OemDeviceType.Other
                         && IrisPda.Data.Settings.Instance.DeviceHasCamera())
                     {
                         barcodeScanner.Disable();
@@ -776,12 +777,12 @@ namespace IrisPda.UI
 
             ItemComboBox cb = dvSearch.Items[SearchItem_SearchActive] as ItemComboBox;
 
-            cb.Add(IrisPda.Data.ActiveSearch.Taxon.ToString());
-            cb.Add(IrisPda.Data.ActiveSearch.Id.ToString());
-            cb.Add(IrisPda.Data.ActiveSearch.Genus.ToString());
-            cb.Add(IrisPda.Data.ActiveSearch.Place.ToString());
+            cb.Add(IrisPda.Data.ActiveSearch.Active.ToString());
+            cb.Add(IrisPda.Data.ActiveSearch.All.ToString());
+            cb.Add(IrisPda.Data.ActiveSearch.NotExisting.ToString());
+            cb.Add(IrisPda.Data.ActiveSearch.Unknown.ToString());
 
-            cb.Text = IrisPda.Data.ActiveSearch.Taxon.ToString();
+            cb.Text = IrisPda.Data.ActiveSearch.Active.ToString();
                                                
             BindSearchTabDatasources();
 

@@ -22,10 +22,10 @@ using Renvaren.Controls.OutlookControls;
 using System.Reflection;
 using CslaCE;
 using IrisPda.Data;
-using IrisPda.Controls;
 using Pellavo.Data.Rules;
 using CslaCE.Validation;
 using Renvaren.Controls.MessageBox;
+using IrisPda.UI.Extentions;
 
 namespace IrisPda.UI
 {
@@ -1155,7 +1155,7 @@ namespace IrisPda.UI
 		/// Sets one of three toolbar states. When CanUpdate is false, editing is off and save, add
 		/// and delete are hidden. On the details tab, fields and the keyboard button are on. On a
 		/// list tab, add and delete show and the keyboard is closed. Multi-save, when shown, is
-		/// enabled for any inspection, and for a task only when EventEntryKind equals Registration;
+		/// enabled for any inspection, and for a task only when EventEntryKind equals Incoming;
 		/// other tasks see it disabled.
 		/// </summary>
 		private void EnableControls()
@@ -1167,7 +1167,7 @@ namespace IrisPda.UI
 				tbSave.Visible = false;
 				tbAdd.Visible = false;
 				tbDelete.Visible = false;
-				tbSaveMulti.Visible = UserDetails.Instance.HasCultivationPermission(RoleAccess.UPDATE);
+				tbSaveMulti.Visible = UserDetails.Instance.HasCultivationPermission(RoleAccess.Write);
 			}
 			else if (tbcMain.SelectedIndex == 0)
 			{
@@ -1182,7 +1182,7 @@ namespace IrisPda.UI
 			{
 				tbAdd.Visible = true;
 				tbDelete.Visible = true;
-				tbSaveMulti.Visible = UserDetails.Instance.HasCultivationPermission(RoleAccess.UPDATE);
+				tbSaveMulti.Visible = UserDetails.Instance.HasCultivationPermission(RoleAccess.Write);
 				tbKeyboard.Visible = false;
 				mainKeyboard.SetVisible(false);
 			}
@@ -1193,7 +1193,7 @@ namespace IrisPda.UI
 				{
 					SetSaveMultiEnabled(true); // any status in inspection
 				}
-				else if (CurrentEventKind() == EventKind.Task && m_boCollEvent.EventEntryKind == (int)EventType.Registration)
+				else if (CurrentEventKind() == EventKind.Task && m_boCollEvent.EventEntryKind == (int)EventType.Incoming)
 				{
 					SetSaveMultiEnabled(true); // Registration Event
 				}
@@ -1293,18 +1293,18 @@ namespace IrisPda.UI
 			{
 				m_bsCollEvent = new BindingSource();
 				this.components.Add(m_bsCollEvent);
-				this.m_bsCollEvent.BeginInit();
+				((System.ComponentModel.ISupportInitialize)this.m_bsCollEvent).BeginInit();
 
 				m_bsCollEventEntries = new BindingSource();
 				this.components.Add(m_bsCollEventEntries);
-				this.m_bsCollEventEntries.BeginInit();
+				((System.ComponentModel.ISupportInitialize)this.m_bsCollEventEntries).BeginInit();
 				this.m_bsCollEventEntries.CurrentItemChanged += new EventHandler(m_bsCollEventEntries_CurrentItemChanged);
 				BindControls();
 			}
 			else
 			{
-				this.m_bsCollEvent.BeginInit();
-				this.m_bsCollEventEntries.BeginInit();
+				((System.ComponentModel.ISupportInitialize)this.m_bsCollEvent).BeginInit();
+				((System.ComponentModel.ISupportInitialize)this.m_bsCollEventEntries).BeginInit();
 			}
 
 			// Only OpenAndKeepTabs keeps the current tab; every other mode goes back to details.
@@ -1344,8 +1344,8 @@ namespace IrisPda.UI
 				catch (InvalidOperationException)
 				{
 					AdvancedMessageBox.Show(Properties.Resources.AccessionNotAvailable, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
-					this.m_bsCollEvent.EndInit();
-					this.m_bsCollEventEntries.EndInit();
+					((System.ComponentModel.ISupportInitialize)this.m_bsCollEvent).EndInit();
+					((System.ComponentModel.ISupportInitialize)this.m_bsCollEventEntries).EndInit();
 					return false;
 				}
 
@@ -1362,8 +1362,8 @@ namespace IrisPda.UI
 			else
 				throw new Exception("Unsupported EventKind <> Task/Inspection");
 
-			this.m_bsCollEvent.EndInit();
-			this.m_bsCollEventEntries.EndInit();
+			((System.ComponentModel.ISupportInitialize)this.m_bsCollEvent).EndInit();
+			((System.ComponentModel.ISupportInitialize)this.m_bsCollEventEntries).EndInit();
 
 			// Runs after EndInit so that the toolbar state and the count captions reflect the
 			// newly bound list.
@@ -1565,7 +1565,7 @@ namespace IrisPda.UI
 		/// events that cannot be modified. The other buttons toggle the status or hand over to
 		/// DoOpenSelectedItem.
 		/// </summary>
-		private void alEntries_ButtonClick(object sender, CellEventArgs e)
+		private void alEntries_ButtonClick(object sender, Renvaren.Controls.AdvancedList.CellEventArgs e)
 		{
 			if (e.Cell == null)
 				return;
@@ -1606,7 +1606,7 @@ namespace IrisPda.UI
 		{
 			if (UserDetails.Instance.IsGuest)
 				return;
-			if (!UserDetails.Instance.HasAccessionPermission(RoleAccess.UPDATE))
+			if (!UserDetails.Instance.HasAccessionPermission(RoleAccess.Write))
 				return;
 			CollEventEntry cEntry = m_bsCollEventEntries.Current as CollEventEntry;
 			cEntry.ToggleEntryStatus();
@@ -1616,7 +1616,7 @@ namespace IrisPda.UI
 		/// <summary>
 		/// Inspection rows have no handling here; a subclass supplies it through DoButtonClick.
 		/// </summary>
-		private void alInspections_ButtonClick(object sender, CellEventArgs e)
+		private void alInspections_ButtonClick(object sender, Renvaren.Controls.AdvancedList.CellEventArgs e)
 		{
 			if (e.Cell == null)
 				return;
@@ -1720,14 +1720,14 @@ namespace IrisPda.UI
 			tpStatus.HideNow();
 			switch (Settings.Instance.KeyCodeOperation(e.KeyCode))
 			{
-				case CustomKeyOperation.ChangeTreeStatus:
+				case CustomKeyOperation.Ok:
 					e.Handled = DoDefaultOperation();
 					break;
-				case CustomKeyOperation.ListDown:
+				case CustomKeyOperation.ScrollDown:
 					DoScroll(false);
 					e.Handled = true;
 					break;
-				case CustomKeyOperation.ListUp:
+				case CustomKeyOperation.ScrollUp:
 
 					DoScroll(true);
 					e.Handled = true;

@@ -22,6 +22,7 @@ using Renvaren.Controls.CommonControls;
 using Renvaren.Controls.OutlookControls;
 using Renvaren.Controls.AdvancedComboBox;
 using ZXing;
+using IrisPda.UI.Extentions;
 
 namespace IrisPda.UI
 {
@@ -38,10 +39,10 @@ namespace IrisPda.UI
 		private Renvaren.Controls.AdvancedList.AdvancedList alSearch;
 		private Renvaren.Controls.KeyboardPro.KeyboardPro mainKeyboard;
 		private RowTemplate rowTemplate1;
-		private TextCell textCell1;
-		private TextCell srOwnerInit;
-		private TextCell srEventStatus;
-		private TextCell srEventName;
+		private Renvaren.Controls.AdvancedList.TextCell textCell1;
+		private Renvaren.Controls.AdvancedList.TextCell srOwnerInit;
+		private Renvaren.Controls.AdvancedList.TextCell srEventStatus;
+		private Renvaren.Controls.AdvancedList.TextCell srEventName;
 		private ButtonCell srSelect;
 		private Panel pnlSep;
 		protected RadioButton rbSearchByOwner;
@@ -636,7 +637,7 @@ namespace IrisPda.UI
 			// code to an operation, and unmapped operations fall through.
 			switch (Settings.Instance.KeyCodeOperation(e.KeyCode))
 			{
-				case CustomKeyOperation.Scan:
+				case CustomKeyOperation.Ok:
 					// Scan opens the selected row if there is one and otherwise searches, marking
 					// the key handled only when rows were found.
 					if (alSearch.SelectedRow != null)
@@ -648,13 +649,13 @@ namespace IrisPda.UI
 						e.Handled = DoSearch();
 					}
 					break;
-				case CustomKeyOperation.SelectorLeft:
+				case CustomKeyOperation.ScrollUp:
 					// The boolean picks the direction, and the key is marked handled so it is not
 					// processed again.
 					AdvancedListControlHelper.SelectNextRow(alSearch, false);
 					e.Handled = true;
 					break;
-				case CustomKeyOperation.SelectorRight:
+				case CustomKeyOperation.ScrollDown:
 					AdvancedListControlHelper.SelectNextRow(alSearch, true);
 					e.Handled = true;
 					break;

@@ -17,13 +17,9 @@ using Renvaren.Controls.AdvancedTree;
 using Renvaren.Controls.AdvancedComboBox;
 using Renvaren.Controls.DetailView;
 using IrisPda.Data;
-using IrisPda.DallBusiness;
-using IrisPda.Gps;
 using Renvaren.Controls.ScrollBar;
 using Renvaren.Controls.MessageBox;
 using OpenNETCF.Net;
-using IrisPda.Resources;
-using IrisPda.UI.Resources;
 
 
 
@@ -53,9 +49,9 @@ namespace IrisPda.UI
 
         private void fmCultivation_Closed(object sender, EventArgs e)
         {
-            // Uses the same device check as elsewhere, so on devices without map and GPS support
-            // nothing is hidden or stopped here.
-            if (Settings.Instance.DeviceSupportsMapAndGps(this.ScreenResolutionGroup()))
+            // Without a map (no map and GPS support, or no garden map data) nothing is hidden or
+            // stopped here.
+            if (gMap != null)
             {
                 gMap.HideAllPlantMarkers();
                 this.StopGps();
@@ -78,7 +74,7 @@ namespace IrisPda.UI
             this.toolTip1.Hide();
             switch (Settings.Instance.KeyCodeOperation(e.KeyCode))
             {
-                case CustomKeyOperation.Save:
+                case CustomKeyOperation.Ok:
                     // The key is marked handled only when the save succeeds, so after a failed
                     // save it bubbles up like an unmapped key.
                     e.Handled = this.DoDefaultOperation();
@@ -175,7 +171,7 @@ namespace IrisPda.UI
             // permission. Each one returns silently without opening the dialog.
             if (m_bsCultivation.Current == null) { return; }
             if (UserDetails.Instance.IsGuest) { return; }
-            if (!UserDetails.Instance.HasAccessionPermission(RoleAccess.Edit)) { return; }
+            if (!UserDetails.Instance.HasAccessionPermission(RoleAccess.Write)) { return; }
 
             decimal? latitude = edtCoordLatDD.Value;
             // The dialog edits the nullable latitude by reference and uses the label text as its
@@ -197,7 +193,7 @@ namespace IrisPda.UI
         {
             if (m_bsCultivation.Current == null) { return; }
             if (UserDetails.Instance.IsGuest) { return; }
-            if (!UserDetails.Instance.HasAccessionPermission(RoleAccess.Edit)) { return; }
+            if (!UserDetails.Instance.HasAccessionPermission(RoleAccess.Write)) { return; }
 
             decimal? longitude = edtCoordLongDD.Value;
             // Follows the same steps as the latitude button, but for the longitude editor and
@@ -216,7 +212,7 @@ namespace IrisPda.UI
         {
             if (m_bsCultivation.Current == null) { return; }
             if (UserDetails.Instance.IsGuest) { return; }
-            if (!UserDetails.Instance.HasAccessionPermission(RoleAccess.Edit)) { return; }
+            if (!UserDetails.Instance.HasAccessionPermission(RoleAccess.Write)) { return; }
 
             decimal? altitude = edtAltitude.Value;
             // Unlike the coordinate buttons, this call omits the trailing 6, and no map marker is

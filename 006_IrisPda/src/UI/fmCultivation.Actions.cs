@@ -20,6 +20,7 @@ using IrisPda.Properties;
 using Pellavo.Data.Rules;
 using System.Data.SqlServerCe;
 using Renvaren.Controls.CommonControls;
+using IrisPda.UI.Extentions;
 
 namespace IrisPda.UI
 {
@@ -49,10 +50,10 @@ namespace IrisPda.UI
                 btnStartStopGps.Visible = false;
                 return;
             }
-            dvAccession.Enabled = UserDetails.Instance.HasAccessionPermission(RoleAccess.ReadWrite);
+            dvAccession.Enabled = UserDetails.Instance.HasAccessionPermission(RoleAccess.Write);
             // Without planting write access the planting view and the edit and azimuth buttons are
             // switched off.
-            if (!UserDetails.Instance.HasCultivationPermission(RoleAccess.ReadWrite))
+            if (!UserDetails.Instance.HasCultivationPermission(RoleAccess.Write))
             {
                 DetailViewControlHelper.EnableControls(dvCultivation, false, dvcCultComment);
                 tbEdit.Enabled = false;
@@ -62,10 +63,10 @@ namespace IrisPda.UI
             {
                 // Even with write access, azimuth calculation stays off when the garden map is
                 // configured to ignore azimuth and distance.
-                if (IrisPda.Data.CodeResultSets.GardenMap.UseAzimDistEnum == AzimuthDistanceType.Ignore)
+                if (IrisPda.Data.CodeResultSets.GardenMap.UseAzimDistEnum == AzimuthDistanceType.None)
                     tbCalcAzimuth.Enabled = false;
             }
-            if (!UserDetails.Instance.HasTaxonImagesPermission(RoleAccess.ReadWrite))
+            if (!UserDetails.Instance.HasTaxonImagesPermission(RoleAccess.Write))
             {
                 mnuPhotoRemove.Enabled = false;
                 tbImage.Enabled = false;
@@ -73,7 +74,7 @@ namespace IrisPda.UI
             }
             // Adding to a task needs either task or inspection write access; having one of the two
             // is enough.
-            if (!(UserDetails.Instance.HasTaskPermission(RoleAccess.ReadWrite) || UserDetails.Instance.HasInspectionPermission(RoleAccess.ReadWrite)))
+            if (!(UserDetails.Instance.HasTaskPermission(RoleAccess.Write) || UserDetails.Instance.HasInspectionPermission(RoleAccess.Write)))
                 tbAddToTask.Enabled = false;
         }
      
@@ -252,7 +253,7 @@ namespace IrisPda.UI
             else {
                 rtpCultivation.TabItem.Enabled = true;
                 pos = string.Format("{0}/{1}", m_bsCultivation.Position + 1, m_bsCultivation.Count);
-                tbPrior.Visible = false;
+                tbPrior.Visible = rtcMain.SelectedIndex != 2 && rtcMain.SelectedIndex != 0;
                 tbNext.Visible = rtcMain.SelectedIndex != 2 && rtcMain.SelectedIndex != 0;
             }
 
@@ -282,9 +283,9 @@ namespace IrisPda.UI
             // The add button follows the permission for what it adds on that tab: accession write
             // on tab 0, planting write on tab 1; elsewhere it is hidden.
             if(rtcMain.SelectedIndex == 0)
-            tbAdd.Visible = UserDetails.Instance.HasAccessionPermission(RoleAccess.ReadWrite);  
+            tbAdd.Visible = UserDetails.Instance.HasAccessionPermission(RoleAccess.Write);  
             else if(rtcMain.SelectedIndex == 1)
-            tbAdd.Visible = UserDetails.Instance.HasCultivationPermission(RoleAccess.ReadWrite);  
+            tbAdd.Visible = UserDetails.Instance.HasCultivationPermission(RoleAccess.Write);  
             else tbAdd.Visible = false;
             
             tbAddToTask.Visible = ((rtcMain.SelectedIndex == 1 || rtcMain.SelectedIndex == 0) && tbAddToTask.Enabled);
@@ -343,8 +344,8 @@ namespace IrisPda.UI
             }
             catch (CslaCE.Validation.ValidationException) {
                 StringBuilder sb = new StringBuilder("Incorrect or missing values!");
-                if(ValidationHelper.BrokenRulesSummery(m_BoAccession, CslaCE.Validation.RuleSeverity.Error, sb))
-                        ValidationHelper.BrokenRulesSummery<Cultivation>(m_BoAccession.Cultivations, CslaCE.Validation.RuleSeverity.Error, sb);
+                ValidationHelper.BrokenRulesSummery(m_BoAccession, CslaCE.Validation.RuleSeverity.Error, sb);
+                ValidationHelper.BrokenRulesSummery<Cultivation>(m_BoAccession.Cultivations, CslaCE.Validation.RuleSeverity.Error, sb);
 
                 Renvaren.Controls.MessageBox.AdvancedMessageBox.Show(sb.ToString());
                 return false;
@@ -383,7 +384,7 @@ namespace IrisPda.UI
                 return;
             if (UserDetails.Instance.IsGuest)
                 return;
-            if (!UserDetails.Instance.HasAccessionPermission(RoleAccess.ReadWrite))
+            if (!UserDetails.Instance.HasAccessionPermission(RoleAccess.Write))
                 return;
 
             Item item = dvCultivation.SelectedItem;
@@ -508,11 +509,11 @@ namespace IrisPda.UI
         }
 
         /// <summary>
-        /// Returns true only when an open map edit or GPS capture must block the caller; on devices
-        /// without map support it always returns false.
+        /// Returns true only when an open map edit or GPS capture must block the caller; without a
+        /// map (no map support on the device, or no garden map data) it always returns false.
         /// </summary>
         private bool MapIsInEditOrGpsMode(bool _askToCommit) {
-            if (!Settings.Instance.DeviceSupportsMapAndGps(FormHelper.ScreenResolutionGroup(this)))
+            if (gMap == null)
                 return false;
             if (!_askToCommit)
                 return gMap.EditMode || gMap.GPSMode;

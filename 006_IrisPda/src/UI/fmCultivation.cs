@@ -20,6 +20,7 @@ using Renvaren.Controls.MessageBox;
 using IrisPda.Data;
 using GMap.NET.GPS;
 using GMap.NET;
+using IrisPda.UI.Extentions;
 
 namespace IrisPda.UI
 {
@@ -503,11 +504,11 @@ namespace IrisPda.UI
                 AdvancedMessageBox.Show(IrisPda.Properties.Resources.AccessionNotAvailable, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 if (m_bsAccession != null)
                 {
-                    m_bsAccession.EndInit();
+                    ((System.ComponentModel.ISupportInitialize)m_bsAccession).EndInit();
                 }
                 if (m_bsCultivation != null)
                 {
-                    m_bsCultivation.EndInit();
+                    ((System.ComponentModel.ISupportInitialize)m_bsCultivation).EndInit();
                 }
                 return false;
             }
@@ -530,19 +531,19 @@ namespace IrisPda.UI
                 // Register for the currentitemchangedevent
                 m_bsAccession = new BindingSource();
                 components.Add(m_bsAccession);
-                m_bsAccession.BeginInit();
+                ((System.ComponentModel.ISupportInitialize)m_bsAccession).BeginInit();
 
                 m_bsCultivation = new BindingSource();
                 components.Add(m_bsCultivation);
-                m_bsCultivation.BeginInit();
+                ((System.ComponentModel.ISupportInitialize)m_bsCultivation).BeginInit();
                 m_bsCultivation.CurrentItemChanged += new EventHandler(m_bsCultivation_CurrentItemChanged);
                 m_bsCultivation.PositionChanged += new EventHandler(OnCultivationPositionChanged);
                 BindControls();
             }
             else
             {
-                m_bsAccession.BeginInit();
-                m_bsCultivation.BeginInit();
+                ((System.ComponentModel.ISupportInitialize)m_bsAccession).BeginInit();
+                ((System.ComponentModel.ISupportInitialize)m_bsCultivation).BeginInit();
             }
             // Both DataSource assignments happen between BeginInit and EndInit, so the bound
             // controls see the change only once both sources are set.
@@ -552,8 +553,8 @@ namespace IrisPda.UI
             m_bsCultivation.DataSource = m_BoAccession.Cultivations;
 
 
-            m_bsAccession.EndInit();
-            m_bsCultivation.EndInit();
+            ((System.ComponentModel.ISupportInitialize)m_bsAccession).EndInit();
+            ((System.ComponentModel.ISupportInitialize)m_bsCultivation).EndInit();
 
 
 
@@ -659,7 +660,7 @@ namespace IrisPda.UI
             if (PreviewImageWidth == 0)
             {
                 DisplayResolutionGroup resGroup = FormHelper.ScreenResolutionGroup(this);
-                if (resGroup == DisplayResolutionGroup.QVGA)
+                if (resGroup == DisplayResolutionGroup.LowRes)
                 {
                     PreviewImageWidth = PreviewImageStandardWidth;
                     PreviewImageHeight = 120;
@@ -706,7 +707,7 @@ namespace IrisPda.UI
             Bitmap bmp;
             // Thumbnails are stored at QVGA size, so on VGA they are scaled to double width and
             // height to fill the larger buttons.
-            if (FormHelper.ScreenResolutionGroup(this) == DisplayResolutionGroup.VGA)
+            if (FormHelper.ScreenResolutionGroup(this) == DisplayResolutionGroup.HighRes)
             {
                 // Double the size
                 Bitmap smallImage = new Bitmap(ms);

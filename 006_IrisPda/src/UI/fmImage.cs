@@ -408,7 +408,7 @@ namespace IrisPda.UI
 
 		/// <summary>
 		/// Needs a loaded image because it reads CompactImage.Size. For a 640 by 480 image at zoom
-		/// 0.5 the box starts at x 480*0.5/4 = 60 and y 640*0.5/4 = 80, and it is 640*0.5/2 = 160
+		/// 0.5 the box starts at x 640*0.5/4 = 80 and y 480*0.5/4 = 60, and it is 640*0.5/2 = 160
 		/// square.
 		/// </summary>
 		private void BeginCropping()
@@ -417,8 +417,8 @@ namespace IrisPda.UI
 
 				float zoom = ibPhoto.Zoom;
 				Rectangle r = new Rectangle(
-							(int)(ibPhoto.CompactImage.Size.Height*zoom/4),
 							(int)(ibPhoto.CompactImage.Size.Width*zoom/4),
+							(int)(ibPhoto.CompactImage.Size.Height*zoom/4),
 							(int)(ibPhoto.CompactImage.Size.Width*zoom/2),
 							(int)(ibPhoto.CompactImage.Size.Width*zoom/2));
 
@@ -732,14 +732,14 @@ namespace IrisPda.UI
 		{
             switch (Settings.Instance.KeyCodeOperation(e.KeyCode))
             {
-                case CustomKeyOperation.Okay:
+                case CustomKeyOperation.Ok:
 					{
 						DoConfirm();
 						e.Handled = true;
 						break;
 					}
 
-                case CustomKeyOperation.Cancel:
+                case CustomKeyOperation.Back:
 					{
 						DoCancel();
 						e.Handled = true;

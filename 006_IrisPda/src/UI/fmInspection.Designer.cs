@@ -3,6 +3,7 @@ using Renvaren.Controls.AdvancedComboBox;
 using Renvaren.UIElements.Controls;
 using System;
 using System.Windows.Forms;
+using IrisPda.Data;
 
 namespace IrisPda.UI
 {
@@ -13,7 +14,7 @@ namespace IrisPda.UI
 
     protected override Pellavo.Data.Rules.EventKind CurrentEventKind()
     {
-      return Pellavo.Data.Rules.EventKind.ceInspection;
+      return Pellavo.Data.Rules.EventKind.Inspection;
     }
 
     public fmInspection()
@@ -77,7 +78,7 @@ namespace IrisPda.UI
     {
       if (Data.UserDetails.Instance.IsGuest) return false;
       if (m_boCollEvent == null)
-        return Data.UserDetails.Instance.HasInspectionPermission(Data.RoleAccess.Edit);
+        return Data.UserDetails.Instance.HasInspectionPermission(Data.RoleAccess.Write);
 
       return m_boCollEvent.CanModifyObject();
     }

@@ -1523,7 +1523,7 @@ namespace IrisPda.UI
 				return;
 			if (UserDetails.Instance.IsGuest)
 				return;
-			if (!UserDetails.Instance.HasAccessionPermission(RoleAccess.Update))  // Has the user access to the role.
+			if (!UserDetails.Instance.HasAccessionPermission(RoleAccess.Write))  // Has the user access to the role.
 				return;
 			Item item = dvInspection.SelectedItem;
 			CollInspection collInsp = m_bsInspections.Current as CollInspection;
@@ -1640,7 +1640,7 @@ namespace IrisPda.UI
 			// Guests never update, whatever their role permissions.
 			if (UserDetails.Instance.IsGuest)             // GUEST
 				return false;
-			return UserDetails.Instance.HasInspectionPermission(RoleAccess.Update); // Has the user access to the role.
+			return UserDetails.Instance.HasInspectionPermission(RoleAccess.Write); // Has the user access to the role.
 		}
 
 		private void fmInspectionItem_Closing(object sender, System.ComponentModel.CancelEventArgs e)
@@ -1681,10 +1681,9 @@ namespace IrisPda.UI
 			// unhandled.
 			switch (Settings.Instance.KeyCodeOperation(e.KeyCode))
 			{ 
-				case CustomKeyOperation.ButtonBack:
 				case CustomKeyOperation.Back: DoBack(); e.Handled = true; break;
-				case CustomKeyOperation.Up: dvInspection.PreviousPage(); e.Handled = true; break;
-				case CustomKeyOperation.Down: dvInspection.NextPage(); e.Handled = true; break;
+				case CustomKeyOperation.ScrollUp: dvInspection.PreviousPage(); e.Handled = true; break;
+				case CustomKeyOperation.ScrollDown: dvInspection.NextPage(); e.Handled = true; break;
 			}
 		}
 	}

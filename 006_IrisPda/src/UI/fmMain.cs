@@ -627,18 +627,18 @@ namespace IrisPda.UI
             this.mnuUseNativeKeyboard.Checked = settings.UseNativeKeyboard;
             KeyboardHelper.UseNativeKeyboard = settings.UseNativeKeyboard;
 
-            // Only for the SymbolMC35 device type is FormHelper asked to pass all key input to
+            // Only for the MOTO_ES400 device type is FormHelper asked to pass all key input to
             // this form.
-            if (Settings.Instance.DeviceType == OemDeviceType.SymbolMC35)
+            if (Settings.Instance.DeviceType == OemDeviceType.MOTO_ES400)
             {
                 FormHelper.ReceiveAllKeyInputs(this, true);
             }
             // Maps the message box's OK, cancel and scroll keys to the hardware keys configured
             // for the same operations, so dialogs answer to the keys the screens use.
-            AdvancedMessageBox.KeyOk = Settings.Instance.KeyOperationToKeyCode(CustomKeyOperation.Accept);
-            AdvancedMessageBox.KeyCancel = Settings.Instance.KeyOperationToKeyCode(CustomKeyOperation.Cancel);
-            AdvancedMessageBox.KeyScrollDown = Settings.Instance.KeyOperationToKeyCode(CustomKeyOperation.Down);
-            AdvancedMessageBox.KeyScrollUp = Settings.Instance.KeyOperationToKeyCode(CustomKeyOperation.Up);
+            AdvancedMessageBox.KeyOk = Settings.Instance.KeyOperationToKeyCode(CustomKeyOperation.Ok);
+            AdvancedMessageBox.KeyCancel = Settings.Instance.KeyOperationToKeyCode(CustomKeyOperation.Back);
+            AdvancedMessageBox.KeyScrollDown = Settings.Instance.KeyOperationToKeyCode(CustomKeyOperation.ScrollDown);
+            AdvancedMessageBox.KeyScrollUp = Settings.Instance.KeyOperationToKeyCode(CustomKeyOperation.ScrollUp);
 
             // Each control gets two images by resource name. For every control except tbiNone the
             // second one is a Busy image.
@@ -901,9 +901,9 @@ namespace IrisPda.UI
             this.ResizeAccordingToOrientation();
             this.mainToolbar.Visible = false;
             KeyboardHelper.SetVisible(mainKeyboard, false);
-            // TabletVGA keeps the designer button positions; other resolutions move the buttons up
+            // OTHERHIGH (large screens) keeps the designer button positions; other resolutions move the buttons up
             // to fit.
-            if (FormHelper.ScreenResolution(this) != DisplayResolution.TabletVGA )
+            if (FormHelper.ScreenResolution(this) != DisplayResolution.OTHERHIGH )
             {
                 FitStartButtonsToScreen();
             }
@@ -928,13 +928,13 @@ namespace IrisPda.UI
 
         /// <summary>
         /// Moves the three rows of buttons up by increasing amounts. Starting from the designer
-        /// rows at Y 3, 93 and 183, HVGA gives -21, 65 and 151 and other resolutions give -11, 75
+        /// rows at Y 3, 93 and 183, LowRes gives -21, 65 and 151 and other resolutions give -11, 75
         /// and 161. Both close the row pitch from 90 to 86.
         /// </summary>
         private void FitStartButtonsToScreen()
         {
-            if (FormHelper.ScreenResolution(this) == DisplayResolution.TabletVGA) return;
-            if ( FormHelper.ScreenResolutionGroup(this) == DisplayResolutionGroup.HVGA)                
+            if (FormHelper.ScreenResolution(this) == DisplayResolution.OTHERHIGH) return;
+            if ( FormHelper.ScreenResolutionGroup(this) == DisplayResolutionGroup.LowRes)                
             {
                 btnSearch.Location = new Point(btnSearch.Location.X, btnSearch.Location.Y - 24);
                 btnTasks.Location = new Point(btnTasks.Location.X, btnTasks.Location.Y - 24);
@@ -1150,11 +1150,11 @@ namespace IrisPda.UI
             {
                 this.DoLogin();
             }
-            else if ( e.KeyCode == Settings.Instance.KeyOperationToKeyCode( CustomKeyOperation.Accept))
+            else if ( e.KeyCode == Settings.Instance.KeyOperationToKeyCode( CustomKeyOperation.Ok))
             {
                 this.DoLogin();
             }
-            else if (e.KeyCode == Settings.Instance.KeyOperationToKeyCode(CustomKeyOperation.Cancel))
+            else if (e.KeyCode == Settings.Instance.KeyOperationToKeyCode(CustomKeyOperation.Back))
             {
                 this.DoBeforeClose();
                 Close();
@@ -1171,11 +1171,11 @@ namespace IrisPda.UI
             if (!this.m_LogonSucceeded) return;
             switch ( Settings.Instance.KeyCodeOperation( e.KeyCode))
             {
-                case CustomKeyOperation.Accept:
+                case CustomKeyOperation.Ok:
                     this.OpenCultivation();
                     e.Handled = true;
                     break;
-                case CustomKeyOperation.Cancel:
+                case CustomKeyOperation.Back:
                     this.DoExitApp();
                     e.Handled = true;
                     break;

@@ -1,3 +1,5 @@
+using IrisPda.Data;
+
 namespace IrisPda.UI
 {
   public class fmTask : fmCollEvent
@@ -6,7 +8,7 @@ namespace IrisPda.UI
 
     protected override Pellavo.Data.Rules.EventKind CurrentEventKind()
     {
-      return Pellavo.Data.Rules.EventKind.ceTask;
+      return Pellavo.Data.Rules.EventKind.Task;
     }
 
     protected override void BindControls()
@@ -18,7 +20,7 @@ namespace IrisPda.UI
     {
       if (Data.UserDetails.Instance.IsGuest) return false;
       if (m_boCollEvent == null)
-        return Data.UserDetails.Instance.HasTaskPermission(Data.RoleAccess.Edit);
+        return Data.UserDetails.Instance.HasTaskPermission(Data.RoleAccess.Write);
 
       return m_boCollEvent.CanModifyObject();
     }
@@ -87,20 +89,20 @@ namespace IrisPda.UI
 
       CollEventEntry item = (CollEventEntry)m_bsCollEventEntries.Current;
 
-      if (item.EntryKind == Pellavo.Data.Rules.EventEntryKind.ceAccession |
-        item.EntryKind == Pellavo.Data.Rules.EventEntryKind.ceAccessionItem)
+      if (item.EntryKind == (int)Pellavo.Data.Rules.EventEntryKind.Accession |
+        item.EntryKind == (int)Pellavo.Data.Rules.EventEntryKind.Item)
       {
         if (fmCultivation.Instance(this).OpenAccession(item.ObjectID, item.ItemID, AccessionLookupMode.Default))
           FormHelper.ShowDialogEx(fmCultivation.Instance(this), this);
       }
 
       else
-        if (item.EntryKind == Pellavo.Data.Rules.EventEntryKind.ceLocation)
+        if (item.EntryKind == (int)Pellavo.Data.Rules.EventEntryKind.Location)
         {
           fmBrowse.Instance(this).SearchByLocation(this, item.PlaceID.Value);
         }
         else
-          if (item.EntryKind == Pellavo.Data.Rules.EventEntryKind.ceTaxon)
+          if (item.EntryKind == (int)Pellavo.Data.Rules.EventEntryKind.Taxon)
           {
             fmBrowse.Instance(this).SearchByTaxon(this, item.TaxonID.Value);
           }
@@ -144,18 +146,18 @@ namespace IrisPda.UI
     {
       switch (m_boCollEvent.EventEntryKind)
       {
-        case Pellavo.Data.Rules.EventEntryKind.ceAccession:
+        case (int)Pellavo.Data.Rules.EventEntryKind.Accession:
           fmBrowse.Instance(this).AddAccessionEntries(this, m_boCollEvent,
             fmBrowse.SearchBehaviour.AddAccessionEntries);
           break;
-        case Pellavo.Data.Rules.EventEntryKind.ceAccessionItem:
+        case (int)Pellavo.Data.Rules.EventEntryKind.Item:
           fmBrowse.Instance(this).AddAccessionEntries(this, m_boCollEvent,
             fmBrowse.SearchBehaviour.AddAccessionItemEntries);
           break;
-        case Pellavo.Data.Rules.EventEntryKind.ceLocation:
+        case (int)Pellavo.Data.Rules.EventEntryKind.Location:
           dlgLocation.Instance(this).AddLocationEntries(this, m_boCollEvent);
           break;
-        case Pellavo.Data.Rules.EventEntryKind.ceTaxon:
+        case (int)Pellavo.Data.Rules.EventEntryKind.Taxon:
           dlgTaxon.Instance(this).AddTaxonEntries(this, m_boCollEvent);
           break;
         default:

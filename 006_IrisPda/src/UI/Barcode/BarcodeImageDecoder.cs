@@ -36,7 +36,7 @@ namespace IrisPda.UI.Barcode
     /// Shared by all instances: each constructor overwrites it, and BackgroundDecode reads it when
     /// the thread runs.
     /// </summary>
-    private static List<BarcodeFormat> m_formats;
+    private static List<ZXing.BarcodeFormat> m_formats;
     Thread m_Thread;
     bool m_Done;
     /// <summary>
@@ -56,15 +56,15 @@ namespace IrisPda.UI.Barcode
       if (m_barcodeReader == null)
       {
         // AutoRotate lets ZXing also try rotated orientations, while TryHarder stays off.
-        m_barcodeReader = new BarcodeReader { AutoRotate = true, TryHarder = false };
-        m_barcodeReader.PossibleFormats = m_formats;
+        m_barcodeReader = new BarcodeReader { AutoRotate = true, Options = { TryHarder = false } };
+        m_barcodeReader.Options.PossibleFormats = m_formats;
       }
     }
     /// <summary>
     /// Barcode decoding results in a configurable number of ZXing.BarcodeFormat. This method helps convert Settings.BarcodeFormat to these.
     /// </summary>
     /// <param name="format"></param>
-    static void EnableBarcodeFormat(List<BarcodeFormat> Dest, IrisPda.Data.BarcodeFormat format)
+    static void EnableBarcodeFormat(List<ZXing.BarcodeFormat> Dest, IrisPda.Data.BarcodeFormat format)
     {
       // Values outside these eight cases add nothing, so the list can hold fewer than three
       // entries or none at all.
@@ -85,7 +85,7 @@ namespace IrisPda.UI.Barcode
         case IrisPda.Data.BarcodeFormat.EAN8:
           Dest.Add(ZXing.BarcodeFormat.EAN_8);
           break;
-        case IrisPda.Data.BarcodeFormat.QRCODE:
+        case IrisPda.Data.BarcodeFormat.QR_CODE:
           Dest.Add(ZXing.BarcodeFormat.QR_CODE);
           break;
         case IrisPda.Data.BarcodeFormat.UPCA:
@@ -101,10 +101,10 @@ namespace IrisPda.UI.Barcode
     /// </summary>
     /// <param name="settings"></param>
     /// <returns></returns>
-    static List<BarcodeFormat> SettingsToFormats(Settings settings)
+    static List<ZXing.BarcodeFormat> SettingsToFormats(Settings settings)
     {
       // Duplicates are kept: settings CODE128, EAN13, CODE128 give [CODE_128, EAN_13, CODE_128].
-      var result = new List<BarcodeFormat>();
+      var result = new List<ZXing.BarcodeFormat>();
       EnableBarcodeFormat(result, settings.BarcodeFormat1Enum);
       EnableBarcodeFormat(result, settings.BarcodeFormat2Enum);
       EnableBarcodeFormat(result, settings.BarcodeFormat3Enum);
@@ -182,12 +182,12 @@ namespace IrisPda.UI.Barcode
       m_Done = true;
       m_DoneEvent.Invoke(null, null);
     }
-    private static string DoDecode(FileInfo finfo, List<BarcodeFormat> formats, out bool success)
+    private static string DoDecode(FileInfo finfo, List<ZXing.BarcodeFormat> formats, out bool success)
     {
       InitializeReader();
       // Set on every call because the reader is shared and the previous caller may have left a
       // different format list.
-      m_barcodeReader.PossibleFormats = formats;
+      m_barcodeReader.Options.PossibleFormats = formats;
 
       var barcodeBitmap = new Bitmap(finfo.FullName);
 

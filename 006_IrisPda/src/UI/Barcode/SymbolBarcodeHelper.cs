@@ -57,7 +57,7 @@ namespace IrisPda.UI.Barcode
           // EAN8 results keep their 8-digit form instead of being converted to EAN13.
           obj.Config.Decoders.EAN8.ConvertToEAN13 = false;
           break;
-        case IrisPda.Data.BarcodeFormat.QRCODE:
+        case IrisPda.Data.BarcodeFormat.QR_CODE:
           obj.Config.Decoders.QRCODE.Enabled = enable;
           break;
         case IrisPda.Data.BarcodeFormat.UPCA:
@@ -71,15 +71,15 @@ namespace IrisPda.UI.Barcode
       }
     }
     /// <summary>
-    /// Yes maps to AUTO, OnlyInverseBarcodes maps to ENABLE, and every other value maps to DISABLE.
+    /// Auto maps to AUTO, Enabled maps to ENABLE, and every other value maps to DISABLE.
     /// </summary>
     static INVERSE1D_MODE BarcodeMode2MotoMode(InverseBarcodeMode mode)
     {
       switch (mode) {
-        case IrisPda.Data.InverseBarcodeMode.Yes:
+        case IrisPda.Data.InverseBarcodeMode.Auto:
           return INVERSE1D_MODE.AUTO;
 
-        case IrisPda.Data.InverseBarcodeMode.OnlyInverseBarcodes:
+        case IrisPda.Data.InverseBarcodeMode.Enabled:
           return INVERSE1D_MODE.ENABLE;
 
         default:

@@ -66,6 +66,14 @@ namespace IrisPda.Data
         }    
 
         /// <summary>
+        /// The index key values that find the record of a key value
+        /// </summary>
+        protected virtual object[] SeekKey(object keyvalue)
+        {
+            return new object[] { keyvalue };
+        }
+
+        /// <summary>
         /// Lookup method that returns display member value for key value
         /// </summary>
         /// <param name="sender">The resultset that contains the key</param>
@@ -77,7 +85,7 @@ namespace IrisPda.Data
 
             if (sender.IsDBNull(OrdinalPos))
                 return String.Empty;
-            else if (Seek(DbSeekOptions.FirstEqual, sender.GetValue(OrdinalPos)))
+            else if (Seek(DbSeekOptions.FirstEqual, SeekKey(sender.GetValue(OrdinalPos))))
             {
                 if (Read())
                     return GetString(GetOrdinal(displaymember));
@@ -99,7 +107,7 @@ namespace IrisPda.Data
         {
             if (keyvalue == 0)
                 return String.Empty;
-            else if (Seek(DbSeekOptions.FirstEqual, keyvalue))
+            else if (Seek(DbSeekOptions.FirstEqual, SeekKey(keyvalue)))
             {
                 if (Read())
                     return GetString(GetOrdinal(displaymember));
@@ -120,7 +128,7 @@ namespace IrisPda.Data
         {
             if (keyvalue.Length == 0)
                 return String.Empty;
-            else if (Seek(DbSeekOptions.FirstEqual, keyvalue))
+            else if (Seek(DbSeekOptions.FirstEqual, SeekKey(keyvalue)))
             {
                 if (Read())
                     return GetString(GetOrdinal(displaymember));
@@ -146,7 +154,7 @@ namespace IrisPda.Data
 
             if (sender.IsDBNull(OrdinalPos))
                 return 0;
-            else if (Seek(DbSeekOptions.FirstEqual, sender.GetValue(OrdinalPos)))
+            else if (Seek(DbSeekOptions.FirstEqual, SeekKey(sender.GetValue(OrdinalPos))))
             {
                 if (Read())
                     return ResultSetHelper.SafelyGetDouble(this, displaymember);
@@ -169,7 +177,7 @@ namespace IrisPda.Data
         {
             if (keyvalue == 0)
                 return 0;
-            else if (Seek(DbSeekOptions.FirstEqual, keyvalue))
+            else if (Seek(DbSeekOptions.FirstEqual, SeekKey(keyvalue)))
             {
                 if (Read())
                     return ResultSetHelper.SafelyGetInt(this, displaymember);
@@ -186,11 +194,22 @@ namespace IrisPda.Data
 
     public class Codelist_CF_Resultset : Codelist_Resultset
     {
+        private int m_codeListTypeID;
+
         protected void DoOpen(int codeListTypeID,SqlCeConnection connection)
         {
+            m_codeListTypeID = codeListTypeID;
             object[] range = new object[1];
             range[0] = codeListTypeID;
             OpenTable("CodeList_CF", "CodeList_I1", connection,range);
+        }
+
+        /// <summary>
+        /// CodeList_I1 is (CodeListTypeID, CodeID): a code is found with its list's type in front
+        /// </summary>
+        protected override object[] SeekKey(object keyvalue)
+        {
+            return new object[] { m_codeListTypeID, keyvalue };
         }
 
         /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Security;
 using System.Data.SqlServerCe;
 using CslaCE;
-using CslaCE.Data;
 using CslaCE.Validation;
 using Pellavo.Data.Rules;
 using Rules = Pellavo.Data.Rules;
@@ -97,7 +96,7 @@ namespace IrisPda.Data
                 string s;
                 if (EventKindList.TryGetValue(_eventKind, out s))
                 {
-                    if (_eventKind == (int)Rules.EventKind.Incident)
+                    if (_eventKind == (int)Rules.EventKind.Task)
                         return String.Format("{0} #{1:0} ({2})", s, _eventNo, EventEntryKindText);
                     else
                         return String.Format("{0} #{1:0}", s, _eventNo);
@@ -506,7 +505,7 @@ namespace IrisPda.Data
         {
             get
             {
-                if (EventKind == (int)Rules.EventKind.Incident)
+                if (EventKind == (int)Rules.EventKind.Task)
                 {
                     if (_eventEntries == null)
                         _eventEntries = CollEventEntries.NewEventEntries();
@@ -576,10 +575,10 @@ namespace IrisPda.Data
         {
             switch (entryKind)
             {
-                case (int)Rules.EventEntryKind.Op:
-                case (int)Rules.EventEntryKind.Meas:
-                case (int)Rules.EventEntryKind.Audit:
-                case (int)Rules.EventEntryKind.Cause:
+                case (int)Rules.EventEntryKind.Taxon:
+                case (int)Rules.EventEntryKind.Accession:
+                case (int)Rules.EventEntryKind.Item:
+                case (int)Rules.EventEntryKind.Location:
                     return true;
                 default:
                     return false;
@@ -635,7 +634,7 @@ namespace IrisPda.Data
         {
             get
             {
-                if (EventKind == (int)Rules.EventKind.Incident && _eventEntries != null)
+                if (EventKind == (int)Rules.EventKind.Task && _eventEntries != null)
                 {
                     return base.IsDirty || _eventEntries.IsDirty;
                 }
@@ -821,7 +820,7 @@ namespace IrisPda.Data
 
         private void FetchChildren(SqlCeConnection cn)
         {
-            if (EventKind == (int)Rules.EventKind.Incident)
+            if (EventKind == (int)Rules.EventKind.Task)
             {
                 using (var dr = new CollEventEntry_CFResultSet(EventID, cn))
                 {
@@ -876,7 +875,7 @@ namespace IrisPda.Data
             }
 
             if (!_eventStatus.HasValue)
-                _eventStatus = (int)Rules.EventStatus.New;
+                _eventStatus = (int)Rules.EventStatus.Open;
 
             if (_eventStatusDateTime.IsEmpty)
                 EventStatusDateTimeString = SmartDate.DateToString(System.DateTime.Now, "d", true);
@@ -920,7 +919,7 @@ namespace IrisPda.Data
         /// <param name="cn"></param>
         private void UpdateChildren(SqlCeConnection cn)
         {
-            if (EventKind == (int)Rules.EventKind.Incident)
+            if (EventKind == (int)Rules.EventKind.Task)
             {
                 if (_eventEntries != null)
                     _eventEntries.Update(cn, this);
@@ -937,12 +936,12 @@ namespace IrisPda.Data
         /// </summary>
         private void CloseAllEntries()
         {
-            if (EventKind == (int)Rules.EventKind.Incident && _eventEntries != null)
+            if (EventKind == (int)Rules.EventKind.Task && _eventEntries != null)
             {
                 // evententry
                 foreach (CollEventEntry _item in _eventEntries)
                 {
-                    _item.EntryStatus = (int)EntryStatus.Completed;
+                    _item.EntryStatus = (int)Rules.EventEntryStatus.Completed;
                 }
             }
             else if (EventKind == (int)Rules.EventKind.Inspection && _inspections != null)
@@ -950,7 +949,7 @@ namespace IrisPda.Data
                 // inspection
                 foreach (CollInspection _item in _inspections)
                 {
-                    _item.EntryStatus = (int)EntryStatus.Completed;
+                    _item.EntryStatus = (int)Rules.EventEntryStatus.Completed;
                 }
             }
         }

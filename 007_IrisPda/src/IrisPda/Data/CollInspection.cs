@@ -1040,7 +1040,7 @@ namespace IrisPda.Data
 		/// </summary>
 		public void AssignAccessionItemDetails(Accession _parent, Cultivation _source)
 		{
-			_entryKind = (int)EntryType.Accession;
+			_entryKind = (int)EventEntryKind.Accession;
 			_objectID = _source.AccId;
 			_itemID = _source.CultId;
 			EntryName = _source.ItemAccNoFull;

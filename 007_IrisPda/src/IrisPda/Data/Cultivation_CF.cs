@@ -1,6 +1,7 @@
 using System;
 using System.Data.SqlServerCe;
 using System.Text;
+using CslaCE;
 using Pellavo.Data.Rules;
 using IrisPda.Data;
 using IrisPda.Data.AccessionRSResultSets;
@@ -34,7 +35,7 @@ namespace IrisPda.Data
             UpdateChildren(cn);
         }
 
-        // keep only digits and commas of a comma separated id list
+        // keep only digits, minus signs (ids made on the handheld are negative) and commas of a comma separated id list
         static string SafeIdList(string _commalist)
         {
             StringBuilder ids = new StringBuilder();
@@ -42,7 +43,7 @@ namespace IrisPda.Data
             {
                 foreach (char ch in _commalist)
                 {
-                    if (char.IsDigit(ch) || ch == ',')
+                    if (char.IsDigit(ch) || ch == ',' || ch == '-')
                         ids.Append(ch);
                 }
             }
@@ -193,7 +194,7 @@ namespace IrisPda.Data
                     _cultNo = AccessionRSResultSets.Cultivation_CFResultSet.GetNextCultNo(_accId);
                     _itemAccNoFull = BuildItemAccNoFull(parent);
                     _active = true;
-                    _itemTypeID = (int)ItemType.Individual;
+                    _itemTypeID = (int)ItemKindType.Living;
                 }
                 _regDate = (SmartDate)DateTime.Now;
                 _regInit = UserDetails.Instance.UserInit;
@@ -227,7 +228,7 @@ namespace IrisPda.Data
             SelfPopulatedLists.PropEnvironment.CheckNewValue(_PropEnvironment);
             SelfPopulatedLists.PropMaterial.CheckNewValue(_PropMaterial);
             SelfPopulatedLists.PropMedium.CheckNewValue(_PropMedium);
-            SelfPopulatedLists.PropMedium.CheckNewValue(_PropFailure);
+            SelfPopulatedLists.PropFailure.CheckNewValue(_PropFailure);
         }
         #endregion
 

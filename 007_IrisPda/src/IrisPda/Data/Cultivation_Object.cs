@@ -7,7 +7,7 @@ using CslaCE.Validation;
 using Pellavo.Data.Rules;
 using IrisPda.Data;
 using IrisPda.Data.AccessionRSResultSets;
-using IrisPda.Data.SelfPopulatedLists;
+using static IrisPda.Data.SelfPopulatedLists;
 
 namespace IrisPda.Data
 {
@@ -217,7 +217,7 @@ namespace IrisPda.Data
                 {
                     _placeId = value;
                     PropertyHasChanged("PlaceId");
-                    _placename = IrisPda.Data.CodeResultSets.CultPlace.LookupString((int)_placeId, "PlaceName");
+                    _placename = IrisPda.Data.CodeResultSets.CultPlace.LookupString(_placeId.GetValueOrDefault(), "PlaceName");
                     PropertyHasChanged("PlaceName");
                 }
             }
@@ -1239,7 +1239,7 @@ namespace IrisPda.Data
                 else
                 {
                     double[] dd = { (double)_CoordLatDD, (double)_CoordLongDD };
-                    string[] Result = GeoCoord.Convert2Coord(dd, datum, format);
+                    string[] Result = Pellavo.Data.Rules.GeoCoord.Convert2Coord(dd, datum, format);
 
                     if (Result[0] != string.Empty)
                     {
@@ -1258,7 +1258,7 @@ namespace IrisPda.Data
                 }
                 else
                 {
-                    double[] dd = GeoCoord.Convert2DecDeg(_xCoord.ToString(), YCoord.ToString(), datum, ref format);
+                    double[] dd = Pellavo.Data.Rules.GeoCoord.Convert2DecDeg(_xCoord.ToString(), YCoord.ToString(), datum, ref format);
                     if (dd[0] != 0)
                     {
                         _CoordLatDD = dd[0];

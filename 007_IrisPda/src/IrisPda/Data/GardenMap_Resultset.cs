@@ -9,7 +9,7 @@ namespace IrisPda.Data
 
 		public GardenMap_Resultset(int _GardenMapID, SqlCeConnection connection)
 		{
-			OpenTable("GardenMap_CF", "GardenMap_PK", connection, _GardenMapID);
+			OpenTable("GardenMap_CF", "GardenMap_PK", connection, new object[] { _GardenMapID });
 		}
 		
 

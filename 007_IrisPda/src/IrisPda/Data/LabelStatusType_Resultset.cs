@@ -7,7 +7,7 @@ namespace IrisPda.Data
     {
         public LabelStatusType_Resultset(SqlCeConnection connection)
         {
-			DoOpen(CodeListType.LabelStatus, connection);
+			DoOpen((int)CodeListType.LabelStatus, connection);
         }
     }
 }

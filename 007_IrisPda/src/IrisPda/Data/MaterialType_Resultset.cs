@@ -7,7 +7,7 @@ namespace IrisPda.Data
     {
         public MaterialType_Resultset(SqlCeConnection connection)
         {
-			DoOpen(CodeListType.MaterialType, connection);
+			DoOpen((int)CodeListType.MaterialType, connection);
         }
     }
 }

@@ -28,8 +28,7 @@ namespace IrisPda.Data
         public static void Save()
         {
 			XmlSerializer xs = new XmlSerializer( typeof( OpenedCultivations ) ,"http://tempuri.org");
-			string dirpath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
-			TextWriter tw = new StreamWriter(dirpath + "\\"+ filename, false);
+			TextWriter tw = new StreamWriter(ProgramFolder.PathOf(filename), false);
 			xs.Serialize( tw, Instance );
 			tw.Close();
 
@@ -37,11 +36,10 @@ namespace IrisPda.Data
 
 		public static void Load()
 		{
-			string dirpath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
-			if (File.Exists(dirpath + "\\" + filename))
+			if (File.Exists(ProgramFolder.PathOf(filename)))
 			{
                 XmlSerializer xs = new XmlSerializer(typeof(OpenedCultivations), "http://tempuri.org");
-				using ( TextReader tr = new StreamReader( dirpath + "\\"+ filename ) )
+				using ( TextReader tr = new StreamReader( ProgramFolder.PathOf(filename) ) )
 				{
 					try 
 					{ 

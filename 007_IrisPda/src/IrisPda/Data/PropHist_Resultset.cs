@@ -7,7 +7,7 @@ namespace IrisPda.Data
 	{
 		public PropHist_Resultset(SqlCeConnection connection)
         {
-			DoOpen(CodeListType.PropHist, connection);
+			DoOpen((int)CodeListType.PropHist, connection);
         }
 	}
 }

@@ -7,7 +7,7 @@ namespace IrisPda.Data
 	{
 		public Provenance_Resultset(SqlCeConnection connection)
         {
-			DoOpen(CodeListType.Provenance, connection);
+			DoOpen((int)CodeListType.Provenance, connection);
         }
 	}
 }

@@ -10,7 +10,6 @@ using System.Data;
 using System.Data.SqlServerCe;
 using System.ComponentModel;
 using CslaCE;
-using CslaCE.Security;
 
 namespace IrisPda.Data
 {

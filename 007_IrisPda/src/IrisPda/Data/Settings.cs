@@ -744,7 +744,7 @@ namespace IrisPda.Data
             int firstacc = _accFormat.IndexOf("{accyear");
             int firstnum = _accFormat.IndexOf("{accno");
 
-            if (firstacc == 0) return AccessionNumberingStyle.NumberOnly;
+            if (firstacc == -1) return AccessionNumberingStyle.NumberOnly;
             if (firstacc > firstnum) return AccessionNumberingStyle.NumberYear;
             return AccessionNumberingStyle.YearNumber;
         }
@@ -1178,8 +1178,7 @@ namespace IrisPda.Data
 
         private void LoadConfig()
         {
-            string entryAssemblyFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
-            m_settingsPath = entryAssemblyFolder + "\\IrisPda.exe.config";
+            m_settingsPath = ProgramFolder.PathOf("IrisPda.exe.config");
 
             if (!System.IO.File.Exists(m_settingsPath)) throw new FileNotFoundException(m_settingsPath + " could not be found.");
 
@@ -1243,8 +1242,7 @@ namespace IrisPda.Data
         /// <returns>Entire file text</returns>
         public string LoadErrorLog()
         {
-            string entryAssemblyFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
-            string logFilename = entryAssemblyFolder + "\\Errorlog.txt";
+            string logFilename = ProgramFolder.PathOf("Errorlog.txt");
             string filetext = string.Empty;
             try
             {

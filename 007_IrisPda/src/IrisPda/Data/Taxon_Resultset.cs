@@ -8,7 +8,7 @@ namespace IrisPda.Data
 	{
 		public Taxon_Resultset(int GenusId, SqlCeConnection connection)
 		{
-			OpenTable("Taxon_CF", "Taxon_I2", connection, (object)GenusId);
+			OpenTable("Taxon_CF", "Taxon_I2", connection, new object[] { GenusId });
 		}
 
 		private static void ExecuteNonSQLQuery(System.Data.SqlServerCe.SqlCeConnection cn, string Expression, object arg1)

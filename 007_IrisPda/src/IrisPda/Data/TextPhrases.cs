@@ -56,7 +56,7 @@ namespace IrisPda.Data
 
         public static void Save()
         {
-            string filepath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\" + filename;
+            string filepath = ProgramFolder.PathOf(filename);
             using (StreamWriter writer = File.CreateText(filepath))
             {
                 foreach (TextEntry te in Instance)
@@ -69,9 +69,7 @@ namespace IrisPda.Data
         private static void Load()
         {
             Instance.Clear();
-            Assembly asm = System.Reflection.Assembly.GetExecutingAssembly();
-            string exepath = Path.GetDirectoryName(asm.GetName().CodeBase);
-            string filepath = exepath + "\\" + filename;
+            string filepath = ProgramFolder.PathOf(filename);
             if (File.Exists(filepath))
             {
                 using (StreamReader reader = new StreamReader(filepath))

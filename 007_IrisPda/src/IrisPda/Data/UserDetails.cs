@@ -3,42 +3,6 @@ using System.Collections.Generic;
 
 namespace IrisPda.Data
 {
-    #region IrisFat Roles
-
-    public enum RoleAccess
-    {
-        None = 0,
-        // A role for a Guest - similar to ReadOnly but without the requirement of being logged in using a GPS server
-        Guest,
-        /// <summary>
-        /// Role where only minumum selection is the users own data and Detail view cannot be edited only the List.
-        /// A ReadOnly user will not be able to save data but can perform simulatious inspections.
-        /// Cannot se other users or data 
-        /// </summary>
-        ReadOnly,
-        /// <summary>
-        /// Role where all selections can be made but will return no data. Cannot se other users or data 
-        /// </summary>
-        Selection,
-        /// <summary>
-        /// Role where fields not used in the "collect all" phase is blocked from being edited
-        /// </summary>
-        ReadOnlyCollect,
-        /// <summary>
-        /// Same data as Common but the user cannot import from external device (email)
-        /// </summary>
-        CommonNoImport,
-        /// <summary>
-        /// All data except [User/RoleAccess] that are created and controleld by the web instance
-        /// </summary>
-        Common,
-        /// <summary>
-        /// All classes and fields can be manipulated
-        /// </summary>
-        Admin,
-    };
-    #endregion
-
     #region IrisFat User data
 
     public class UserDetails

@@ -17,7 +17,7 @@ namespace IrisPda.Data.AccessionRSResultSets {
                     command.CommandType = CommandType.TableDirect;
                     command.IndexName = "Accession_CF_PK";
                     object[] rangeValues = { AccId }; 
-                    command.SetRange(DbRangeOptions.InclusiveBegin, rangeValues, null);
+                    command.SetRange(DbRangeOptions.Match, rangeValues, null);
                     command.ExecuteResultSet(ResultSetOptions.Scrollable |
                         ResultSetOptions.Insensitive |
                         ResultSetOptions.Updatable, this);

@@ -27,7 +27,7 @@ namespace IrisPda.Data.AccessionRSResultSets
                 cmd.CommandText = "TaxonImage_CF";
                 cmd.CommandType = CommandType.TableDirect;
                 cmd.IndexName = "TaxonImage_I1";
-                cmd.SetRange(System.Data.SqlServerCe.DbRangeOptions.InclusiveStart, new object[] { AccId }, null);
+                cmd.SetRange(System.Data.SqlServerCe.DbRangeOptions.Match, new object[] { AccId }, null);
                 cmd.ExecuteResultSet(ResultSetOptions.Scrollable | ResultSetOptions.Updatable, this);
             }
         }
@@ -38,7 +38,7 @@ namespace IrisPda.Data.AccessionRSResultSets
                 cmd.CommandText = "TaxonImage_CF";
                 cmd.CommandType = CommandType.TableDirect;
                 cmd.IndexName = "TaxonImage_CF_PK";
-                cmd.SetRange(System.Data.SqlServerCe.DbRangeOptions.InclusiveStart, new object[] { ImageID }, null);
+                cmd.SetRange(System.Data.SqlServerCe.DbRangeOptions.Match, new object[] { ImageID }, null);
                 cmd.ExecuteResultSet(ResultSetOptions.Scrollable | ResultSetOptions.Updatable, this);
             }
         }

@@ -525,7 +525,7 @@ namespace IrisPda.Data.CollEventRSResultSets {
                 cmd.IndexName = "CollEventEntry_I1";
 
                 object[] values = new object[] { eventID };
-                cmd.SetRange(System.Data.SqlServerCe.DbRangeOptions.ExcludeNulls, values, null);
+                cmd.SetRange(System.Data.SqlServerCe.DbRangeOptions.Match, values, null);
 
                 cmd.ExecuteResultSet(System.Data.SqlServerCe.ResultSetOptions.Scrollable | System.Data.SqlServerCe.ResultSetOptions.Updatable | System.Data.SqlServerCe.ResultSetOptions.Sensitive, this);
             }

@@ -62,7 +62,7 @@ namespace Pellavo.Data.Rules
             
             string str_wkt = GetDatumWKT(datum);
 
-            ICoordinateSystem cs = csFact.CreateFromWkt(str_wkt);
+            CoordinateSystem cs = csFact.CreateFromWkt(str_wkt);
 
             ICoordinateTransformation trans_obj = trFact
                 .CreateFromCoordinateSystems(cs,
@@ -96,7 +96,7 @@ namespace Pellavo.Data.Rules
 
             string str_wkt = GetDatumWKT(datum);
 
-            ICoordinateSystem cs = csFact.CreateFromWkt(str_wkt);
+            CoordinateSystem cs = csFact.CreateFromWkt(str_wkt);
 
             ICoordinateTransformation trans_obj = trFact
                 .CreateFromCoordinateSystems(GeographicCoordinateSystem.WGS84,
@@ -118,7 +118,7 @@ namespace Pellavo.Data.Rules
         /// <returns>Latitude and Longitude in a specific datum.</returns>
         public static double[] ConvertFromWGS84(string wkt, double[] latlon)
         {
-            ICoordinateSystem cs = csFact.CreateFromWkt(wkt);
+            CoordinateSystem cs = csFact.CreateFromWkt(wkt);
 
             return ConvertFromWGS84(cs, latlon);
         }
@@ -129,7 +129,7 @@ namespace Pellavo.Data.Rules
         /// <param name="csDest">The coordinate system to convert to.</param>
         /// <param name="latlon">Latitude and Longitude in WGS84.</param>
         /// <returns>Latitude and Longitude in a specific datum.</returns>
-        public static double[] ConvertFromWGS84(ICoordinateSystem csDest, double[] latlon)
+        public static double[] ConvertFromWGS84(CoordinateSystem csDest, double[] latlon)
         {
             ICoordinateTransformation trans_obj = trFact
                 .CreateFromCoordinateSystems(GeographicCoordinateSystem.WGS84,

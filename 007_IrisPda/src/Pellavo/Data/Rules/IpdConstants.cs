@@ -180,7 +180,8 @@ namespace Pellavo.Data.Rules
 	{
 		Completed = 0,
 		Open = 1,
-		Excluded = 2
+		Excluded = 2,
+		Registered = 3
 	}
 
 	/// <summary>

@@ -335,7 +335,7 @@ namespace Pellavo.Data.Rules
                 if (!datum.Equals(GeoDatumType.WGS84))
                 {
                     string datumWKT = GetDatumWKT(datum);
-                    ProjNet.CoordinateSystems.IGeographicCoordinateSystem newDatum = (ProjNet.CoordinateSystems.IGeographicCoordinateSystem)csFact.CreateFromWkt(datumWKT);
+                    ProjNet.CoordinateSystems.GeographicCoordinateSystem newDatum = (ProjNet.CoordinateSystems.GeographicCoordinateSystem)csFact.CreateFromWkt(datumWKT);
                     utm.GeographicCoordinateSystem = newDatum;
                 }
 
@@ -388,7 +388,7 @@ namespace Pellavo.Data.Rules
                 if (!datum.Equals(GeoDatumType.WGS84))
                 {
                     string datumWKT = GetDatumWKT(datum);
-                    ProjNet.CoordinateSystems.IGeographicCoordinateSystem newDatum = (ProjNet.CoordinateSystems.IGeographicCoordinateSystem)csFact.CreateFromWkt(datumWKT);
+                    ProjNet.CoordinateSystems.GeographicCoordinateSystem newDatum = (ProjNet.CoordinateSystems.GeographicCoordinateSystem)csFact.CreateFromWkt(datumWKT);
                     utm.GeographicCoordinateSystem = newDatum;
                 }
 
