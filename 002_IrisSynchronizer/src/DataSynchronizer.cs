@@ -3,9 +3,6 @@
  * and disposing it once the modal run returns.
  */
 using System.Windows.Forms;
-using Aster.Data;
-using Aster.Windows.Forms;
-using Iris.Common;
 using Iris.SyncProvider;
 using Microsoft.Synchronization.Data.SqlServerCe;
 using OpenNETCF.Desktop.Communication;

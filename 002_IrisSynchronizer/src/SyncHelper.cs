@@ -8,12 +8,12 @@ using System.IO;
 
 using OpenNETCF.Desktop.Communication;
 
-using Aster.Common;
+using Evrinor.Common;
 
 using Db = Iris.SyncProvider.SyncServices;
 using Sp = Iris.SyncProvider;
 using Rc = Iris.Synchronizer.Properties.Resources;
-using Assf = Aster.Windows.Forms;
+using Assf = Evrinor.Windows.Forms;
 
 namespace Iris.Synchronizer
 {
@@ -47,7 +47,7 @@ namespace Iris.Synchronizer
 			CollectionID = _collectionID;
 			ProgressInfo = new SyncProgressInfo(_mainPB, _marqueePB, _statusLog, _statusLabel, _cancelBtn);
 			JobInfo = new SyncJobInfo();
-			JobInfo.ImageSyncModus = Sp.ImageSyncMode.PerArchiveSeries;
+			JobInfo.ImageSyncModus = Sp.ImageSyncMode.Thumbnails;
 			JobInfo.DbLocaleID = CultureInfo.CurrentCulture.LCID;
 			AppStatus = AppState.Ready;
 			UserControls = new List<Control>();
@@ -66,7 +66,7 @@ namespace Iris.Synchronizer
 		#region Public methods
 		public void Start(Sp.SyncMode _syncModus)
 		{
-			Start(_syncModus, Sp.UploadMode.Manual);
+			Start(_syncModus, Sp.UploadMode.WinCeDevice);
 		}
 
 		public void Start(Sp.SyncMode _syncModus, Sp.UploadMode _uploadModus)
@@ -77,9 +77,9 @@ namespace Iris.Synchronizer
 
 			ProgressInfo.Reset();
 
-			if (_uploadModus == Sp.UploadMode.Manual)
+			if (_uploadModus == Sp.UploadMode.WinCeDevice)
 			{
-				// if Sp.UploadMode.Manual test for tethered device
+				// if Sp.UploadMode.WinCeDevice test for tethered device
 				RAPI mobile = new RAPI();
 				if (!mobile.DevicePresent)
 				{
@@ -90,12 +90,12 @@ namespace Iris.Synchronizer
 				}
 			}
 
-			if (JobInfo.SyncModus == Sp.SyncMode.InstallDatabase)
+			if (JobInfo.SyncModus == Sp.SyncMode.Install)
 			{
 				bool dbExists = false;
-				if (JobInfo.UploadModus == Sp.UploadMode.Manual)
+				if (JobInfo.UploadModus == Sp.UploadMode.WinCeDevice)
 				{
-					// if Sp.UploadMode.Manual test for database on device
+					// if Sp.UploadMode.WinCeDevice test for database on device
 					string dbPath = string.Empty;
 					dbExists = Sp.DatabaseFileManager.FindDatabaseInMobile(ref dbPath);
 				}
@@ -146,7 +146,7 @@ namespace Iris.Synchronizer
 				sync.FileManager.FileCopyProgress += new Sp.Events.ProgressDelegate<Sp.DatabaseFileManager>(FileManager_FileCopyProgress);
 				sync.FileManager.AfterCopy += new Sp.AfterCopyDelegate(FileManager_AfterCopy);
 
-				if (JobInfo.SyncModus == Sp.SyncMode.InstallDatabase)
+				if (JobInfo.SyncModus == Sp.SyncMode.Install)
 				{
 					Result.JobResult = sync.InstallDatabase(this.UserInit, this.CollectionID, JobInfo.DbLocaleID, JobInfo.ImageSyncModus, JobInfo.UploadModus, JobInfo.DBfilepath);
 				}
@@ -157,7 +157,7 @@ namespace Iris.Synchronizer
 
 				switch (Result.JobResult)
 				{
-					case Sp.SyncResult.Success:
+					case Sp.SyncResult.Ok:
 						Result.RecordsUploaded = sync.RecordsUploaded;
 						Result.InboxJobId = Sp.SyncServices.InboxSync.LastInboxJobId;
 						break;
@@ -263,9 +263,9 @@ namespace Iris.Synchronizer
 
 				TimeSpan duration = DateTime.Now - Result.SyncStarted.Value;
 
-				if (JobInfo.SyncModus == Sp.SyncMode.InstallDatabase)
+				if (JobInfo.SyncModus == Sp.SyncMode.Install)
 				{
-					if (Result.JobResult == Sp.SyncResult.Success)
+					if (Result.JobResult == Sp.SyncResult.Ok)
 					{
 						ProgressInfo.UpdateStatusText(string.Format(Rc.InstallationFinished, duration.Minutes, duration.Seconds.ToString("D2")));
 					}
@@ -279,7 +279,7 @@ namespace Iris.Synchronizer
 					string changes;
 					switch (Result.JobResult)
 					{
-						case Sp.SyncResult.Success:
+						case Sp.SyncResult.Ok:
 							if (Result.RecordsUploaded == 0) { changes = Rc.Nochangesuploaded; } else { changes = string.Format(Rc.changesuploaded, Result.RecordsUploaded); }
 							ProgressInfo.UpdateStatusText(string.Format(Rc.SynchronizationFinished, Environment.NewLine, changes, duration.Minutes, duration.Seconds.ToString("D2")));
 							break;
@@ -360,7 +360,7 @@ namespace Iris.Synchronizer
 
 		private void sync_AfterSynchronizing(Sp.IrisSynchronizer sender, Sp.Events.AfterSyncEventArgs e)
 		{
-			if (Sp.SynStatisticsHelper.Result(e.Statistics) == Sp.SyncResult.Success)
+			if (Sp.SynStatisticsHelper.Result(e.Statistics) == Sp.SyncResult.Ok)
 			{
 				Worker.ReportProgress(100, Rc.SynchronizingCompleted);
 			}
@@ -398,7 +398,7 @@ namespace Iris.Synchronizer
 			internal void Clear()
 			{
 				Aborted = false;
-				JobResult = Sp.SyncResult.Unknown;
+				JobResult = Sp.SyncResult.None;
 				RecordsUploaded = 0;
 				InboxJobId = 0;
 				ErrorMessage = string.Empty;
@@ -439,7 +439,7 @@ namespace Iris.Synchronizer
 			public void Start(bool progressEnabled, bool canCancel)
 			{
 				Logg.Text = Rc.WaitMessage;
-				UpdateStatusLabel(Sp.SyncResult.Unknown);
+				UpdateStatusLabel(Sp.SyncResult.None);
 				Logg.Visible = true;
 				progressBar.Visible = progressEnabled;
 				cancelButton.Visible = canCancel;
@@ -462,12 +462,12 @@ namespace Iris.Synchronizer
 				{
 					switch (result)
 					{
-						case Sp.SyncResult.Unknown:
+						case Sp.SyncResult.None:
 							statusLabel.BackColor = SystemColors.Control;
 							statusLabel.ForeColor = Color.Black;
 							break;
 
-						case Sp.SyncResult.Success:
+						case Sp.SyncResult.Ok:
 							statusLabel.BackColor = Color.DarkGreen;
 							statusLabel.ForeColor = Color.White;
 							break;
@@ -478,7 +478,7 @@ namespace Iris.Synchronizer
 							statusLabel.ForeColor = Color.Black;
 							break;
 
-						case Sp.SyncResult.Broken:
+						case Sp.SyncResult.Failed:
 						case Sp.SyncResult.Error:
 							statusLabel.BackColor = Color.DarkRed;
 							statusLabel.ForeColor = Color.White;

@@ -6,8 +6,6 @@
  */
 using System;
 using System.Windows.Forms;
-using Aster.Data;
-using Iris.Common;
 using Iris.SyncProvider;
 using Microsoft.Synchronization.Data.SqlServerCe;
 
@@ -48,15 +46,15 @@ namespace Iris.Synchronizer {
 		}
 
 		/// <summary>
-		/// Success and JobFailed count as a finished run, so Ok becomes the only exit; any other
+		/// Ok and Failed count as a finished run, so Ok becomes the only exit; any other
 		/// result leaves just Cancel.
 		/// </summary>
 		private void EnableButtons(SyncResult result)
 		{
 			switch (result)
 			{
-				case SyncResult.Success:
-				case SyncResult.JobFailed:
+				case SyncResult.Ok:
+				case SyncResult.Failed:
 						btnOk.Enabled = true;
 						btnCancel.Enabled = false;
 						break;
@@ -71,7 +69,7 @@ namespace Iris.Synchronizer {
 		
 		private void btnSynchronize_Click(object sender, EventArgs e)
 		{
-			Start(SyncMode.Synchronize);
+			Start(SyncMode.Standard);
 		}
 
 		private void Start(SyncMode mode)
@@ -79,7 +77,7 @@ namespace Iris.Synchronizer {
 			if (cbUseFile.Checked)
 			{
 				Helper.JobInfo.DBfilepath = @"C:\Users\Melmevia\Documents\IrisMT\irispda.sdf";
-				Helper.Start(mode, UploadMode.ApplyExistingChanges);
+				Helper.Start(mode, UploadMode.WindowsFolder);
 			}
 			else
 				Helper.Start(mode);
@@ -110,12 +108,12 @@ namespace Iris.Synchronizer {
 
 		private void btnSynctoinbox_Click(object sender, EventArgs e)
 		{
-			Start(SyncMode.SyncToInbox);
+			Start(SyncMode.UploadOnly);
 		}
 
 		private void btnSyncToHandheld_Click(object sender, EventArgs e)
 		{
-			Start(SyncMode.SyncToHandheld);
+			Start(SyncMode.Install);
 		}
 	}
 }

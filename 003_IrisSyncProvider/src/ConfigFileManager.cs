@@ -21,9 +21,9 @@ namespace Iris.SyncProvider
         public ConfigFileManager(UploadMode uploadmode, string filepath)
         {
             m_UploadMode= uploadmode;
-            if (m_UploadMode!= UploadMode.ActiveSync)
+            if (m_UploadMode!= UploadMode.WinCeDevice)
             {
-                m_PdaFilename = Path.GetDirectoryName(filepath) + @"\IrisPda.exe.config";
+                m_PdaFilename = Path.Combine(Path.GetDirectoryName(filepath), "IrisPda.exe.config");
             }
         }
         
@@ -39,7 +39,7 @@ namespace Iris.SyncProvider
 
             // load the config file and populate the MobileSettings dictionary
 
-            if (m_UploadMode == UploadMode.ActiveSync)
+            if (m_UploadMode == UploadMode.WinCeDevice)
             {
                 string configFilePath = string.Empty;
                 if (CeFileManager.FindFileInMobile("IrisPda.exe.config", ref configFilePath))
@@ -147,7 +147,7 @@ namespace Iris.SyncProvider
             File.Delete(localpath);
 
             SaveConfigFile(localpath);
-            if(m_UploadMode== UploadMode.ActiveSync)
+            if(m_UploadMode== UploadMode.WinCeDevice)
             {
                 CeFileManager.CopyFromDesktopToPda(localpath,m_PdaFilename);
                 

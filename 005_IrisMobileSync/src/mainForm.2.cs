@@ -14,6 +14,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
 using WinApp.Forms;
+using License = WinApp.Forms.License;
 using Evrinor.Windows.Forms;
 using Evrinor.Data.Rules;
 using OpenNETCF.Desktop.Communication;
@@ -29,8 +30,8 @@ namespace IrisMobileSync
     public partial class mainForm : Form
     {
         /// <summary>
-        /// Filled from UserCredDataSetRules.UserInit only when StartSync(SyncMode) runs, so it is
-        /// still empty when the sync helpers are built in mainForm_Load.
+        /// Filled from UserCredDataSetRules.UserInit after logon, before the sync helpers are built
+        /// in mainForm_Load, and again when StartSync(SyncMode) runs.
         /// </summary>
         private string m_UserIdent = string.Empty;
         private string m_ErrorMessage = string.Empty;
@@ -41,9 +42,9 @@ namespace IrisMobileSync
         private int m_Collectionid = -1;
         /// <summary>
         /// Only an install overwrites this from the combo box; every other sync mode resets it to
-        /// Drop.
+        /// No.
         /// </summary>
-        private ImageSyncMode m_ImageSyncMode = ImageSyncMode.Drop;
+        private ImageSyncMode m_ImageSyncMode = ImageSyncMode.No;
         private bool m_CheckInboxStatus = true;
         private string m_dbfilepath = string.Empty;
         private string m_LocalFileCopyName = string.Empty;
@@ -116,6 +117,7 @@ namespace IrisMobileSync
             if (Pellavo.Data.Rules.SysConfig.Value.PDALimit <= 0) {
                 MessageBox.Show(Properties.Resources.Licensemissing, Properties.Resources.Licensemissingtitle);
                 Application.Exit();
+                return;
             }
 
             string dateStr = string.Empty;
@@ -189,6 +191,7 @@ namespace IrisMobileSync
 
             // By this point m_Collectionid already holds the collection chosen during Logon;
             // BeginSync sets CollectionID again before every run anyway.
+            m_UserIdent = Pellavo.Data.Rules.UserCredDataSetRules.UserInit;
             HelperSync = new SyncHelper(this, m_UserIdent, m_Collectionid, pbSync,
                                         pbSyncMarqee, lblState, null, btnCancel);
             // Controls registered with the sync helper; the text phrase and map tabs are
@@ -327,7 +330,7 @@ namespace IrisMobileSync
         /// <summary>
         /// Maps the active tab and radio buttons to an upload mode and database path. On the
         /// install tab the path is the data folder plus a fixed file name, for example C:\Data with
-        /// the SQL CE option gives C:\Data\IrisPDA.sdf and ScratchToFile. On the sync tabs the path
+        /// the SQL CE option gives C:\Data\IrisPDA.sdf and WindowsFolder. On the sync tabs the path
         /// is the filename box, except that syncing with a device clears it.
         /// </summary>
         private UploadMode SelectedUploadMode(out string dbfilepath)
@@ -335,26 +338,26 @@ namespace IrisMobileSync
             if (this.tcMain.SelectedTab == this.tpInstall) {
                 if (rbInstallOnWindowsDevice.Checked) {
                     dbfilepath = string.Empty;
-                    return UploadMode.ScratchToDevice;
+                    return UploadMode.WinCeDevice;
                 } else if (rbInstallToSqlCeFolder.Checked) {
                     dbfilepath = edtDatafolder.Text + @"\IrisPDA.sdf";
-                    return UploadMode.ScratchToFile;
+                    return UploadMode.WindowsFolder;
                 } else {
                     dbfilepath = edtDatafolder.Text + @"\IrisPDA.db3";
-                    return UploadMode.ScratchToAndroidFile;
+                    return UploadMode.AndroidFolder;
                 }
             } else {
                 dbfilepath = this.edtFilename.Text;
                 if (rbSyncWithDevice.Checked) {
                     //Sync with PDA
                     dbfilepath = string.Empty;
-                    return UploadMode.ScratchToDevice;
+                    return UploadMode.WinCeDevice;
                 } else if (rbSyncWithWindowsFile.Checked) {
                     //Sync with Windows file (SqlCE)
-                    return UploadMode.ScratchToFile;
+                    return UploadMode.WindowsFolder;
                 } else {
                     //Sync with Android file (SqlLite)
-                    return UploadMode.ScratchToAndroidFile;
+                    return UploadMode.AndroidFolder;
                 }
             }
         }
@@ -364,7 +367,7 @@ namespace IrisMobileSync
             m_Uploadmode = SelectedUploadMode(out m_dbfilepath);
             // The device must already be connected when the run starts; otherwise the user is told
             // and nothing is started.
-            if (m_Uploadmode == UploadMode.ScratchToDevice) {
+            if (m_Uploadmode == UploadMode.WinCeDevice) {
                 //Syncing with device is only really possible if it is 
                 //connected when we start, and remains that at least
                 //until copy, due to RAPI limitation.
@@ -380,14 +383,14 @@ namespace IrisMobileSync
             m_SyncMode = _syncmode;
 
             // The install progress controls are the default here, and they are replaced by the
-            // sync controls below for every mode other than InitializeDevice.
+            // sync controls below for every mode other than Install.
             progressInfo = new SyncProgressInfo(pbInstall, pbInstallMarquee, lblInstallStatus, btnCancelInstall);
-            if (m_SyncMode == SyncMode.InitializeDevice) {
+            if (m_SyncMode == SyncMode.Install) {
                 //Set up for sync
                 bool exists = false;
                 // For a device install, an existing database is looked up on the handheld; for a
                 // file install, only the target file's existence is checked.
-                if (m_Uploadmode == UploadMode.ScratchToDevice) { //Sync with PDA over active sync
+                if (m_Uploadmode == UploadMode.WinCeDevice) { //Sync with PDA over active sync
                     string file = string.Empty;
                     exists = DatabaseFileManager.FindDatabaseInMobile(ref file);
                 } else {
@@ -410,7 +413,7 @@ namespace IrisMobileSync
             } else {
                 progressInfo = new SyncProgressInfo(pbSync, pbSyncMarqee, lblState, btnCancel);
                 m_DbLocaleID = 0;
-                m_ImageSyncMode = ImageSyncMode.Drop;
+                m_ImageSyncMode = ImageSyncMode.No;
 			}
             m_StartSync = DateTime.Now;
 
@@ -557,7 +560,8 @@ namespace IrisMobileSync
         /// verified and its content parsed into SysConfig, which mainForm_Load reads later. Next,
         /// pending database upgrades are checked, and any failure in that check is reported as an
         /// invalid software version. After that the user is logged on, and finally the collections
-        /// are loaded. Returns false only when the logon dialog is not confirmed.
+        /// are loaded. Returns false when the licence, the database check or the logon dialog
+        /// stops the program.
         /// </summary>
         private bool Logon()
         {
@@ -566,6 +570,7 @@ namespace IrisMobileSync
 
             if (!License.Verify(xmlLicense, this, false)) {
                 Application.Exit();
+                return false;
             }
 
             Pellavo.Data.Rules.SysConfig.ParseLicenseContent(License.Content(xmlLicense));
@@ -574,11 +579,13 @@ namespace IrisMobileSync
                 if (Pellavo.Data.Rules.DbConfig.DbUpgradePending()) {
                     MessageBox.Show(Properties.Resources.PendingDBUpdates, Properties.Resources.PendingDBUpdatesTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     Application.Exit();
+                    return false;
                 }
             }
             catch {
                 MessageBox.Show(Properties.Resources.InvalidSoftwareVersion, Properties.Resources.PendingDBUpdatesTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 Application.Exit();
+                return false;
             }
 
             // A single sign-on attempt with the Windows user name and an empty password comes
@@ -639,8 +646,8 @@ namespace IrisMobileSync
         public void StartSync(string userName, int collectionId, SyncMode syncmode, bool checkinboxstatus, int lcid, ImageSyncMode imagesyncmode, UploadMode uploadmode, string dbfilepath)
         {
             IrisSynchronizer sync = new IrisSynchronizer();
-            // Unknown remains the result if InstallDatabase or Synchronize throws.
-            m_LastSyncResult = SyncResult.Unknown;
+            // None remains the result if InstallDatabase or Synchronize throws.
+            m_LastSyncResult = SyncResult.None;
             try {
                 sync.BeforeSynchronizing += new Iris.SyncProvider.Events.BeforeSyncDelegate(sync_BeforeSynchronizing);
                 sync.Progress += new Iris.SyncProvider.Events.ProgressDelegate<IrisSynchronizer>(sync_Progress);
@@ -649,24 +656,24 @@ namespace IrisMobileSync
                 sync.FileManager.BeforeCopy += new BeforeCopyDelegate(FileManager_BeforeCopy);
                 sync.FileManager.FileCopyProgress += new Iris.SyncProvider.Events.ProgressDelegate<DatabaseFileManager>(FileManager_FileCopyProgress);
                 sync.FileManager.AfterCopy += new AfterCopyDelegate(FileManager_AfterCopy);
-                if (syncmode == SyncMode.InitializeDevice) {
+                if (syncmode == SyncMode.Install) {
                     m_LastSyncResult = sync.InstallDatabase(userName, collectionId, lcid, imagesyncmode, uploadmode, dbfilepath);
                 } else {
 					m_LastSyncResult = sync.Synchronize(userName, collectionId, syncmode, checkinboxstatus, uploadmode, dbfilepath);
                 }
 
-                // The uploaded record count is kept for Success, IrisUnhandledException and
-                // ApplicationOutOfDate. Every other result only takes the error details, and the
+                // The uploaded record count is kept for Ok, Error and
+                // Failed. Every other result only takes the error details, and the
                 // count stays at the zero set in StartSync(SyncMode).
                 switch (m_LastSyncResult) {
-                    case SyncResult.Success:
+                    case SyncResult.Ok:
                         m_LastRecordsUploaded = sync.RecordsUploaded;
                         break;
-                    case SyncResult.IrisUnhandledException:
+                    case SyncResult.Error:
                         m_LastRecordsUploaded = sync.RecordsUploaded;
                         m_ErrorMessage = sync.ErrorDetails;
                         break;
-                    case SyncResult.ApplicationOutOfDate:
+                    case SyncResult.Failed:
                         m_LastRecordsUploaded = sync.RecordsUploaded;
                         m_ErrorMessage = sync.ErrorDetails;
                         break;
@@ -701,7 +708,7 @@ namespace IrisMobileSync
         {
             // The final status line comes from the sync statistics: either the completion text or
             // the failure details.
-            if (SynStatisticsHelper.Result(e.Statistics) == SyncResult.Success) {
+            if (SynStatisticsHelper.Result(e.Statistics) == SyncResult.Ok) {
                 bwSync.ReportProgress(100, Properties.Resources.SynchronizingCompleted);
             } else {
                 bwSync.ReportProgress(100, SynStatisticsHelper.FailureDetails(e.Statistics));
@@ -746,17 +753,17 @@ namespace IrisMobileSync
 
         private void btnStart_Click(object sender, EventArgs e)
         {
-            BeginSync(SyncMode.NormalSync);
+            BeginSync(SyncMode.Standard);
         }
 
         private void btnSynctoinbox_Click(object sender, EventArgs e)
         {
-            BeginSync(SyncMode.PushInbox);
+            BeginSync(SyncMode.UploadOnly);
         }
 
         private void btnSyncToHandheld_Click(object sender, EventArgs e)
         {
-            BeginSync(SyncMode.InitializeDevice);
+            BeginSync(SyncMode.Install);
         }
 
         /// <summary>
@@ -769,17 +776,17 @@ namespace IrisMobileSync
             HelperSync.CollectionID = m_Collectionid;
             if (this.rbSyncWithWindowsFile.Checked) {
                 HelperSync.JobInfo.DBfilepath = this.edtFilename.Text;
-                HelperSync.Start(mode, UploadMode.ScratchToFile);
+                HelperSync.Start(mode, UploadMode.WindowsFolder);
             } else if (this.rbSyncWithAndroidFile.Checked) {
                 HelperSync.JobInfo.DBfilepath = this.edtFilename.Text;
-                HelperSync.Start(mode, UploadMode.ScratchToAndroidFile);
+                HelperSync.Start(mode, UploadMode.AndroidFolder);
             } else {
                 HelperSync.Start(mode);
             }
         }
 
 		/// <summary>
-		/// Unlike SelectedUploadMode, this passes only the data folder, with no file name, as
+		/// Like SelectedUploadMode, this passes the data folder plus the database file name as
 		/// DBfilepath. The locale comes from cboLocale, and the SQL CE and SQLite options map to
 		/// the two file upload modes; otherwise the install goes to the device.
 		/// </summary>
@@ -788,13 +795,13 @@ namespace IrisMobileSync
             HelperInst.CollectionID = m_Collectionid;
             HelperInst.JobInfo.DbLocaleID = Convert.ToInt32(cboLocale.SelectedValue);
             if (rbInstallToSqlCeFolder.Checked) {
-                HelperInst.JobInfo.DBfilepath = edtDatafolder.Text;
-                HelperInst.Start(SyncMode.InitializeDevice, UploadMode.ScratchToFile);
+                HelperInst.JobInfo.DBfilepath = Path.Combine(edtDatafolder.Text, "IrisPDA.sdf");
+                HelperInst.Start(SyncMode.Install, UploadMode.WindowsFolder);
             } else if (rbInstallToSqliteFolder.Checked) {
-                HelperInst.JobInfo.DBfilepath = edtDatafolder.Text;
-                HelperInst.Start(SyncMode.InitializeDevice, UploadMode.ScratchToAndroidFile);
+                HelperInst.JobInfo.DBfilepath = Path.Combine(edtDatafolder.Text, "IrisPDA.db3");
+                HelperInst.Start(SyncMode.Install, UploadMode.AndroidFolder);
             } else {
-                HelperInst.Start(SyncMode.InitializeDevice);
+                HelperInst.Start(SyncMode.Install);
             }
         }
     }

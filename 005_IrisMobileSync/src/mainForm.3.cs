@@ -16,17 +16,10 @@ using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
 
-using Evrinor.Data.Dbi;
 using Evrinor.Common;
 
-using Pellavo.Environment.Client;
 using Pellavo.Data;
-using Pellavo.Data.SqlLang;
 using Pellavo.Data.Rules;
-using Pellavo.Preferences;
-using Pellavo.Common;
-using Pellavo.Common.Dialog;
-using Pellavo.UtilityDialog;
 
 using OpenNETCF.Desktop.Communication;
 
@@ -300,7 +293,7 @@ namespace IrisMobileSync
                 // Shrinking runs after the tile deletion so the space freed by removing those rows
                 // is given back to the file.
                 Iris.SyncProvider.DatabaseFileManager.Shrink(
-                    Iris.SyncProvider.DbPlatform.SQL,
+                    Iris.SyncProvider.DbPlatform.SqlCe,
                     Iris.SyncProvider.SyncServices.GMapCacheSync.MobileCacheFileName(m_mapCollid)
                 );
 
@@ -1004,7 +997,12 @@ namespace IrisMobileSync
         {
             Ready,
             Running,
-            Finished
+            Finished,
+            Idle,
+            /// <summary>
+            /// The startup state, which counts as idle.
+            /// </summary>
+            Initial = Idle
         }
 
         /// <summary>

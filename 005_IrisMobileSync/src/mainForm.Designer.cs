@@ -1609,12 +1609,14 @@ namespace IrisMobileSync
             this.mnuCopyPhrasesFromDevice.Name = "mnuCopyPhrasesFromDevice";
             this.mnuCopyPhrasesFromDevice.Size = new System.Drawing.Size(322, 22);
             this.mnuCopyPhrasesFromDevice.Text = "Copy Phrases file from device";
+            this.mnuCopyPhrasesFromDevice.Click += new System.EventHandler(this.mnuCopyPhrasesFromDevice_Click);
             // 
             // mnuUploadPhrasesToDevice
             // 
             this.mnuUploadPhrasesToDevice.Name = "mnuUploadPhrasesToDevice";
             this.mnuUploadPhrasesToDevice.Size = new System.Drawing.Size(322, 22);
             this.mnuUploadPhrasesToDevice.Text = "Upload Phrases file to device";
+            this.mnuUploadPhrasesToDevice.Click += new System.EventHandler(this.mnuUploadPhrasesToDevice_Click);
             // 
             // toolStripMenuItem4
             // 

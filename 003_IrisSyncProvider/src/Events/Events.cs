@@ -1,5 +1,3 @@
-using Pellavo.DataContainer;
-
 namespace Iris.SyncProvider.Events
 {
     /// <summary>

@@ -782,7 +782,7 @@ namespace Iris.SyncProvider.SyncServices
 
 		public static string TableName( SyncSource table, DbPlatform platform )
 		{
-			if( platform == DbPlatform.SqlServerCe )
+			if( platform == DbPlatform.SqlCe )
 			{
 				switch( table )
 				{

@@ -15,7 +15,7 @@ using System.Data.Common;
 using System.Data.SqlServerCe;
 using System.IO;
 using System.Text;
-using Aster.Data.Rules;
+using DataTableRules = Evrinor.Data.Rules.DataTableRules;
 using Pellavo.Data.Access;
 using Pellavo.Data.Common;
 using Pellavo.Data.Rules;
@@ -85,7 +85,7 @@ namespace Iris.SyncProvider.SyncServices
             {
                 File.Delete(_path);
             }
-            if (_platform == DbPlatform.SQLServerCE)
+            if (_platform == DbPlatform.SqlCe)
             {
                 if (_LCID == 0) _LCID = 1033;
                 string constr = string.Format("Data Source={0}; " +
@@ -214,9 +214,9 @@ namespace Iris.SyncProvider.SyncServices
                 CopyAllAccessionItemsToInbox();
 
                 // Process images, if necesary
-                if (imagesyncmode != ImageSyncMode.ExcludeImages)
+                if (imagesyncmode != ImageSyncMode.No)
                 {
-                    // Images are loaded for every mode except ExcludeImages.
+                    // Images are loaded for every mode except No.
                     CopyAllImagesToInbox(imagesyncmode);
                 }
 
@@ -258,7 +258,7 @@ namespace Iris.SyncProvider.SyncServices
                     DataTable _clientTable = new DataTable();
                     _clientTable.Load(reader);
 
-                    CompareTableColumns(_clientTable, _outboxDataset.Tables[tableDef.ServerTableName], tableDef.ColumnMapping, _result);
+                    errors += CompareTableColumns(_clientTable, _outboxDataset.Tables[tableDef.ServerTableName], tableDef.ColumnMapping, _result);
                 }
             }
 
@@ -271,7 +271,7 @@ namespace Iris.SyncProvider.SyncServices
                     DataTable _clientTable = new DataTable();
                     _clientTable.Load(reader);
 
-                    CompareTableColumns(_clientTable, _outboxDataset.Tables[tableDef.ServerTableName], tableDef.ColumnMapping, _result);
+                    errors += CompareTableColumns(_clientTable, _outboxDataset.Tables[tableDef.ServerTableName], tableDef.ColumnMapping, _result);
                 }
             }
 
@@ -499,7 +499,7 @@ namespace Iris.SyncProvider.SyncServices
         internal static DbDataAdapter GetAdapter(DbConnection con, string tableName, DataTable table, string sort, DbPlatform platform)
         {
             string cmd;
-            if (platform == DbPlatform.SQLServerCE)
+            if (platform == DbPlatform.SqlCe)
             {
                 cmd = sort == null ? "SELECT * FROM " + tableName : string.Format("SELECT * FROM {0} ORDER BY {1}", tableName, sort);
                 SqlCeDataAdapter adapter = new SqlCeDataAdapter(cmd, (SqlCeConnection)con  );

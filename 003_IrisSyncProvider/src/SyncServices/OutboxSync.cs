@@ -12,7 +12,7 @@ using System.Data.Common;
 using System.Data.SqlServerCe;
 using Iris.SyncProvider.Events;
 using Iris.SyncProvider.IrisAPIProvider;
-using Iris.SyncProvider.IrisAPIProvider.IrisAPIQuery;
+using static Iris.SyncProvider.IrisAPIProvider.IrisAPIQuery;
 using Microsoft.Synchronization;
 using Microsoft.Synchronization.Data;
 using Microsoft.Synchronization.Data.Server;
@@ -140,7 +140,7 @@ namespace Iris.SyncProvider.SyncServices
                     {
                         string filter = def.ColumnName + " IS NOT NULL";
 
-                        var dt = Aster.Data.Rules.DataTableRules.QueryFieldValues(Pellavo.Data.Rules.DbConfig.DbSettings, def.TableName, def.ColumnName, filter);
+                        var dt = Evrinor.Data.Rules.DataTableRules.QueryFieldValues(def.TableName, def.ColumnName, filter);
 
                         // A null result, or one with no tables, adds nothing for that column.
                         if (dt != null && dt.Tables.Count > 0)
@@ -187,7 +187,7 @@ namespace Iris.SyncProvider.SyncServices
                     new SyncTableDef("CultPlace_CF", "CollLocation02", ColumnMapper.CultPlaceServerToDevice, string.Format("WHERE ItemTypeID = 1 AND PlaceKindType < 2 AND CollID = {0} AND Active = true", CollectionID), true),
                     new SyncTableDef("CultStatus_CF", "ItemStatus",ColumnMapper.CultStatusServerToDevice, "WHERE ItemTypeID = 1", false),
                     new SyncTableDef("Garden_CF", "Collection", ColumnMapper.GardenServerToDevice, string.Format("WHERE CollID = {0}", CollectionID), false),
-                    new SyncTableDef("GardenMap_CF", "CollMap", ColumnMapper.GardenServerToDevice),
+                    new SyncTableDef("GardenMap_CF", "CollMap", ColumnMapper.GardenMapServerToDevice),
                     new SyncTableDef("LabelType_CF", "LabelType", ColumnMapper.LabelTypeServerToDevice,"WHERE ItemTypeID = 1 AND Active = true", false),
                     new SyncTableDef("UserAccount_CF","UserAuthPda", ColumnMapper.UserAccountServerToDevice, string.Format("WHERE CollID = {0}", CollectionID), false),
                     new SyncTableDef("UserRoleAccess_CF","UserRole01", ColumnMapper.UserRoleAccessMapping, string.Format("WHERE CollID = {0} AND SysUnitID < 1000", CollectionID), false),

@@ -17,7 +17,7 @@ public static class SqlDbHelper
     /// <returns></returns>
     public static DbConnection CreateDbConnection(DbPlatform _platform, string _filepath)
     {
-        if (_platform == DbPlatform.SQC35)
+        if (_platform == DbPlatform.SqlCe)
         {
             string connectionString = String.Format("Data Source={0};Max Database Size=4090",_filepath);
             var con = new SqlCeConnection(connectionString);
@@ -208,7 +208,7 @@ public static class SqlDbHelper
         EventHandler<Microsoft.Synchronization.Data.ApplyChangeFailedEventArgs> applyChFailed, 
         EventHandler<Microsoft.Synchronization.Data.ApplyingChangesEventArgs> chSelected)
     {
-        if (_platform == DbPlatform.SQC35)
+        if (_platform == DbPlatform.SqlCe)
         {
             string connectionString = String.Format("Data Source={0};Max Database Size=4090", _clientpath);
             Microsoft.Synchronization.Data.SqlServerCe.SqlCeClientSyncProvider clientSyncProvider =

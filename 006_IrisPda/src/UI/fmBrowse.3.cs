@@ -536,7 +536,7 @@ namespace IrisPda.UI
         {
             if (this.ExplorerScrollbar.Value == 0) return 0;
             // value dragged to, as a percentage of the max
-            int percent = Convert.ToInt32((this.ExplorerScrollbar.Value / this.ExplorerScrollbar.Maximum) / this.atGenus.Nodes.Count);
+            int percent = Convert.ToInt32(this.ExplorerScrollbar.Value * this.atGenus.Nodes.Count / this.ExplorerScrollbar.Maximum);
             // A computed position past the last node is clamped to the last node's index.
             if (percent >= this.atGenus.Nodes.Count) 
                 return this.atGenus.Nodes.Count - 1;

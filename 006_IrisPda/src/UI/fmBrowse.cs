@@ -815,9 +815,9 @@ namespace IrisPda.UI
 
             
             // The Mapping passes the columns to the node cells in this order: ItemAccNoFull,
-            // CultNo, PlaceName, AccId. The inner join leaves out cultivations whose PlaceId has
-            // no CultPlace_CF row.
-            string qry = "SELECT t0.ItemAccNoFull,t0.CultNo,t1.PlaceName,t0.AccId " +
+            // CultNo, PlaceName, AccId, CultId. The inner join leaves out cultivations whose
+            // PlaceId has no CultPlace_CF row.
+            string qry = "SELECT t0.ItemAccNoFull,t0.CultNo,t1.PlaceName,t0.AccId,t0.CultId " +
                             "FROM Cultivation_CF t0 INNER JOIN CultPlace_CF t1 ON t0.PlaceId = t1.PlaceId " +
                             "WHERE t0.TaxonId = @TaxonId";
 

@@ -199,9 +199,18 @@ namespace Renvaren.Controls.DetailView
 			get { return loading; }
 		}
 
+		/// <summary>
+		/// The bound object; null while the BindingSource's position is outside its list (Mono's
+		/// BindingSource raises ListChanged for a new list before its position follows it).
+		/// </summary>
 		internal object Current
 		{
-			get { return bindingSource != null ? bindingSource.Current : dataSource; }
+			get
+			{
+				if (bindingSource == null)
+					return dataSource;
+				return bindingSource.Position >= 0 && bindingSource.Position < bindingSource.Count ? bindingSource.Current : null;
+			}
 		}
 
 		internal void ItemAdded(Item item)

@@ -834,16 +834,20 @@ namespace Renvaren.Controls.DetailView
 			}
 		}
 
+		/// <summary>
+		/// Dates beyond the range the inner picker supports (as the designer's 9999-12-31 and year 1) are
+		/// taken as that range's end.
+		/// </summary>
 		public DateTime MaxDate
 		{
 			get { return Picker.MaxDate; }
-			set { Picker.MaxDate = value; }
+			set { Picker.MaxDate = value > DateTimePicker.MaximumDateTime ? DateTimePicker.MaximumDateTime : value; }
 		}
 
 		public DateTime MinDate
 		{
 			get { return Picker.MinDate; }
-			set { Picker.MinDate = value; }
+			set { Picker.MinDate = value < DateTimePicker.MinimumDateTime ? DateTimePicker.MinimumDateTime : value; }
 		}
 
 		public string NoneText { get; set; }
