@@ -2,8 +2,9 @@
  * Runs the preparation of a map for the handheld on a background worker, in stages: the tiles of
  * the map area are fetched for every zoom level of the map setting (into the desktop tile cache),
  * then copied into the collection's mobile map cache (Data.sdf), and finally the mobile map cache
- * and the map list (IrisPda.Map.Config) are copied to the map folder beside IrisPda.exe on the
- * device. Progress and stage events are raised on the thread that started the job.
+ * is copied to the map folder beside IrisPda.exe on the device and the map list
+ * (IrisPda.Map.Config) beside IrisPda.exe. Progress and stage events are raised on the thread
+ * that started the job.
  */
 using System;
 using System.Collections.Generic;
@@ -50,7 +51,7 @@ namespace IrisMobileSync
 
         /// <summary>
         /// The map folder beside IrisPda.exe on the device, where the handheld looks for its map
-        /// cache and map list.
+        /// cache.
         /// </summary>
         private const string DeviceMapFolder = @"GMap.NET\";
         private const string MobileCacheFile = "Data.sdf";
@@ -190,12 +191,13 @@ namespace IrisMobileSync
             {
                 throw new InvalidOperationException(Properties.Resources.CannotFindProgramFolderOnDevice);
             }
-            string deviceFolder = programPath.Substring(0, programPath.LastIndexOf('\\') + 1) + DeviceMapFolder;
-            CeFileManager.CopyFromDesktopToPda(localCache, deviceFolder + MobileCacheFile);
+            string programFolder = programPath.Substring(0, programPath.LastIndexOf('\\') + 1);
+            CeFileManager.CopyFromDesktopToPda(localCache, programFolder + DeviceMapFolder + MobileCacheFile);
 
+            // The handheld reads the map list beside IrisPda.exe (IrisPda.Data.MapSettings).
             string mapList = Path.Combine(Path.GetTempPath(), IrisPda.Data.MapSettings.DefaultFileName);
             m_Settings.SaveToFile(mapList);
-            CeFileManager.CopyFromDesktopToPda(mapList, deviceFolder + IrisPda.Data.MapSettings.DefaultFileName);
+            CeFileManager.CopyFromDesktopToPda(mapList, programFolder + IrisPda.Data.MapSettings.DefaultFileName);
             File.Delete(mapList);
             StageDone(ProcessStage.FileTransfer, "Map files transferred to device " + CeFileManager.GetDeviceName());
         }

@@ -147,7 +147,7 @@ namespace IrisPda.UI
             // already expanded.
             if (atGenus.Nodes.Count > 0) return;
 
-			for ( int i = 65; i < 90; i++ )
+			for ( int i = 65; i <= 90; i++ )
 			{
 				ExplorerLetterBar.EnableLetter( i, false );
 			}
@@ -320,7 +320,7 @@ namespace IrisPda.UI
 			}
 			else
 			{
-				if ( atGenus.SelectedNode.Level == 2 )
+				if ( atGenus.SelectedNode.Level == 1 )
 				{
 					AddNodeToEntry( atGenus.SelectedNode );
 

@@ -1155,7 +1155,7 @@ namespace IrisPda.UI
 		/// Sets one of three toolbar states. When CanUpdate is false, editing is off and save, add
 		/// and delete are hidden. On the details tab, fields and the keyboard button are on. On a
 		/// list tab, add and delete show and the keyboard is closed. Multi-save, when shown, is
-		/// enabled for any inspection, and for a task only when EventEntryKind equals Incoming;
+		/// enabled for any inspection, and for a task only when EventEntryKind equals Item;
 		/// other tasks see it disabled.
 		/// </summary>
 		private void EnableControls()
@@ -1193,7 +1193,7 @@ namespace IrisPda.UI
 				{
 					SetSaveMultiEnabled(true); // any status in inspection
 				}
-				else if (CurrentEventKind() == EventKind.Task && m_boCollEvent.EventEntryKind == (int)EventType.Incoming)
+				else if (CurrentEventKind() == EventKind.Task && m_boCollEvent.EventEntryKind == (int)EventEntryKind.Item)
 				{
 					SetSaveMultiEnabled(true); // Registration Event
 				}

@@ -109,12 +109,9 @@ namespace IrisPda.UI
       if (Renvaren.Controls.MessageBox.AdvancedMessageBox.Show(Properties.Resources.ConfirmDeleteRecord, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button2) != System.Windows.Forms.DialogResult.Yes)
         return;
 
-      int previousItemPos = m_bsCollEventEntries.Position;
-
       try
       {
         m_boCollEvent.Inspections.Remove(boItem);
-        m_boCollEvent.Inspections.RemoveAt(previousItemPos);
         boItem.Delete();
       }
       catch (CslaCE.Validation.ValidationException vex)

@@ -719,7 +719,7 @@ namespace IrisPda.Data
 
         public static CollEvent NewEvent(EventKind _eventKind)
         {
-            if (!CanAddObject())
+            if (_eventKind == Rules.EventKind.Inspection ? !UserDetails.Instance.HasInspectionPermission(RoleAccess.Write) : !CanAddObject())
                 throw new SecurityException(Resources.CannotInsert);
 
             var obj = new CollEvent();
@@ -747,9 +747,9 @@ namespace IrisPda.Data
         {
             if ((IsDeleted) && (!CanDeleteObject()))
                 throw new SecurityException(Resources.CannotDelete);
-            if ((IsNew) && (!CanAddObject()))
+            if ((IsNew) && (!CanModifyObject()))
                 throw new SecurityException(Resources.CannotInsert);
-            if (!CanEditObject())
+            if (!CanModifyObject())
                 throw new SecurityException(Resources.CannotEdit);
 
             if (_updateKind == 0 && _eventID < 0)
