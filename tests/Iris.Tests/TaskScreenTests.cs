@@ -93,6 +93,18 @@ namespace Iris.Tests
             }
         }
 
+        private static int Scalar(string sql, params object[] values)
+        {
+            using (var cmd = new SqlCeCommand(sql, Database.IrisPdaConnection))
+            {
+                int i = 0;
+                foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(sql, @"@\w+"))
+                    if (!cmd.Parameters.Contains(m.Value))
+                        cmd.Parameters.AddWithValue(m.Value, values[i++]);
+                return Convert.ToInt32(cmd.ExecuteScalar());
+            }
+        }
+
         #region driving the screens
 
         private void Tick(object sender, EventArgs e)
@@ -388,6 +400,57 @@ namespace Iris.Tests
 
             Assert.True(stayed);
             Assert.Equal(string.Empty, CollEvent.GetEvent(task.EventID).Comment);
+        }
+
+
+        [Fact]
+        public void U24_NewTaskFromTheTaskListIsSavedWithItsNameAndKind()
+        {
+            DialogResult? result = null;
+            When<fmTasks>(f => Tap(f, "tbAdd"));
+            When<dlgNewTask>(f =>
+            {
+                Field<TouchTextBox>(f, "edtEventName").Text = "Prune";
+                var kind = Field<Renvaren.Controls.AdvancedComboBox.TouchComboBox>(f, "cboEventEntryKind");
+                kind.SelectedValue = (int)Rules.EventEntryKind.Accession;
+                Tap(f, "tbSave");
+                result = f.DialogResult;
+            });
+            When<fmTask>(f =>
+            {
+                Tap(f, "tbSave");
+                Tap(f, "tbBack");
+            });
+            When<fmTasks>(f => Tap(f, "tbBack"));
+
+            FormHelper.ShowDialogEx(fmTasks.Instance(m_start), m_start);
+
+            Assert.Empty(m_messages);
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal(1, Scalar("SELECT COUNT(*) FROM CollEvent_CF WHERE EventName = 'Prune' AND EventEntryKind = @k", (int)Rules.EventEntryKind.Accession));
+        }
+
+
+        [Fact]
+        public void U26_NewInspectionFromTheInspectionListIsSaved()
+        {
+            When<fmInspections>(f => Tap(f, "tbAdd"));
+            When<dlgNewInspection>(f =>
+            {
+                Field<TouchTextBox>(f, "edtEventName").Text = "Oak round";
+                Tap(f, "tbSave");
+            });
+            When<fmInspection>(f =>
+            {
+                Tap(f, "tbSave");
+                Tap(f, "tbBack");
+            });
+            When<fmInspections>(f => Tap(f, "tbBack"));
+
+            FormHelper.ShowDialogEx(fmInspections.Instance(m_start), m_start);
+
+            Assert.Empty(m_messages);
+            Assert.Equal(1, Scalar("SELECT COUNT(*) FROM CollEvent_CF WHERE EventName = 'Oak round' AND EventKind = @k", (int)Rules.EventKind.Inspection));
         }
 
     }
