@@ -321,6 +321,8 @@ namespace Iris.Tests
             string mapFolder = pda::IrisPda.Data.ProgramFolder.PathOf("GMap.NET");
             string mapList = pda::IrisPda.Data.ProgramFolder.PathOf("IrisPda.Map.Config");
             string config = pda::IrisPda.Data.ProgramFolder.PathOf("IrisPda.exe.config");
+            if (!File.Exists(pda::IrisPda.Data.ProgramFolder.PathOf("IrisPda.sdf")))
+                new PdaDatabaseFixture(); // the handheld reads its map providers from its database
             bool ownConfig = !File.Exists(config);
             Directory.CreateDirectory(mapFolder);
             File.Copy(Path.Combine(m_program, "GMap.NET", "Data.sdf"), Path.Combine(mapFolder, "Data.sdf"), true);
