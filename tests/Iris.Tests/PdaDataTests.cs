@@ -13,7 +13,7 @@ namespace Iris.Tests
 {
     /// <summary>
     /// The handheld database beside IrisPda.Data.dll (where Database opens it), built from 003's schema
-    /// scripts, plus a few rows: a garden, a family/genus/taxon, two beds, item states, code lists, a user
+    /// scripts, plus a few rows: a garden, a family/genus/taxon, two beds, item states, code lists (inspection condition and work type too), a user
     /// with all rights, a guest, and two accessions with one item and one photo each.
     /// </summary>
     public class PdaDatabaseFixture
@@ -46,6 +46,8 @@ namespace Iris.Tests
                 Exec(con, "INSERT INTO CodeList_CF (CodeID, CodeListTypeID, CodeValue, CodeName) VALUES (60, 14, 'W', 'Wild')");
                 Exec(con, "INSERT INTO CodeList_CF (CodeID, CodeListTypeID, CodeValue, CodeName) VALUES (61, 17, 'P', 'Plant')");
                 Exec(con, "INSERT INTO CodeList_CF (CodeID, CodeListTypeID, CodeValue, CodeName) VALUES (62, 35, 'R', 'Requested')");
+                Exec(con, "INSERT INTO CodeList_CF (CodeID, CodeListTypeID, CodeValue, CodeName) VALUES (63, 22, 'G', 'Good')");
+                Exec(con, "INSERT INTO CodeList_CF (CodeID, CodeListTypeID, CodeValue, CodeName) VALUES (64, 26, 'P', 'Pruning')");
                 Exec(con, "INSERT INTO LabelType_CF (LabelType, LabelName, LabelDescr, LabelUsage) VALUES (70, 'Std', 'Standard', 1)");
                 Exec(con, "INSERT INTO LabelType_CF (LabelType, LabelName, LabelDescr, LabelUsage) VALUES (71, 'Big', 'Big sign', 2)");
                 Exec(con, "INSERT INTO UserAccount_CF (UserInit, UserName, UserPwd, RoleId) VALUES (@u, 'Anna Berg', @p, 1)", User, Sha1(Password + User));

@@ -46,10 +46,19 @@ namespace Iris.Tests
             IntPtr handle = m_start.Handle;
             m_timer.Tick += Tick;
             m_timer.Start();
+            // Mono answers an exception nobody handles in a window's message (a paint) with Application.Exit,
+            // whose close of every form asks to save and hangs the run: it is noted instead
+            Application.ThreadException += NoteException;
+        }
+
+        private void NoteException(object sender, System.Threading.ThreadExceptionEventArgs e)
+        {
+            m_messages.Add(e.Exception.ToString());
         }
 
         public void Dispose()
         {
+            Application.ThreadException -= NoteException;
             m_timer.Dispose();
             m_start.Dispose();
             UserDetails.DisposeInstance();
@@ -135,8 +144,9 @@ namespace Iris.Tests
             }
             else if (top is PopupMenuForm)
             {
+                // No, so a dirty screen the watchdog closes drops its changes instead of staying open
                 m_messages.Add(MessageText(top));
-                top.DialogResult = DialogResult.Cancel;
+                top.DialogResult = DialogResult.No;
             }
             else if (DateTime.Now - m_waiting > TimeSpan.FromSeconds(10))
             {
@@ -196,11 +206,13 @@ namespace Iris.Tests
             throw new MissingMethodException(o.GetType().Name, name);
         }
 
-        /// <summary>A tap on a toolbar item: mouse down and up on it (hidden or disabled items take no tap).</summary>
+        /// <summary>A tap on a shown toolbar item: mouse down and up on it (a disabled item takes no tap).</summary>
         private static void Tap(Form form, string item)
         {
             var bar = Field<ToolbarControl>(form, "mainToolbar");
             var target = Field<ToolbarItem>(form, item);
+            // a hidden item has empty bounds, whose point (0, 0) would tap the first shown item (tbBack)
+            Assert.True(target.Visible, item + " is hidden");
             int i = 0;
             while (bar.Items[i] != target)
                 i++;
@@ -266,6 +278,172 @@ namespace Iris.Tests
         {
             Assert.True(fmInspection.Instance(m_start).OpenEvent(eventId, EventOpenMode.Open));
             FormHelper.ShowDialogEx(fmInspection.Instance(m_start), m_start);
+        }
+
+        [Fact]
+        public void U25_TaskEditAddsALocationTogglesAndCommentsDeletesTheSavedEntryAndSaves()
+        {
+            CollEvent task = NewEvent(Rules.EventKind.Task, Rules.EventEntryKind.Location, "Weed");
+            task.EventEntries.AddNewLocation(40, "B1", "Bed one");
+            task.Save();
+            bool bulk = true;
+            When<fmTask>(f =>
+            {
+                ClickItem(f, "dvcComment");
+                // add, status and delete are on the entries tab
+                Field<TabControl>(f, "tbcMain").SelectedIndex = 1;
+                bulk = Field<ToolbarItem>(f, "tbSaveMulti").Enabled;
+                Tap(f, "tbAdd");
+                var list = Field<AdvancedList>(f, "alEntries");
+                Press(list, 1, Field<Cell>(f, "seStatusChange"));
+                list.ActiveRowIndex = 0;
+                Tap(f, "tbDelete");
+                Tap(f, "tbSave");
+                Tap(f, "tbBack");
+                Tap(f, "tbBack");
+            });
+            When<dlgTexteditor>(f => EditText(f, "Mulch after"));
+            When<dlgLocation>(f =>
+            {
+                var list = Field<AdvancedList>(f, "alLocations");
+                Press(list, RowOf(list, r => r["PlaceId"], 41), Field<Cell>(f, "tcsSelect"));
+                Tap(f, "tbBack");
+            });
+            Answer(0);
+
+            OpenTask(task.EventID);
+
+            Assert.Single(m_messages);
+            // the bulk update takes items only
+            Assert.False(bulk);
+            Assert.Equal("Mulch after", CollEvent.GetEvent(task.EventID).Comment);
+            // the saved entry went, the new one stayed (DoRemove took out both before)
+            Assert.Equal(0, Scalar("SELECT COUNT(*) FROM CollEventEntry_CF WHERE EventID = @e AND PlaceID = 40", task.EventID));
+            Assert.Equal((int)Rules.EventEntryStatus.Registered, Scalar("SELECT EntryStatus FROM CollEventEntry_CF WHERE EventID = @e AND PlaceID = 41", task.EventID));
+        }
+
+        [Fact]
+        public void U27_InspectionEditAddsAnItemThroughTheSearchDeletesTheSavedOneAndSaves()
+        {
+            CollEvent round = NewEvent(Rules.EventKind.Inspection, Rules.EventEntryKind.Item, "Rose check");
+            round.Inspections.AddNewAccessionItem(Acc(), Acc().Cultivations[0]);
+            round.Save();
+            // the search screen's one-time warning about missing map data has been seen
+            Settings.Instance.WarningMissingGardenMapInfo = true;
+            When<fmInspection>(f =>
+            {
+                ClickItem(f, "dvcComment");
+                Field<TabControl>(f, "tbcMain").SelectedIndex = 2;
+                Tap(f, "tbAdd");
+                Field<AdvancedList>(f, "alInspections").ActiveRowIndex = 0;
+                Tap(f, "tbDelete");
+                Tap(f, "tbSave");
+                Tap(f, "tbBack");
+                Tap(f, "tbBack");
+            });
+            When<dlgTexteditor>(f => EditText(f, "Late frost"));
+            When<fmBrowse>(f =>
+            {
+                // the accession without an item lists its items; the tapped one is added
+                Field<TextBox>(f, "edtAccSearch").Text = "2021-7";
+                Tap(f, "tbSearch");
+                var list = Field<AdvancedList>(f, "alSearch");
+                Press(list, RowOf(list, r => r["CultId"], AccId * 10 + 2), null);
+                f.Close();
+            });
+            Answer(0);
+
+            OpenInspection(round.EventID);
+
+            Assert.Single(m_messages);
+            Assert.Equal("Late frost", CollEvent.GetEvent(round.EventID).Comment);
+            Assert.Equal(AccId * 10 + 2, Scalar("SELECT ItemID FROM CollInsp_CF WHERE EventID = @e", round.EventID));
+        }
+
+        [Fact]
+        public void U28_InspectionItemConditionWorkDamageAndHeightAreSavedAndLaterChangesUndoneOnNo()
+        {
+            CollEvent round = NewEvent(Rules.EventKind.Inspection, Rules.EventEntryKind.Item, "Elm check");
+            round.Inspections.AddNewAccessionItem(Acc(), Acc().Cultivations[0]);
+            round.Save();
+            When<fmInspection>(f =>
+            {
+                Field<TabControl>(f, "tbcMain").SelectedIndex = 2;
+                Press(Field<AdvancedList>(f, "alInspections"), 0, Field<Cell>(f, "sisOpenEntry"));
+                Tap(f, "tbBack");
+                Tap(f, "tbBack");
+            });
+            When<fmInspectionItem>(f =>
+            {
+                // the lists are picked by the text they show
+                Field<Item>(f, "dvcOverallCondID").Text = "Good";
+                Field<Item>(f, "dvcWorkPriority").Text = "High";
+                Field<Item>(f, "dvcSafetyRisk").Text = "Medium";
+                Field<Item>(f, "dvcRootDamage").Text = "1: Small";
+                ((CheckBox)Field<Item>(f, "dvcWorktype0").Control).Checked = true;
+                ClickItem(f, "dvcHeight");
+                Tap(f, "tbSave");
+                Field<Item>(f, "dvcWorkPriority").Text = "Low";
+                Tap(f, "tbBack");
+            });
+            When<dlgCalculator>(f =>
+            {
+                Field<TextBox>(f, "edtValue").Text = "2.5";
+                Click(f, "btnOk");
+            });
+            Answer(1);
+
+            OpenInspection(round.EventID);
+
+            // one question: the item's on close; No undid the change, so the event closed unasked
+            Assert.Single(m_messages);
+            Assert.Equal(1, Scalar("SELECT COUNT(*) FROM CollInsp_CF WHERE EventID = @e AND OverallCondID = 63 AND WorkPriority = 3 AND SafetyRisk = 2 AND RootDamage = 1 AND WorkTypeIDs = '|64|' AND Height = 2.5", round.EventID));
+        }
+
+        [Fact]
+        public void U29_BulkUpdateOfAnItemTaskSetsStatusAndDateLabelAndLocationOfItsItems()
+        {
+            CollEvent task = NewEvent(Rules.EventKind.Task, Rules.EventEntryKind.Item, "Relabel");
+            foreach (Cultivation item in Acc().Cultivations)
+                task.EventEntries.AddNewAccessionItem(Acc(), item);
+            task.Save();
+            When<fmTask>(f =>
+            {
+                Field<TabControl>(f, "tbcMain").SelectedIndex = 1;
+                // enabled for a task of items only (it compared the entry kind with a missing EventType.Registration)
+                Tap(f, "tbSaveMulti");
+                Tap(f, "tbBack");
+                Tap(f, "tbBack");
+            });
+            When<dlgUpdateCollEvents>(f =>
+            {
+                Field<RadioButton>(f, "rbUpdateStatus").Checked = true;
+                Field<Renvaren.Controls.AdvancedComboBox.TouchComboBox>(f, "cboCultStatus").SelectedValue = 51;
+                Field<DateTimePicker>(f, "edtStatusDate").Value = new DateTime(2024, 5, 6);
+                Tap(f, "tbSave");
+                Field<RadioButton>(f, "rbUpdateLabelType1").Checked = true;
+                Field<CheckBox>(f, "cbLabelStatus").Checked = true;
+                Field<Renvaren.Controls.AdvancedComboBox.TouchComboBox>(f, "cboLabelstatus").SelectedValue = 62;
+                Tap(f, "tbSave");
+                Field<RadioButton>(f, "rbUpdateLocation").Checked = true;
+                Call(Field<TouchTextBox>(f, "edtLocation"), "OnButtonClick");
+                Tap(f, "tbSave");
+                Tap(f, "tbBack");
+            });
+            Answer(0);
+            Answer(0);
+            When<dlgLocation>(f =>
+            {
+                var list = Field<AdvancedList>(f, "alLocations");
+                list.ActiveRowIndex = RowOf(list, r => r["PlaceId"], 41);
+                Tap(f, "tbConfirm");
+            });
+            Answer(0);
+
+            OpenTask(task.EventID);
+
+            Assert.Equal(3, m_messages.Count);
+            Assert.Equal(2, Scalar("SELECT COUNT(*) FROM Cultivation_CF WHERE AccId = @a AND CultStatusId = 51 AND CultStatusDate = '20240506' AND LabelStatusID = 62 AND PlaceId = 41", AccId));
         }
 
         [Fact]

@@ -11,7 +11,7 @@ namespace IrisPda.Data
 			dr.AddNewCollInsp_CFRecord(_inspID, _eventID, _entryKind, _entryName, _objectID, _itemID, _entryStatus,
 				TaxonImage.GetNullableString(_entryStatusDate), _entryInfo1, _entryInfo2, _inspDate,
 				_overallCondID, _overallValueID, _ageClassID, _lifeTimeID, _physCond, _structCond,
-				_workTypeIDs, _workPriority, _safetyRisk, _management,
+				GetWorktypesAsString(), _workPriority, _safetyRisk, _management,
 				_rootDamage, _stemDamage, _branchDamage, _decayDamage, _diseaseDamage, _pestDamage,
 				_height, _trunks, _stemDiam, _stemGirth, _crownN, _crownS, _crownE, _crownW, _comment,
 				_updateKind, _regInit, _regDate.Date, _modInit, _modDate.Date);
@@ -36,7 +36,7 @@ namespace IrisPda.Data
 			dr.SafeSetValueInt32("LifeTimeID", _lifeTimeID);
 			dr.SafeSetValueInt32("PhysCond", _physCond);
 			dr.SafeSetValueInt32("StructCond", _structCond);
-			dr.SafeSetValueString("WorkTypeIDs", _workTypeIDs);
+			dr.SafeSetValueString("WorkTypeIDs", GetWorktypesAsString());
 			dr.SafeSetValueInt32("WorkPriority", _workPriority);
 			dr.SafeSetValueInt32("SafetyRisk", _safetyRisk);
 			dr.SafeSetValueString("Management", _management);
