@@ -16,6 +16,7 @@ using Renvaren.Controls.DetailView;
 using Renvaren.Controls.MessageBox;
 using Xunit;
 using EventKind = pda::Pellavo.Data.Rules.EventKind;
+using GeoDatumType = pda::Pellavo.Data.Rules.GeoDatumType;
 using TabControl = Renvaren.Controls.CommonControls.TabControl;
 using TabPage = Renvaren.Controls.CommonControls.TabPage;
 
@@ -273,13 +274,13 @@ namespace Iris.Tests
         }
 
         /// <summary>
-        /// Runs test with the garden's map data (centre, azimuth/distance in metres) and two survey points,
-        /// so fmCultivation has its map and GPS tabs; the code lists are read again before and after, as
-        /// after fmMain's power-up.
+        /// Runs test with the garden's map data (centre, azimuth/distance in metres, the datum, none by
+        /// default) and two survey points, so fmCultivation has its map and GPS tabs; the code lists are
+        /// read again before and after, as after fmMain's power-up.
         /// </summary>
-        private void WithGardenMap(Action test)
+        private void WithGardenMap(Action test, GeoDatumType datum = GeoDatumType.Unknown)
         {
-            Exec("INSERT INTO GardenMap_CF (GardenMapID, MapType, CenterLatDD, CenterLongDD, MarkerTypeItem, MarkerTypeLoc, UseAzimDist, GeoDatum, CoordFormat) VALUES (7, 32, 55.7, 12.5, 1, 2, 1, 0, 0)");
+            Exec("INSERT INTO GardenMap_CF (GardenMapID, MapType, CenterLatDD, CenterLongDD, MarkerTypeItem, MarkerTypeLoc, UseAzimDist, GeoDatum, CoordFormat) VALUES (7, 32, 55.7, 12.5, 1, 2, 1, @p0, 0)", (int)datum);
             Exec("UPDATE Garden_CF SET GardenMapID = 7");
             Exec("INSERT INTO CultPlace_CF (PlaceId, PlaceCode, PlaceName, PlaceCodeTree, PlaceKindType, CoordLatDD, CoordLongDD) VALUES (90, 'S1', 'Survey one', 'S1', 1, 55.6, 12.4)");
             Exec("INSERT INTO CultPlace_CF (PlaceId, PlaceCode, PlaceName, PlaceCodeTree, PlaceKindType, CoordLatDD, CoordLongDD) VALUES (91, 'S2', 'Survey two', 'S2', 1, 55.7, 12.5)");
@@ -525,6 +526,17 @@ namespace Iris.Tests
                 return bmp.Size;
         }
 
+        /// <summary>The size of the accession's saved photo (ImageFull or ImageThumb) in TaxonImage_CF.</summary>
+        private static Size SavedImageSize(int accId, string column)
+        {
+            using (var cmd = new SqlCeCommand("SELECT " + column + " FROM TaxonImage_CF WHERE AccId = @p0", Database.IrisPdaConnection))
+            {
+                cmd.Parameters.AddWithValue("@p0", accId);
+                using (var bmp = new Bitmap(new MemoryStream((byte[])cmd.ExecuteScalar())))
+                    return bmp.Size;
+            }
+        }
+
         // U17 add
         [Fact]
         public void PhotosFromCameraAndFileAreSavedWithTheAccession()
@@ -583,7 +595,7 @@ namespace Iris.Tests
             photo.ImageSize = 1;
             File.Copy(Picture(), TaxonImage.ImageFileName, true);
             acc.Save();
-            Size cropped = Size.Empty;
+            Size cropped = Size.Empty, savedFull = Size.Empty, savedThumb = Size.Empty;
             string comment = null;
             bool cropInView = true;
             int buttons = -1;
@@ -622,6 +634,8 @@ namespace Iris.Tests
                 cropInView = Field<ToolbarItem>(d, "tbCrop").Visible;
                 TaxonImage saved = Accession.GetAccession(acc.AccId).Taxonimages[0];
                 comment = saved.Comment;
+                savedFull = SavedImageSize(acc.AccId, "ImageFull");
+                savedThumb = SavedImageSize(acc.AccId, "ImageThumb");
                 Tap(d, "tbConfirm");
             });
             Answer(0); // remove the photo? Yes
@@ -629,6 +643,9 @@ namespace Iris.Tests
 
             Assert.Equal("Cropped", comment);
             Assert.Equal(cropped.Width, cropped.Height);
+            // the cropped photo was saved: 320x240 and 40x30 before
+            Assert.Equal(savedFull.Width, savedFull.Height);
+            Assert.Equal(cropped, savedThumb);
             Assert.False(cropInView);
             Assert.Equal(0, buttons);
             Assert.Empty(Accession.GetAccession(acc.AccId).Taxonimages);
@@ -641,26 +658,38 @@ namespace Iris.Tests
             WithGardenMap(() =>
             {
                 Accession acc = NewAccession(1);
-                Cultivation item = null;
                 Open(acc.AccId, acc.Cultivations[0].CultId, f =>
                 {
                     SetTab(f, 4);
                     Click(f, "btnEditLat");
                     Click(f, "btnEditLong");
                     Click(f, "btnEditAltitude");
-                    item = CurrentItem(f);
                     Tap(f, "tbBack");
                 });
-                Calculator("55.123456");
-                Calculator("12.654321");
+                Calculator("55.7");
+                Calculator("12.5");
                 Calculator("14");
-                Answer(1); // save? No (saving coordinates needs 007's CoordSystem resources)
+                Answer(0); // save? Yes
                 Run();
 
-                Assert.Equal(55.123456, item.CoordLatDD.Value, 6);
-                Assert.Equal(12.654321, item.CoordLongDD.Value, 6);
-                Assert.Equal(14, (double)item.AltitudeSafe, 3);
-            });
+                Cultivation saved = Accession.GetAccession(acc.AccId).Cultivations[0];
+                Assert.Equal(55.7, saved.CoordLatDD.Value, 6);
+                Assert.Equal(12.5, saved.CoordLongDD.Value, 6);
+                Assert.Equal(14, (double)saved.AltitudeSafe, 3);
+                // the garden's x/y in ED50: 65 m north and 77 m east of the WGS84 point
+                Assert.Equal(55.700590, saved.XCoord.Value, 6);
+                Assert.Equal(12.501222, saved.YCoord.Value, 6);
+            }, GeoDatumType.ED50);
+        }
+
+        [Fact]
+        public void GardenCoordinatesInED50AreReadAsWGS84()
+        {
+            // as an item reads its x/y: 55.7N 12.5E in ED50 lie 65 m south and 77 m west in WGS84
+            var format = pda::Pellavo.Data.Rules.CoordFormatType.Unknown;
+            double[] wgs84 = pda::Pellavo.Data.Rules.GeoCoord.Convert2DecDeg("55.7", "12.5", GeoDatumType.ED50, ref format);
+            Assert.Equal(55.699410, wgs84[0], 6);
+            Assert.Equal(12.498778, wgs84[1], 6);
         }
 
         // U22
@@ -747,7 +776,6 @@ namespace Iris.Tests
         {
             WithGardenMap(() =>
             {
-                // (saving coordinates through 007 needs its CoordSystem resources)
                 Accession acc = NewAccession(2);
                 Exec("UPDATE Cultivation_CF SET CoordLatDD = 55.70001, CoordLongDD = 12.50001 WHERE CultId = @p0", acc.Cultivations[0].CultId);
                 Accession neighbour = NewAccession(1);
@@ -755,6 +783,7 @@ namespace Iris.Tests
                 int planted = 0;
                 object current = null;
                 double? lat = null, lng = null;
+                Cultivation item = null;
                 var nearby = new List<object>();
                 bool wasPanning = fmCultivation.EditMapByPanning;
                 fmCultivation.EditMapByPanning = false;
@@ -778,9 +807,11 @@ namespace Iris.Tests
                     lat = moved.Lat;
                     lng = moved.Lng;
                     Tap(f, "tbCommitedit");
+                    item = CurrentItem(f);
                     SetTab(f, 1);
                     Tap(f, "tbBack");
                 });
+                Answer(1); // save? No
                 try
                 {
                     Run();
@@ -796,6 +827,8 @@ namespace Iris.Tests
                 // the cross went two steps of 1 m north (precision 3)
                 Assert.Equal(55.70003, lat.Value, 6);
                 Assert.Equal(12.50001, lng.Value, 6);
+                Assert.Equal(55.70003, item.CoordLatDD.Value, 6);
+                Assert.Equal(12.50001, item.CoordLongDD.Value, 6);
             });
         }
 
@@ -811,7 +844,6 @@ namespace Iris.Tests
                 WithGardenMap(() =>
                 {
                     Accession acc = NewAccession(1);
-                    Cultivation item = null;
                     Open(acc.AccId, acc.Cultivations[0].CultId, f =>
                     {
                         SetTab(f, 4);
@@ -821,17 +853,18 @@ namespace Iris.Tests
                             Application.DoEvents();
                         Click(f, "btnGpsAccept");
                         Click(f, "btnStartStopGps");
-                        item = CurrentItem(f);
                         Tap(f, "tbBack");
                     });
                     // the device's power timeouts are read from its registry, which is not there
                     When<Form>(d => d.Close(), d => d.GetType().Name == "MessageBoxForm");
-                    Answer(1); // save? No
+                    Answer(0); // save? Yes
                     Run();
 
-                    Assert.Equal(55.71, item.CoordLatDD.Value, 6);
-                    Assert.Equal(12.52, item.CoordLongDD.Value, 6);
-                    Assert.Equal(9.5, (double)item.AltitudeSafe, 3);
+                    // saved with the garden map's datum unset (read as WGS84)
+                    Cultivation saved = Accession.GetAccession(acc.AccId).Cultivations[0];
+                    Assert.Equal(55.71, saved.CoordLatDD.Value, 6);
+                    Assert.Equal(12.52, saved.CoordLongDD.Value, 6);
+                    Assert.Equal(9.5, (double)saved.AltitudeSafe, 3);
                 });
             }
             finally

@@ -34,6 +34,7 @@ namespace Iris.Tests
         private readonly List<string> m_opened = new List<string>();
         private readonly List<string> m_answered = new List<string>();
         private Exception m_error;
+        private bool m_closing;
         private DateTime m_deadline;
         private readonly Dictionary<int, byte[]> m_thumbs = new Dictionary<int, byte[]>();
 
@@ -99,7 +100,16 @@ namespace Iris.Tests
                 {
                     object accession = Get(top, "m_BoAccession");
                     object item = ((BindingSource)Get(top, "m_bsCultivation")).Current;
-                    m_opened.Add(Get(accession, "AccNoFull") + "/" + (item == null ? 0 : Get(item, "CultId")));
+                    // a close asked before the dialog's modal loop runs is lost (Mono) and is asked
+                    // again on the next tick: the opening is noted once, until the form has closed
+                    if (!m_closing)
+                    {
+                        m_opened.Add(Get(accession, "AccNoFull") + "/" + (item == null ? 0 : Get(item, "CultId")));
+                        m_closing = true;
+                        FormClosedEventHandler closed = null;
+                        closed = (o, e) => { m_closing = false; ((Form)o).FormClosed -= closed; };
+                        top.FormClosed += closed;
+                    }
                     top.Close();
                 }
                 else if (top is Renvaren.Controls.MessageBox.PopupMenuForm)

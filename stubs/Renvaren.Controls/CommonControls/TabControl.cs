@@ -104,6 +104,24 @@ namespace Renvaren.Controls.CommonControls
 			ShowSelected();
 		}
 
+		/// <summary>
+		/// On the device every control is created with its form, so the data bindings on pages not yet
+		/// shown write into their objects too; the hidden pages' controls are created here for the same.
+		/// </summary>
+		protected override void OnHandleCreated(EventArgs e)
+		{
+			base.OnHandleCreated(e);
+			foreach (TabPage page in tabPages)
+				CreateHandles(page);
+		}
+
+		private static void CreateHandles(Control control)
+		{
+			if (control.Handle != IntPtr.Zero)
+				foreach (Control child in control.Controls)
+					CreateHandles(child);
+		}
+
 		protected override void OnLayout(LayoutEventArgs levent)
 		{
 			base.OnLayout(levent);

@@ -40,6 +40,9 @@ namespace IrisPda.Data
 			rs.SafeSetValueString("Origin", _origin);
 			rs.SafeSetValueString("Provider", _provider);
 			rs.SafeSetValueInt32("CultId", _cultId == 0 ? (int?)null : _cultId);
+			// the edited photo (fmImage) is in ImageFileName, as for a new one (was not written back)
+			rs.SetImageThumb(_imageThumb);
+			rs.SetBytesFromFile("ImageFull", ImageFileName);
 			rs.UpdateKind = _updateKind;
 			rs.ModInit = _modInit;
 			rs.ModDate = _modDate.Date;

@@ -52,6 +52,7 @@ namespace Pellavo.Data.Rules
         {
             switch (datum)
             {
+                case GeoDatumType.Unknown: // a garden map without a datum is WGS84, as in UTMConvert (had no WKT: NullReferenceException)
                 case GeoDatumType.WGS84:
                 case GeoDatumType.ETRS89:
                 case GeoDatumType.NAD83: 
@@ -68,10 +69,11 @@ namespace Pellavo.Data.Rules
                 .CreateFromCoordinateSystems(cs,
                                              GeographicCoordinateSystem.WGS84);
 
-            double[] _latlon = trans_obj.MathTransform.Transform(latlon);
+            // ProjNet takes and gives (long, lat) (was handed (lat, long): the shift was reckoned at another place)
+            double[] _latlon = trans_obj.MathTransform.Transform(new double[] { latlon[1], latlon[0] });
             
-            latlon[0] = Math.Round(_latlon[0], 6);
-            latlon[1] = Math.Round(_latlon[1], 6);
+            latlon[0] = Math.Round(_latlon[1], 6);
+            latlon[1] = Math.Round(_latlon[0], 6);
 
             return latlon;
         }
@@ -86,6 +88,7 @@ namespace Pellavo.Data.Rules
         {
             switch (datum)
             {
+                case GeoDatumType.Unknown: // a garden map without a datum is WGS84, as in UTMConvert (had no WKT: NullReferenceException)
                 case GeoDatumType.WGS84:
                 case GeoDatumType.ETRS89:
                 case GeoDatumType.NAD83:
@@ -102,10 +105,11 @@ namespace Pellavo.Data.Rules
                 .CreateFromCoordinateSystems(GeographicCoordinateSystem.WGS84,
                                              cs);
 
-            double[] _latlon = trans_obj.MathTransform.Transform(latlon);
+            // (long, lat) for ProjNet, as in ConvertToWGS84
+            double[] _latlon = trans_obj.MathTransform.Transform(new double[] { latlon[1], latlon[0] });
 
-            latlon[0] = Math.Round(_latlon[0], 6);
-            latlon[1] = Math.Round(_latlon[1], 6);
+            latlon[0] = Math.Round(_latlon[1], 6);
+            latlon[1] = Math.Round(_latlon[0], 6);
 
             return latlon;
         }
