@@ -205,7 +205,7 @@ namespace Iris.Tests
             InstallOnDevice();
             Assert.Contains("Installation of the database finished", Get<TextBox>("lblInstallStatus").Text);
             Assert.Equal(CollectionId, DbScalar(DeviceFile("IrisPda.sdf"), "SELECT GardenId FROM Garden_CF"));
-            Assert.True(DbScalar(DeviceFile("IrisPda.sdf"), "SELECT COUNT(*) FROM Accession_CF") > 0);
+            Assert.Equal(2L, DbScalar(DeviceFile("IrisPda.sdf"), "SELECT COUNT(*) FROM Accession_CF"));
         }
 
         [Fact]
