@@ -1,6 +1,6 @@
 /*
  * Stand-in for Microsoft.WindowsMobile.Forms.CameraCaptureDialog (Windows Mobile camera). There is
- * no camera here: ShowDialog lets the user pick an existing picture in a file dialog, and that
+ * no camera here: ShowDialog lets the user pick an existing picture (SelectPictureDialog), and that
  * picture is the one "taken". As the camera does, it is stored as DefaultFileName in
  * InitialDirectory when both are set, and FileName names the stored picture.
  */
@@ -48,12 +48,11 @@ namespace Microsoft.WindowsMobile.Forms
 
         public DialogResult ShowDialog()
         {
-            using (OpenFileDialog dlg = new OpenFileDialog())
+            using (SelectPictureDialog dlg = new SelectPictureDialog())
             {
+                dlg.Owner = Owner;
                 dlg.Title = Title;
-                dlg.Filter = "Pictures (*.jpg;*.jpeg;*.png;*.bmp;*.gif)|*.jpg;*.jpeg;*.png;*.bmp;*.gif|All files (*.*)|*.*";
-                dlg.CheckFileExists = true;
-                DialogResult result = dlg.ShowDialog(Owner);
+                DialogResult result = dlg.ShowDialog();
                 if (result != DialogResult.OK)
                     return result;
 

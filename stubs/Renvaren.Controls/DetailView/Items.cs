@@ -764,7 +764,7 @@ namespace Renvaren.Controls.DetailView
 			set
 			{
 				dateTimeStyle = value;
-				DateEditing.SetFormat(Picker, format, value);
+				SetFormat(Picker);
 			}
 		}
 
@@ -774,66 +774,71 @@ namespace Renvaren.Controls.DetailView
 			set
 			{
 				format = value;
-				DateEditing.SetFormat(Picker, value, dateTimeStyle);
+				SetFormat(Picker);
 			}
 		}
 
-		private DateTimePicker Picker
+		internal DateTimePicker Picker
 		{
 			get { return (DateTimePicker)Control; }
 		}
 
+		internal virtual DateTimePicker NewPicker()
+		{
+			return new DateTimePicker();
+		}
+
 		internal override Control CreateEditor()
 		{
-			DateTimePicker picker = new DateTimePicker();
-			DateEditing.Init(picker, this);
+			DateTimePicker picker = NewPicker();
+			picker.ShowCheckBox = true;
+			picker.Checked = false;
+			SetFormat(picker);
+			picker.ValueChanged += delegate { Changed(); };
 			return picker;
 		}
 
 		internal override void ShowValue(object value)
 		{
-			DateEditing.Show(Picker, value);
+			if (value == null || value == DBNull.Value)
+			{
+				Picker.Checked = false;
+				return;
+			}
+			DateTime date = Convert.ToDateTime(value);
+			if (date < Picker.MinDate)
+				date = Picker.MinDate;
+			if (date > Picker.MaxDate)
+				date = Picker.MaxDate;
+			Picker.Value = date;
+			Picker.Checked = true;
 		}
 
 		internal override object ReadValue()
 		{
-			return DateEditing.Read(Picker);
+			if (!Picker.Checked)
+				return null;
+			return Picker.Value;
 		}
 
 		internal override void Clear()
 		{
 			Picker.Checked = false;
 		}
+
+		private void SetFormat(DateTimePicker picker)
+		{
+			DateTimeFormatInfo info = CultureInfo.CurrentCulture.DateTimeFormat;
+			picker.Format = DateTimePickerFormat.Custom;
+			picker.CustomFormat = !string.IsNullOrEmpty(format) ? format : dateTimeStyle == RenvarenDateTimePickerStyle.Date ? info.ShortDatePattern : info.ShortDatePattern + " " + info.ShortTimePattern;
+		}
 	}
 
 	/// <summary>
 	/// Touch date item on a DVUIDateTimePicker; unticking it is no value.
 	/// </summary>
-	public class ItemUIDateTime : Item
+	public class ItemUIDateTime : ItemDateTime
 	{
-		private RenvarenDateTimePickerStyle dateTimeStyle;
-		private string format;
-
-		public RenvarenDateTimePickerStyle DateTimeStyle
-		{
-			get { return dateTimeStyle; }
-			set
-			{
-				dateTimeStyle = value;
-				DateEditing.SetFormat(Picker, format, value);
-			}
-		}
-
-		public string Format
-		{
-			get { return format; }
-			set
-			{
-				format = value;
-				DateEditing.SetFormat(Picker, value, dateTimeStyle);
-			}
-		}
-
 		/// <summary>
 		/// Dates beyond the range the inner picker supports (as the designer's 9999-12-31 and year 1) are
 		/// taken as that range's end.
@@ -852,31 +857,9 @@ namespace Renvaren.Controls.DetailView
 
 		public string NoneText { get; set; }
 
-		private DVUIDateTimePicker Picker
+		internal override DateTimePicker NewPicker()
 		{
-			get { return (DVUIDateTimePicker)Control; }
-		}
-
-		internal override Control CreateEditor()
-		{
-			DVUIDateTimePicker picker = new DVUIDateTimePicker();
-			DateEditing.Init(picker, this);
-			return picker;
-		}
-
-		internal override void ShowValue(object value)
-		{
-			DateEditing.Show(Picker, value);
-		}
-
-		internal override object ReadValue()
-		{
-			return DateEditing.Read(Picker);
-		}
-
-		internal override void Clear()
-		{
-			Picker.Checked = false;
+			return new DVUIDateTimePicker();
 		}
 	}
 
@@ -893,47 +876,6 @@ namespace Renvaren.Controls.DetailView
 				base.Format = DateTimePickerFormat.Custom;
 				CustomFormat = value;
 			}
-		}
-	}
-
-	internal static class DateEditing
-	{
-		public static void Init(DateTimePicker picker, Item item)
-		{
-			picker.ShowCheckBox = true;
-			picker.Checked = false;
-			SetFormat(picker, null, RenvarenDateTimePickerStyle.Date);
-			picker.ValueChanged += delegate { item.Changed(); };
-		}
-
-		public static void SetFormat(DateTimePicker picker, string format, RenvarenDateTimePickerStyle style)
-		{
-			DateTimeFormatInfo info = CultureInfo.CurrentCulture.DateTimeFormat;
-			picker.Format = DateTimePickerFormat.Custom;
-			picker.CustomFormat = !string.IsNullOrEmpty(format) ? format : style == RenvarenDateTimePickerStyle.Date ? info.ShortDatePattern : info.ShortDatePattern + " " + info.ShortTimePattern;
-		}
-
-		public static void Show(DateTimePicker picker, object value)
-		{
-			if (value == null || value == DBNull.Value)
-			{
-				picker.Checked = false;
-				return;
-			}
-			DateTime date = Convert.ToDateTime(value);
-			if (date < picker.MinDate)
-				date = picker.MinDate;
-			if (date > picker.MaxDate)
-				date = picker.MaxDate;
-			picker.Value = date;
-			picker.Checked = true;
-		}
-
-		public static object Read(DateTimePicker picker)
-		{
-			if (!picker.Checked)
-				return null;
-			return picker.Value;
 		}
 	}
 

@@ -40,7 +40,7 @@ namespace IrisPda.Data
 			rs.SafeSetValueString("Origin", _origin);
 			rs.SafeSetValueString("Provider", _provider);
 			rs.SafeSetValueInt32("CultId", _cultId == 0 ? (int?)null : _cultId);
-			// the edited photo (fmImage) is in ImageFileName, as for a new one (was not written back)
+			// the edited photo (fmImage) is in ImageFileName, as for a new one
 			rs.SetImageThumb(_imageThumb);
 			rs.SetBytesFromFile("ImageFull", ImageFileName);
 			rs.UpdateKind = _updateKind;

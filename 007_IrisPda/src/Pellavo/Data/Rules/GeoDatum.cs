@@ -52,7 +52,7 @@ namespace Pellavo.Data.Rules
         {
             switch (datum)
             {
-                case GeoDatumType.Unknown: // a garden map without a datum is WGS84, as in UTMConvert (had no WKT: NullReferenceException)
+                case GeoDatumType.Unknown: // a garden map without a datum is WGS84, as in UTMConvert
                 case GeoDatumType.WGS84:
                 case GeoDatumType.ETRS89:
                 case GeoDatumType.NAD83: 
@@ -69,7 +69,7 @@ namespace Pellavo.Data.Rules
                 .CreateFromCoordinateSystems(cs,
                                              GeographicCoordinateSystem.WGS84);
 
-            // ProjNet takes and gives (long, lat) (was handed (lat, long): the shift was reckoned at another place)
+            // ProjNet takes and gives (long, lat)
             double[] _latlon = trans_obj.MathTransform.Transform(new double[] { latlon[1], latlon[0] });
             
             latlon[0] = Math.Round(_latlon[1], 6);
@@ -88,7 +88,7 @@ namespace Pellavo.Data.Rules
         {
             switch (datum)
             {
-                case GeoDatumType.Unknown: // a garden map without a datum is WGS84, as in UTMConvert (had no WKT: NullReferenceException)
+                case GeoDatumType.Unknown: // a garden map without a datum is WGS84, as in UTMConvert
                 case GeoDatumType.WGS84:
                 case GeoDatumType.ETRS89:
                 case GeoDatumType.NAD83:
