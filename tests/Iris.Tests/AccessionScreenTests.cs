@@ -47,6 +47,8 @@ namespace Iris.Tests
             fixture.Logon();
             // the one-time warning about missing map data has been seen
             Settings.Instance.WarningMissingGardenMapInfo = true;
+            // Mono's file dialog (camera and picture picker stand-ins) needs the desktop folder
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory, Environment.SpecialFolderOption.DoNotVerify));
             m_timer.Tick += Tick;
             m_timer.Start();
         }
@@ -60,14 +62,14 @@ namespace Iris.Tests
 
         /// <summary>
         /// The next step runs on the first shown modal form it takes (steps are queued in the order the
-        /// forms come up); a message box no step takes is noted and closed; a form left waiting
-        /// 20 seconds is noted and closed.
+        /// forms come up; a form counts as shown once Mono has raised its Shown, after Load); a message
+        /// box no step takes is noted and closed; a form left waiting a minute is noted and closed.
         /// </summary>
         private void Tick(object sender, EventArgs e)
         {
             var shown = new List<Form>();
             foreach (Form form in new List<Form>(EnumerateForms()))
-                if (form != m_start && form.Visible && form.Modal)
+                if (form != m_start && form.Visible && form.Modal && Field<bool>(form, "shown_raised"))
                     shown.Add(form);
             if (shown.Count == 0)
             {
@@ -96,7 +98,7 @@ namespace Iris.Tests
                     form.Close();
                     return;
                 }
-            if (DateTime.Now - m_waitingSince > TimeSpan.FromSeconds(20))
+            if (DateTime.Now - m_waitingSince > TimeSpan.FromSeconds(60))
             {
                 Form last = shown[shown.Count - 1];
                 m_messages.Add("stuck on " + last.GetType().Name + " " + last.Text + " " + string.Join(" ", new List<Control>(EnumerateControls(last)).ConvertAll(c => c.Text).ToArray()));
@@ -849,7 +851,7 @@ namespace Iris.Tests
                         SetTab(f, 4);
                         Click(f, "btnStartStopGps");
                         var lat = Field<Renvaren.Controls.NumericUpDown.NumericUpDown>(f, "edtGPSLat");
-                        for (DateTime end = DateTime.Now.AddSeconds(10); lat.Value == 0 && DateTime.Now < end; )
+                        for (DateTime end = DateTime.Now.AddSeconds(60); lat.Value == 0 && DateTime.Now < end; )
                             Application.DoEvents();
                         Click(f, "btnGpsAccept");
                         Click(f, "btnStartStopGps");

@@ -21,7 +21,8 @@ namespace Iris.Tests
     /// IrisPda's search screen fmBrowse (U5-U11), opened as fmMain opens it after the logon calls, on the
     /// fixture's two accessions HBG 2020-5 (item 101) and HBG 2020-6 (item 102), both Rosa canina. A timer
     /// drives the modal forms: it runs the queued steps, notes and closes each fmCultivation that opens
-    /// (as accession/item) and notes and cancels message boxes no step answers.
+    /// (as accession/item) and notes and cancels message boxes no step answers. A form is driven once it
+    /// is shown (its Load and Shown have run); a minute without a step closes it and fails the test.
     /// </summary>
     [Collection("IrisPda database")]
     public class BrowseScreenTests : IDisposable
@@ -58,6 +59,8 @@ namespace Iris.Tests
                         m_thumbs[reader.GetInt32(0)] = (byte[])reader[1];
                 SetThumbs(id => png.ToArray());
             }
+            // Mono's file dialog (camera stand-in) needs the desktop folder
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory, Environment.SpecialFolderOption.DoNotVerify));
             m_timer.Tick += Tick;
             m_timer.Start();
         }
@@ -81,7 +84,7 @@ namespace Iris.Tests
             foreach (Form form in Application.OpenForms)
                 forms.Add(form);
             foreach (Form form in forms)
-                if (form != m_start && form.Visible && form.Modal)
+                if (form != m_start && Shown(form))
                     top = form;
             if (top == null)
                 return;
@@ -131,6 +134,7 @@ namespace Iris.Tests
                 if (!(form is T) || (ready != null && !ready((T)form)))
                     return false;
                 m_steps.Remove(step);
+                m_deadline = DateTime.Now.AddSeconds(60);
                 // a busy timer does not tick again (Mono): the forms act opens get a timer of their own
                 using (var nested = new Timer { Interval = 50 })
                 {
@@ -141,6 +145,12 @@ namespace Iris.Tests
                 return true;
             };
             m_steps.Add(step);
+        }
+
+        /// <summary>A modal form whose showing has ended (Mono raises Shown once Load has run).</summary>
+        private static bool Shown(Form form)
+        {
+            return form.Visible && form.Modal && Get<bool>(form, "shown_raised");
         }
 
         /// <summary>Opens the search screen as fmMain's search button does; act runs on it, then it closes.</summary>
@@ -494,8 +504,8 @@ namespace Iris.Tests
         [Fact]
         public void CameraRetriesAFailedDecodeAndOpensTheQrCodeAccession()
         {
-            string blank = Path.Combine(Path.GetTempPath(), "iris-blank.png");
-            string qr = Path.Combine(Path.GetTempPath(), "iris-qr.png");
+            string blank = Path.Combine(Path.GetTempPath(), "iris-blank-" + Guid.NewGuid().ToString("N") + ".png");
+            string qr = Path.Combine(Path.GetTempPath(), "iris-qr-" + Guid.NewGuid().ToString("N") + ".png");
             using (var picture = new Bitmap(300, 300))
             {
                 using (Graphics g = Graphics.FromImage(picture))

@@ -33,6 +33,7 @@ namespace Iris.Tests
         private readonly GMapControl m_map;
         private readonly List<string> m_shown = new List<string>();
         private readonly System.Windows.Forms.Timer m_answer = new System.Windows.Forms.Timer();
+        private readonly DateTime m_end = DateTime.Now.AddMinutes(5);
 
         public MapTests()
         {
@@ -124,8 +125,8 @@ namespace Iris.Tests
 
         /// <summary>
         /// Answers message boxes with Yes or OK (their caption and text kept in m_shown), closes
-        /// the map transfer dialog once its job has ended (its log kept in m_shown) and any other
-        /// form at once.
+        /// the map transfer dialog once its job has ended or five minutes after the test began (its log
+        /// kept in m_shown) and any other form at once.
         /// </summary>
         private void Answer(object sender, EventArgs e)
         {
@@ -134,7 +135,8 @@ namespace Iris.Tests
                 open.Add(form);
             foreach (Form form in open)
             {
-                if (form == m_form || !form.Visible || form.InvokeRequired)
+                // a form is taken once shown (Mono raises Shown after Load)
+                if (form == m_form || !form.Visible || form.InvokeRequired || !(bool)Member(form, "shown_raised"))
                     continue;
                 if (form.GetType().Name == "MessageBoxForm")
                 {
@@ -146,7 +148,7 @@ namespace Iris.Tests
                 else if (form is GMapFileTransfer)
                 {
                     var manager = (GMapFileTransferManager)Member(form, "m_Manager");
-                    if (manager == null || manager.IsBusy)
+                    if ((manager == null || manager.IsBusy) && DateTime.Now < m_end)
                         continue;
                     m_shown.Add(form.Text + ": " + ((Label)Member(form, "lblLogg")).Text + " / " + ((Label)Member(form, "lblProgressStatus")).Text);
                     form.Close();

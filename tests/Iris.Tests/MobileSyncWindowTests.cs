@@ -500,16 +500,19 @@ namespace Iris.Tests
             public readonly Queue<string> Files = new Queue<string>();
             /// <summary>
             /// Drives a form itself: null when the form is not its own, false while it is not
-            /// done with it, true when it is.
+            /// done with it (for five minutes at most), true when it is.
             /// </summary>
             public Func<Form, bool?> Custom;
             private readonly Form m_main;
             private readonly System.Windows.Forms.Timer m_timer = new System.Windows.Forms.Timer();
             private readonly HashSet<Form> m_handled = new HashSet<Form>();
+            private readonly DateTime m_end = DateTime.Now.AddMinutes(5);
 
             public Dialogs(Form main)
             {
                 m_main = main;
+                // Mono's file dialog needs the desktop folder
+                Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory, Environment.SpecialFolderOption.DoNotVerify));
                 m_timer.Interval = 50;
                 m_timer.Tick += Tick;
                 m_timer.Start();
@@ -542,11 +545,11 @@ namespace Iris.Tests
                     open.Add(form);
                 foreach (Form form in open)
                 {
-                    // forms of tests on other threads are theirs
-                    if (form == m_main || !form.Visible || form.InvokeRequired || m_handled.Contains(form))
+                    // forms of tests on other threads are theirs; a form is taken once shown (Mono raises Shown after Load)
+                    if (form == m_main || !form.Visible || form.InvokeRequired || m_handled.Contains(form) || !(bool)Member(form, "shown_raised"))
                         continue;
                     bool? custom = Custom != null ? Custom(form) : null;
-                    if (custom == false)
+                    if (custom == false && DateTime.Now < m_end)
                         continue;
                     m_handled.Add(form);
                     if (custom == true)

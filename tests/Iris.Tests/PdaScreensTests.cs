@@ -44,25 +44,37 @@ namespace Iris.Tests
         }
 
         /// <summary>
-        /// Runs the next step on the topmost modal form when it is the step's form; an AdvancedMessageBox
-        /// nobody waits for is noted and closed.
+        /// Runs the next step on the topmost modal form when it is the step's form and shown (Mono raises
+        /// Shown once Load has run); an AdvancedMessageBox nobody waits for is noted and closed, any other
+        /// form left waiting a minute too.
         /// </summary>
         private void Tick(object sender, EventArgs e)
         {
             Form top = null;
             foreach (Form form in ToList(Application.OpenForms))
-                if (form != m_start && form.Visible && form.Modal)
+                if (form != m_start && form.Visible && form.Modal && Field<bool>(form, "shown_raised"))
                     top = form;
             if (top == null)
                 return;
             if (m_steps.Count > 0 && m_steps.Peek()(top))
+            {
                 m_steps.Dequeue();
+                m_waiting = DateTime.Now;
+            }
             else if (top is Renvaren.Controls.MessageBox.PopupMenuForm)
             {
                 m_messages.Add(Field<string>(Field<object>(top, "m_title"), "text"));
                 top.DialogResult = DialogResult.Cancel;
             }
+            else if (DateTime.Now - m_waiting > TimeSpan.FromSeconds(60))
+            {
+                m_waiting = DateTime.Now;
+                m_messages.Add("unexpected " + top.GetType().Name);
+                top.Close();
+            }
         }
+
+        private DateTime m_waiting = DateTime.Now;
 
         private static List<Form> ToList(FormCollection forms)
         {

@@ -90,12 +90,14 @@ namespace Iris.Tests
                 form.Controls.AddRange(new Control[] { bar, marquee, log, cancelButton });
                 SyncHelper helper = new SyncHelper(form, "ADM", 1, bar, marquee, log, null, cancelButton);
                 helper.JobInfo.DBfilepath = file;
-                // the window closes once the job has finished
+                // the window closes once the job has finished; after five minutes each form left open closes
                 bool finished = false;
                 helper.Finished += (s, e) => finished = true;
+                DateTime end = DateTime.Now.AddMinutes(5);
                 System.Windows.Forms.Timer poll = new System.Windows.Forms.Timer { Interval = 50 };
                 poll.Tick += (s, e) =>
                 {
+                    if (DateTime.Now > end) { error = "timed out"; CloseLast(); return; }
                     // an unexpected error is shown in the program's exception dialog: fail instead of waiting
                     foreach (Form open in Application.OpenForms)
                     {
@@ -117,6 +119,17 @@ namespace Iris.Tests
             SynchronizationContext.SetSynchronizationContext(context);
             Assert.True(error == null, error);
             return result;
+        }
+
+        /// <summary>Closes the last shown form (a test's time is up).</summary>
+        private static void CloseLast()
+        {
+            Form last = null;
+            foreach (Form open in Application.OpenForms)
+                if (open.Visible)
+                    last = open;
+            if (last != null)
+                last.Close();
         }
 
         private static object Scalar(string file, string sql)
@@ -191,12 +204,14 @@ namespace Iris.Tests
             ChangeDeviceDatabase();
             m_server.Scalar("UPDATE ItemStatus SET StatusText = 'Alive and well' WHERE StatusID = 1");
 
-            // the sync dialog: Synchronize, then Ok once the run has finished
+            // the sync dialog: Synchronize, then Ok once the run has finished; after five minutes each form left open closes
             SynchronizationContext context = SynchronizationContext.Current;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             bool started = false;
+            DateTime end = DateTime.Now.AddMinutes(5);
             timer.Tick += (s, e) =>
             {
+                if (DateTime.Now > end) { CloseLast(); return; }
                 foreach (Form form in Application.OpenForms)
                 {
                     if (!(form is SynchronizeDlg)) continue;

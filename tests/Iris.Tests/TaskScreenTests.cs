@@ -119,8 +119,9 @@ namespace Iris.Tests
         private void Tick(object sender, EventArgs e)
         {
             Form top = null;
+            // a form counts once shown: Mono raises its Shown after Load
             foreach (Form form in new List<Form>(EnumerateForms()))
-                if (form != m_start && form.Visible && form.Modal)
+                if (form != m_start && form.Visible && form.Modal && Field<bool>(form, "shown_raised"))
                     top = form;
             if (top == null)
                 return;
@@ -148,7 +149,7 @@ namespace Iris.Tests
                 m_messages.Add(MessageText(top));
                 top.DialogResult = DialogResult.No;
             }
-            else if (DateTime.Now - m_waiting > TimeSpan.FromSeconds(10))
+            else if (DateTime.Now - m_waiting > TimeSpan.FromSeconds(60))
             {
                 // a screen nobody waits for: noted and closed, so the test fails instead of hanging
                 m_waiting = DateTime.Now;
