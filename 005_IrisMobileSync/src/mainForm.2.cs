@@ -203,6 +203,7 @@ namespace IrisMobileSync
             HelperSync.UserControls.Add(tpMaps);
             HelperSync.UserControls.Add(tpInstall);
             HelperSync.JobInfo.ConfirmDbOverwrite = true;
+            HelperSync.Finished += new EventHandler(HelperSync_Finished);
 
             // The install helper reports to its own progress bar, marquee, label and cancel
             // button, so an install and a sync never share progress controls.
@@ -782,6 +783,24 @@ namespace IrisMobileSync
                 HelperSync.Start(mode, UploadMode.AndroidFolder);
             } else {
                 HelperSync.Start(mode);
+            }
+        }
+
+        /// <summary>
+        /// A sync that found no database, where the user chose to install one, goes on with the
+        /// install of the database on the install tab, to the target the sync looked at.
+        /// </summary>
+        private void HelperSync_Finished(object sender, EventArgs e)
+        {
+            if (HelperSync.Result.InstallDbWhenFinished) {
+                tcMain.SelectedTab = tpInstall;
+                rbInstallDatabase.Checked = true;
+                rbInstallOnWindowsDevice.Checked = rbSyncWithDevice.Checked;
+                rbInstallToSqlCeFolder.Checked = rbSyncWithWindowsFile.Checked;
+                if (rbSyncWithWindowsFile.Checked) {
+                    edtDatafolder.Text = Path.GetDirectoryName(edtFilename.Text);
+                }
+                BeginInstallDb();
             }
         }
 

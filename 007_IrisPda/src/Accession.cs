@@ -149,6 +149,7 @@ public partial class Accession : BusinessBase<Accession>
 
     private void BuildAccNoFull()
     {
+        _accIdent = String.Format("{0}-{1}", _accYear, _accNo);
         _accNoFull = AccNoFormatHelper.AccNoFull(Garden.AccNoFormat, Garden.GardenCode, _accYear, _accNo, AccTypeCode, ProvenanceCode);
         PropertyHasChanged("AccNoFull");
     }

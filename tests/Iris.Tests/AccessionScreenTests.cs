@@ -470,6 +470,38 @@ namespace Iris.Tests
             Assert.Contains("Malus domestica", shown);
         }
 
+        // U15, U5
+        [Fact]
+        public void NewAccessionOpensFromTheLookupByItsNumber()
+        {
+            int added = 0, found = 0;
+            When<fmBrowse>(f =>
+            {
+                Tap(f, "tbAdd");
+                Field<Control>(f, "edtAccSearch").Text = "2023-12";
+                Tap(f, "tbSearch");
+                f.Close();
+            });
+            Answer(0); // add an accession? OK
+            PickTaxon("Malus", "Malus domestica");
+            When<fmAccession>(f =>
+            {
+                Field<Item>(f, "dvcAccYear").Text = "2023";
+                Field<Item>(f, "dvcAccNoAbs").Text = "12";
+                Field<Item>(f, "dvcProvenance").Text = "Wild";
+                Tap(f, "tbOk");
+            });
+            When<fmCultivation>(f => { added = Field<Accession>(f, "m_BoAccession").AccId; Tap(f, "tbBack"); });
+            When<fmCultivation>(f => { found = Field<Accession>(f, "m_BoAccession").AccId; Tap(f, "tbBack"); });
+
+            fmBrowse.Instance(m_start).SearchDialog(m_start);
+            fmBrowse.DisposeInstance();
+
+            Assert.Empty(m_steps);
+            Assert.NotEqual(0, added);
+            Assert.Equal(added, found);
+        }
+
         // U16
         [Fact]
         public void NewItemIsAddedAtTheChosenPlaceOnceItsRulesHold()

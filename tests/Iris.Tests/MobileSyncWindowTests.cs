@@ -1,6 +1,7 @@
 extern alias MobileSync;
 
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -53,6 +54,8 @@ namespace Iris.Tests
             Set("m_UserIdent", "ADM");
             Call("PrepareBackGroundWorkers");
             Set("HelperSync", Helper("pbSync", "pbSyncMarqee", "lblState", "btnCancel"));
+            Get<Iris.Synchronizer.SyncHelper>("HelperSync").Finished += (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), m_form,
+                typeof(mainForm).GetMethod("HelperSync_Finished", BindingFlags.Instance | BindingFlags.NonPublic));
             Set("HelperInst", Helper("pbInstall", "pbInstallMarquee", "lblInstallStatus", "btnCancelInstall"));
             m_dialogs = new Dialogs(m_form);
         }
@@ -217,6 +220,27 @@ namespace Iris.Tests
             Assert.Contains("Synchronization finished.", Get<TextBox>("lblState").Text);
             Assert.Equal(1L, ServerCount("ExCollObject"));
             Assert.Equal(0L, DbScalar(DeviceFile("IrisPda.sdf"), "SELECT COUNT(*) FROM Accession_CF WHERE UpdateKind IS NOT NULL"));
+        }
+
+        [Fact]
+        public void D3_SynchronizeWithoutDatabaseInstallsOneWhenTheUserAgrees()
+        {
+            On("btnStart_Click");
+            // the helper asks on its worker thread: OK
+            Form box = null;
+            WaitFor(() =>
+            {
+                foreach (Form form in new ArrayList(Application.OpenForms))
+                    if (form.Text == "No database is installed on the device")
+                        box = form;
+                return box != null;
+            });
+            Assert.Equal("No database was found. Do you want to install a database on the device?",
+                         box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
+            box.BeginInvoke((MethodInvoker)delegate { box.DialogResult = DialogResult.OK; });
+            WaitFor(() => Get<Iris.Synchronizer.SyncHelper>("HelperInst").AppStatus == Iris.Synchronizer.AppState.Finished);
+            Assert.Contains("Installation of the database finished", Get<TextBox>("lblInstallStatus").Text);
+            Assert.Equal(CollectionId, DbScalar(DeviceFile("IrisPda.sdf"), "SELECT GardenId FROM Garden_CF"));
         }
 
         [Fact]
