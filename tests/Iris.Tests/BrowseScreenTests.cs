@@ -420,8 +420,8 @@ namespace Iris.Tests
         [Fact]
         public void MapShowsTheResultsHighlightsOnTheFirstTapAndOpensOnTheSecond()
         {
-            Sql("INSERT INTO GardenMap_CF (GardenMapID, MapType, CenterLatDD, CenterLongDD, MarkerTypeItem, MarkerTypeLoc) VALUES (1, 32, 59.9, 10.7, 0, 0)");
-            Sql("UPDATE Garden_CF SET GardenMapID = 1");
+            Sql("INSERT INTO GardenMap_CF (GardenMapID, MapType, CenterLatDD, CenterLongDD, MarkerTypeItem, MarkerTypeLoc) VALUES (2, 32, 59.9, 10.7, 0, 0)");
+            Sql("UPDATE Garden_CF SET GardenMapID = 2");
             Sql("UPDATE Cultivation_CF SET CoordLatDD = 59.91, CoordLongDD = 10.72 WHERE CultId = 101");
             CodeResultSets.DisposeInstances();
             fmBrowse.DisposeInstance();
@@ -461,7 +461,7 @@ namespace Iris.Tests
             {
                 Sql("UPDATE Cultivation_CF SET CoordLatDD = NULL, CoordLongDD = NULL WHERE CultId = 101");
                 Sql("UPDATE Garden_CF SET GardenMapID = NULL");
-                Sql("DELETE FROM GardenMap_CF");
+                Sql("DELETE FROM GardenMap_CF WHERE GardenMapID = 2");
                 fmBrowse.DisposeInstance();
                 fmCultivation.DisposeInstance();
                 CodeResultSets.DisposeInstances();

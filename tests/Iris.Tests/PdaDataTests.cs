@@ -1,73 +1,35 @@
 extern alias pda;
 using System;
+using System.Configuration;
+using System.Data.SQLite;
 using System.Data.SqlServerCe;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 using pda::IrisPda.Data;
 using pda::IrisPda.Data.AccessionRSResultSets;
+using Evrinor.Data.Access;
+using Iris.SyncProvider;
+using Pellavo.Data.Rules;
 using Xunit;
 using Rules = pda::Pellavo.Data.Rules;
 
 namespace Iris.Tests
 {
     /// <summary>
-    /// The handheld database beside IrisPda.Data.dll (where Database opens it), built from 003's schema
-    /// scripts, plus a few rows: a garden, a family/genus/taxon, two beds, item states, code lists (inspection condition and work type too), a user
-    /// with all rights, a guest, and two accessions with one item and one photo each.
+    /// The handheld database beside IrisPda.Data.dll (where Database opens it), made as IrisMobileSync's install
+    /// makes it (IrisSynchronizer.InstallDatabase to a folder) from the server database stand-in, to which a
+    /// collection "HBG" is added: a family/genus/taxon, two beds, item states, code lists (inspection condition and
+    /// work type too), a user with all rights, a guest, and two accessions with one item and one photo each.
     /// </summary>
     public class PdaDatabaseFixture
     {
         public const string User = "ABC", Password = "secret";
+        public const int Collection = 3;
 
         public PdaDatabaseFixture()
         {
-            Database.Disconnect();
-            CodeResultSets.DisposeInstances();
-            UserDetails.DisposeInstance();
-            string sdf = ProgramFolder.PathOf("IrisPda.sdf");
-            File.Delete(sdf);
-            string connectionString = DeviceDatabase.Create(sdf);
-            using (var con = new SqlCeConnection(connectionString))
-            {
-                con.Open();
-                DateTime d = new DateTime(2020, 1, 1);
-                Exec(con, "INSERT INTO Garden_CF (GardenId, GardenCode, GardenName, AccNoType, AccFormat) VALUES (1, 'HBG', 'Garden', 1, @f)", "[{collcode} {accyear}-{accno}]/{itemno}");
-                Exec(con, "INSERT INTO Family_CF (FamilyId, Family, HasAccessions) VALUES (10, 'Rosaceae', 1)");
-                Exec(con, "INSERT INTO Genus_CF (GenusId, Genus, FamilyId, HasAccessions) VALUES (20, 'Rosa', 10, 1)");
-                Exec(con, "INSERT INTO Genus_CF (GenusId, Genus, FamilyId) VALUES (21, 'Malus', 10)");
-                Exec(con, "INSERT INTO Taxon_CF (TaxonId, TaxonName, GenusId, FamilyId, HasAccessions) VALUES (30, 'Rosa canina', 20, 10, 1)");
-                Exec(con, "INSERT INTO Taxon_CF (TaxonId, TaxonName, GenusId, FamilyId) VALUES (31, 'Malus domestica', 21, 10)");
-                Exec(con, "INSERT INTO CultPlace_CF (PlaceId, PlaceCode, PlaceName, PlaceCodeTree, PlaceKindType) VALUES (40, 'B1', 'Bed one', 'B1', 0)");
-                Exec(con, "INSERT INTO CultPlace_CF (PlaceId, PlaceCode, PlaceName, PlaceCodeTree, PlaceKindType) VALUES (41, 'B2', 'Bed two', 'B2', 0)");
-                Exec(con, "INSERT INTO CultStatus_CF (CultStatusId, CultStatusName, CultActive, StatusCode, StatusContext, SortSeq) VALUES (50, 'Living', 1, 'L', 0, 1)");
-                Exec(con, "INSERT INTO CultStatus_CF (CultStatusId, CultStatusName, CultActive, StatusCode, StatusContext, SortSeq) VALUES (51, 'Dead', 0, 'D', 0, 2)");
-                Exec(con, "INSERT INTO CultStatus_CF (CultStatusId, CultStatusName, CultActive, StatusCode, StatusContext, SortSeq) VALUES (52, 'Seed', 1, 'S', 1, 3)");
-                Exec(con, "INSERT INTO CodeList_CF (CodeID, CodeListTypeID, CodeValue, CodeName) VALUES (60, 14, 'W', 'Wild')");
-                Exec(con, "INSERT INTO CodeList_CF (CodeID, CodeListTypeID, CodeValue, CodeName) VALUES (61, 17, 'P', 'Plant')");
-                Exec(con, "INSERT INTO CodeList_CF (CodeID, CodeListTypeID, CodeValue, CodeName) VALUES (62, 35, 'R', 'Requested')");
-                Exec(con, "INSERT INTO CodeList_CF (CodeID, CodeListTypeID, CodeValue, CodeName) VALUES (63, 22, 'G', 'Good')");
-                Exec(con, "INSERT INTO CodeList_CF (CodeID, CodeListTypeID, CodeValue, CodeName) VALUES (64, 26, 'P', 'Pruning')");
-                Exec(con, "INSERT INTO LabelType_CF (LabelType, LabelName, LabelDescr, LabelUsage) VALUES (70, 'Std', 'Standard', 1)");
-                Exec(con, "INSERT INTO LabelType_CF (LabelType, LabelName, LabelDescr, LabelUsage) VALUES (71, 'Big', 'Big sign', 2)");
-                Exec(con, "INSERT INTO UserAccount_CF (UserInit, UserName, UserPwd, RoleId) VALUES (@u, 'Anna Berg', @p, 1)", User, Sha1(Password + User));
-                Exec(con, "INSERT INTO UserAccount_CF (UserInit, UserName, RoleId) VALUES ('Guest', 'Guest', 2)");
-                Exec(con, "INSERT INTO UserRoleAccess_CF (PersInit, RoleID, ValidFrom, ValidTo, AccLevel, Class) VALUES (@u, 1, @f, @t, 15, '*')", User, d, d.AddYears(80));
-                Exec(con, "INSERT INTO UserRoleAccess_CF (PersInit, RoleID, ValidFrom, ValidTo, AccLevel, Class) VALUES ('Guest', 2, @f, @t, 1, 'WinApp.Forms.CollForm')", d, d.AddYears(80));
-                Exec(con, "INSERT INTO Personnel_CF (PersInit, FullName) VALUES (@u, 'Anna Berg')", User);
-                Exec(con, "INSERT INTO SelfPopList_CF (ColumnName, DropdownValue) VALUES ('PropMedium', 'Peat')");
-                Exec(con, "INSERT INTO MapProvider_CF (DbID, ProviderType, ProviderName, Active, SortSeq) VALUES (32, 1, 'OpenStreetMap', 1, 1)");
-                Exec(con, "INSERT INTO MapProvider_CF (DbID, ProviderType, ProviderName, Active, SortSeq) VALUES (1, 1, 'GoogleMap', 0, 2)");
-                for (int acc = 1; acc <= 2; acc++)
-                {
-                    Exec(con, "INSERT INTO Accession_CF (AccId, TaxonId, TaxonName, GenusId, FamilyId, AccIdent, AccNoFull, AccYear, AccNo, AccType, ProvenanceID, RegInit, RegDate, ModInit, ModDate) "
-                        + "VALUES (@a, 30, 'Rosa canina', 20, 10, @i, @n, @y, @no, 61, 60, 'ABC', @d, 'ABC', @d)", acc, "2020-" + (4 + acc), "HBG 2020-" + (4 + acc), "2020", 4 + acc, d);
-                    Exec(con, "INSERT INTO Cultivation_CF (CultId, CultIdRef, AccId, AccIdent, ItemAccNoFull, TaxonId, GenusId, FamilyId, TaxonName, CultNo, PlaceId, CultStatusId, Active, ItemTypeID, RegInit, RegDate, ModInit, ModDate) "
-                        + "VALUES (@c, @c, @a, @i, @n, 30, 20, 10, 'Rosa canina', 1, @p, 50, 1, 1, 'ABC', @d, 'ABC', @d)", 100 + acc, acc, "HBG 2020-" + (4 + acc), "HBG 2020-" + (4 + acc) + "/1", 39 + acc, d);
-                    Exec(con, "INSERT INTO TaxonImage_CF (ImageId, TaxonId, AccId, CultId, ImageType, StatusType, ImageFull, ImageThumb, ImageSize, ModInit, ModDate) "
-                        + "VALUES (@i, 30, @a, @c, 'jpg', 1, @f, @t, 3, 'ABC', @d)", 200 + acc, acc, 100 + acc, new byte[] { 1, 2, (byte)acc }, new byte[] { (byte)acc }, d);
-                }
-            }
+            Install(Collection, AddRows);
             File.WriteAllText(ProgramFolder.PathOf("IrisPda.exe.config"),
                 "<?xml version=\"1.0\" encoding=\"utf-8\"?><configuration><appSettings>"
                 + "<add key=\"SyncImages\" value=\"1\"/><add key=\"RememberLastUser\" value=\"1\"/><add key=\"LastUser\" value=\"\"/>"
@@ -75,12 +37,63 @@ namespace Iris.Tests
                 + "</appSettings></configuration>");
             File.Delete(ProgramFolder.PathOf("OpenedCultivations.xml"));
             File.Delete(ProgramFolder.PathOf("TextPhrases.txt"));
+        }
+
+        /// <summary>The server rows of the collection HBG (3) the handheld tests use.</summary>
+        internal static void AddRows(SQLiteConnection con)
+        {
+            DateTime d = new DateTime(2020, 1, 1);
+            Exec(con, "INSERT INTO Collection (CollID, CollCode, CollName, AccNoType, AccNoFormat) VALUES (3, 'HBG', 'Garden', 1, @f)", "[{collcode} {accyear}-{accno}]/{itemno}");
+            Exec(con, "INSERT INTO TaxGroup VALUES (10, 'Rosaceae', NULL, 2), (20, 'Rosa', 10, 1), (21, 'Malus', 10, 1)");
+            Exec(con, "INSERT INTO Taxon VALUES (30, 'Rosa canina', 20), (31, 'Malus domestica', 21)");
+            Exec(con, "INSERT INTO Place (PlaceID, PlaceCode, PlaceName, PlaceCodeTree, PlaceKindType, CollID) VALUES (40, 'B1', 'Bed one', 'B1', 0, 3), (41, 'B2', 'Bed two', 'B2', 0, 3)");
+            Exec(con, "INSERT INTO ItemStatus VALUES (50, 'Living', 1, 1, 'L', 0, 1), (51, 'Dead', 0, 2, 'D', 0, 1), (52, 'Seed', 1, 3, 'S', 1, 1)");
+            Exec(con, "INSERT INTO CodeList (CodeID, CodeListTypeID, CodeValue, CodeName) VALUES (60, 14, 'W', 'Wild'), (61, 17, 'P', 'Plant'), (62, 35, 'R', 'Requested'), (63, 22, 'G', 'Good'), (64, 26, 'P', 'Pruning')");
+            Exec(con, "INSERT INTO LabelType VALUES (70, 'Std', 'Standard', 1, 1, 1), (71, 'Big', 'Big sign', 2, 1, 1)");
+            Exec(con, "INSERT INTO Personnel (PersInit, FullName, Password, AccLevelMax) VALUES (@u, 'Anna Berg', @p, 1), ('Guest', 'Guest', NULL, 2)", User, Sha1(Password + User));
+            Exec(con, "INSERT INTO Role VALUES (4, 'Field work', 1), (5, 'Guest', 1)");
+            Exec(con, "INSERT INTO RoleAuth VALUES (4, 4, '*', 15), (5, 5, 'WinApp.Forms.CollForm', 1)");
+            Exec(con, "INSERT INTO UserRole VALUES (5, @u, 4, 3, @f, @t), (6, 'Guest', 5, 3, @f, @t), (7, 'ADM', 1, 3, NULL, NULL)", User, d, d.AddYears(80));
+            Exec(con, "INSERT INTO MapProvider (DbID, ProviderType, ProviderName, Active, SortSeq) VALUES (1, 1, 'GoogleMap', 0, 2)");
+            for (int acc = 1; acc <= 2; acc++)
+            {
+                Exec(con, "INSERT INTO CollObject (ObjectID, CollID, TaxonID, AccTypeID, AccYear, AccNo, AccNoFull, ProvenanceID, RegInit, RegDate, ModInit, ModDate) "
+                    + "VALUES (@a, 3, 30, 61, 2020, @no, @n, 60, 'ABC', @d, 'ABC', @d)", acc, 4 + acc, "HBG 2020-" + (4 + acc), d);
+                Exec(con, "INSERT INTO CollItem (ItemID, ObjectID, ItemAccNoFull, ItemNo, PlaceID, StatusID, IsCurrent, ItemTypeID, RegInit, RegDate, ModInit, ModDate) "
+                    + "VALUES (@c, @a, @n, 1, @p, 50, 1, 1, 'ABC', @d, 'ABC', @d)", 100 + acc, acc, "HBG 2020-" + (4 + acc) + "/1", 39 + acc, d);
+                Exec(con, "INSERT INTO Image (ImageID, TaxonID, ObjectID, ItemID, ImageType, StatusType, ImageFull, ImageThumb, ImageSizeByte, ModInit, ModDate) "
+                    + "VALUES (@i, 30, @a, @c, 'jpg', 1, @f, @t, 3, 'ABC', @d)", 200 + acc, acc, 100 + acc, new byte[] { 1, 2, (byte)acc }, new byte[] { (byte)acc }, d);
+            }
+        }
+
+        /// <summary>
+        /// Installs the handheld database of the collection beside the program as IrisMobileSync does (as ADM, with
+        /// images), from a fresh server database stand-in to which addRows has added its rows.
+        /// </summary>
+        internal static void Install(int collection, Action<SQLiteConnection> addRows)
+        {
+            Database.Disconnect();
+            CodeResultSets.DisposeInstances();
+            UserDetails.DisposeInstance();
+            ConnectionStringSettings serverConnection = DataSetAccess.Connection;
+            using (var server = new ServerDatabase())
+            {
+                using (var con = new SQLiteConnection("Data Source=" + server.FileName))
+                {
+                    con.Open();
+                    addRows(con);
+                }
+                DbConfig.InitDbConn();
+                Assert.True(new UserCredDataSetRules().Logon("ADM", "admin1"));
+                Assert.Equal(SyncResult.Ok, new IrisSynchronizer().InstallDatabase("ADM", collection, 0, Iris.SyncProvider.ImageSyncMode.Yes, UploadMode.WindowsFolder, ProgramFolder.PathOf("IrisPda.sdf")));
+            }
+            DataSetAccess.Connection = serverConnection;
             Settings.DisposeInstance();
         }
 
-        private static void Exec(SqlCeConnection con, string sql, params object[] values)
+        internal static void Exec(SQLiteConnection con, string sql, params object[] values)
         {
-            using (var cmd = new SqlCeCommand(sql, con))
+            using (var cmd = new SQLiteCommand(sql, con))
             {
                 int i = 0;
                 foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(sql, @"@\w+"))
@@ -175,6 +188,56 @@ namespace Iris.Tests
             Assert.Equal(2, SeekAccessionId.LookupBarcode("HBG 2020-6", Database.IrisPdaConnection, out itemId));
         }
 
+        /// <summary>
+        /// The server stand-in's collection 1 with an accession of one's own (two items as a user adds them, without a
+        /// main item, one with a status date) is installed; the handheld finds it by number with the year completed, by
+        /// an item's barcode and in the item search, opens it with its items' status dates and opens the open tasks.
+        /// </summary>
+        [Fact]
+        public void InstalledAccessionIsFoundAndOpensWithItsStatusDates()
+        {
+            try
+            {
+                // the item states are the server's, so those of the fixture's collection come along (the handheld keeps them)
+                PdaDatabaseFixture.Install(1, con =>
+                {
+                    PdaDatabaseFixture.AddRows(con);
+                    PdaDatabaseFixture.Exec(con, "INSERT INTO CollObject (ObjectID, CollID, TaxonID, AccYear, AccNo, AccNoFull, RegInit, RegDate, ModInit, ModDate) VALUES (7001, 1, 102, 2023, 15, '2023-0015', 'GAR', @d, 'GAR', @d);"
+                        + "INSERT INTO CollItem (ItemID, ObjectID, ItemAccNoFull, ItemNo, PlaceID, StatusID, StatusDate, RegInit, RegDate, ModInit, ModDate) VALUES "
+                        + "(7101, 7001, '2023-0015*1', 1, 2, 1, '20230310', 'GAR', @d, 'GAR', @d), (7102, 7001, '2023-0015*2', 2, 2, 1, NULL, 'GAR', @d, 'GAR', @d)", DateTime.Now);
+                });
+                using (var results = new UserResultSets())
+                {
+                    Assert.True(results.LogonUser("GAR", "garden2"));
+                    UserDetails.InitInstance(results.UserAccount.UserInit, results.UserAccount.UserName, results.UserRoleAccess);
+                }
+                var cn = Database.IrisPdaConnection;
+                Assert.Equal(7001, SeekAccessionId.Lookup(DayMonthOrYear.DeduceYear("23") + "-15", Settings.Instance.NumberingStyle, cn)); // as the pad completes "23-"
+                int itemId;
+                Assert.Equal(7001, SeekAccessionId.LookupBarcode("2023-0015*2", cn, out itemId));
+                Assert.Equal(7102, itemId);
+                Assert.Equal(new[] { 7001, 7001 }, SearchAccIds(new CultivationSeekOptions { AccNo = "2023-0015" }));
+
+                Accession acc = Accession.GetAccession(7001);
+                Assert.Equal("Malus sylvestris", acc.TaxonName);
+                Cultivation first = acc.Cultivations.ItemByCultNo(1);
+                Assert.Equal(7101, first.CultIdRef);
+                Assert.Equal(new DateTime(2023, 3, 10), first.CultStatusDateTime);
+                Assert.Equal(string.Empty, acc.Cultivations.ItemByCultNo(2).CultStatusDate);
+                Assert.Equal(new DateTime(2024, 4, 2), Accession.GetAccession(1001).Cultivations.ItemByCultNo(2).CultStatusDateTime);
+
+                Assert.Equal("Prune the roses", CollEvent.GetEvent(4001).EventName);
+                Assert.Equal(new DateTime(2026, 3, 2), Assert.Single(CollEvent.GetEvent(4002).Inspections).InspDateTime);
+                Assert.Equal(Rules.GeoDatumType.WGS84, CodeResultSets.GardenMap.GeoDatumEnum);
+                Assert.Equal(new[] { GMap.NET.MapProviders.GMapProviders.OpenStreetMap }, GMapProviderTypes.ActiveProviders());
+            }
+            finally
+            {
+                new PdaDatabaseFixture();
+                db.Logon();
+            }
+        }
+
         [Fact]
         public void ItemSearchAppliesItsFilters()
         {
@@ -229,8 +292,7 @@ namespace Iris.Tests
             Assert.Equal("Living", item.CultStatusName);
             TaxonImage photo = Assert.Single(acc.Taxonimages);
             Assert.Equal(new byte[] { 1 }, photo.ImageThumb);
-            Assert.True(photo.LoadImageFull());
-            Assert.Equal(new byte[] { 1, 2, 1 }, File.ReadAllBytes(TaxonImage.ImageFileName));
+            Assert.False(photo.LoadImageFull()); // the install brings the thumbnails only
 
             Assert.Throws<InvalidOperationException>(() => Accession.GetAccession(0));
         }
@@ -374,17 +436,18 @@ namespace Iris.Tests
             Assert.Equal("Plant", CodeResultSets.AccType.LookupString(61, "CodeName"));
             Assert.Equal("Requested", CodeResultSets.LabelStatusType.LookupString(62, "CodeName"));
             Assert.Equal("Bed two", CodeResultSets.CultPlace.LookupString(41, "PlaceName"));
-            Assert.Equal("50,52", CodeResultSets.ActiveItemStatusCommatext);
-            Assert.Equal("51", CodeResultSets.NotExistingItemStatusCommatext);
+            Assert.Equal("1,50,52", CodeResultSets.ActiveItemStatusCommatext);
+            Assert.Equal("2,51", CodeResultSets.NotExistingItemStatusCommatext);
             Assert.True(CodeResultSets.ItemStatusIsPropagationContext(52));
             Assert.False(CodeResultSets.ItemStatusIsPropagationContext(50));
-            Assert.True(CodeResultSets.LabelType.ReadFirst());
-            Assert.Equal(70, CodeResultSets.LabelType.GetInt32(0));
-            Assert.False(CodeResultSets.LabelType.Read());
+            var labels = new System.Collections.Generic.List<int>();
+            for (bool ok = CodeResultSets.LabelType.ReadFirst(); ok; ok = CodeResultSets.LabelType.Read())
+                labels.Add(CodeResultSets.LabelType.GetInt32(0));
+            Assert.Equal(new[] { 2, 1, 70 }, labels);
 
             Assert.Equal(new[] { GMap.NET.MapProviders.GMapProviders.OpenStreetMap }, GMapProviderTypes.ActiveProviders());
 
-            Assert.Contains("Peat", SelfPopulatedLists.PropMedium.Values);
+            Assert.Contains("Loam", SelfPopulatedLists.PropMedium.Values);
             Assert.True(SelfPopulatedLists.PropTreatment.CheckNewValue("Pruned"));
             Assert.False(SelfPopulatedLists.PropTreatment.CheckNewValue("Pruned"));
             Assert.Contains("Pruned", new SelfPopulatedList("PropTreatment").Values);

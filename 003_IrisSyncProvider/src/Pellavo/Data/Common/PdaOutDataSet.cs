@@ -23,13 +23,13 @@ namespace Pellavo.Data.Common
 			Tables.Add(CollItemPdaView = new CollItemPdaViewTable());
 			Tables.Add(ImagePdaView = new ImagePdaViewTable());
 			CollEventTable = Schema.Add(this, "CollEvent", @"EventID:i CollID:i EventKind:i EventNo:i EventName:s EventTypeID:i
-				EventStatus:i EventStatusDate:t EventEntryKind:i Descr:s Priority:i OwnerInit:s ExpCost:d ActCost:d StartDate:t EndDate:t
+				EventStatus:i EventStatusDate:s EventEntryKind:i Descr:s Priority:i OwnerInit:s ExpCost:d ActCost:d StartDate:s EndDate:s
 				Comment:s RegInit:s RegDate:t ModDate:t ModInit:s", "EventID");
 			CollEventEntryPdaView = Schema.Add(this, "CollEventEntryPdaView", @"EventEntryID:i EventID:i EntryKind:i EntryName:s
-				ObjectID:i ItemID:i TaxonID:i PlaceID:i EntryStatus:i EntryStatusDate:t EntryInfo1:s EntryInfo2:s Comment:s RegInit:s
+				ObjectID:i ItemID:i TaxonID:i PlaceID:i EntryStatus:i EntryStatusDate:s EntryInfo1:s EntryInfo2:s Comment:s RegInit:s
 				RegDate:t ModDate:t ModInit:s CollID:i EventStatus:i", "EventEntryID");
 			CollInspPdaView = Schema.Add(this, "CollInspPdaView", @"InspID:i EventID:i EntryKind:i EntryName:s ObjectID:i ItemID:i
-				EntryStatus:i EntryStatusDate:t EntryInfo1:s EntryInfo2:s InspDate:t OverallCondID:i OverallValueID:i AgeClassID:i
+				EntryStatus:i EntryStatusDate:s EntryInfo1:s EntryInfo2:s InspDate:s OverallCondID:i OverallValueID:i AgeClassID:i
 				LifeTimeID:i PhysCond:i StructCond:i WorkTypeIDs:s WorkPriority:i SafetyRisk:i Management:s RootDamage:i StemDamage:i
 				BranchDamage:i DecayDamage:i DiseaseDamage:i PestDamage:i Height:d Trunks:i StemDiam:d StemGirth:d CrownN:d CrownS:d
 				CrownE:d CrownW:d Comment:s RegInit:s RegDate:t ModDate:t ModInit:s CollID:i EventStatus:i", "InspID");
@@ -41,7 +41,7 @@ namespace Pellavo.Data.Common
 			Schema.Add(this, "Collection", @"CollID:i CollCode:s CollName:s AccNoType:i AccNoFormat:s CollMapID:i MeasureUnit:i
 				ModInit:s ModDate:t", "CollID");
 			Schema.Add(this, "CollMap", @"CollMapID:i MapType:i CenterX:d CenterY:d CenterLatDD:d CenterLongDD:d DefaultZoom:i
-				MarkerTypeItem:i MarkerTypeLoc:i GeoDatum:s CoordFormat:i CoordPrefix:s UseAzimDist:b ModInit:s ModDate:t", "CollMapID");
+				MarkerTypeItem:i MarkerTypeLoc:i GeoDatum:i CoordFormat:i CoordPrefix:s UseAzimDist:i ModInit:s ModDate:t", "CollMapID");
 			Schema.Add(this, "LabelType", "LabelTypeID:i LabelName:s LabelDescr:s LabelUsage:i ItemTypeID:i Active:b", "LabelTypeID");
 			Schema.Add(this, "UserAuthPda", "PersInit:s FullName:s Password:s AccLevelMax:i CollID:i", "PersInit", "CollID");
 			Schema.Add(this, "UserRole01", @"UserRoleID:i RoleAuthID:i PersInit:s RoleID:i ValidFrom:t ValidTo:t AccLevel:i Class:s
@@ -60,7 +60,7 @@ namespace Pellavo.Data.Common
 		public CollObjectPdaViewTable() : base("CollObjectPdaView")
 		{
 			Schema.Define(this, @"ObjectID:i CollID:i TaxonID:i AccTypeID:i AccYear:i AccNo:i AccNoFull:s DetTypeID:i DetLevelID:i
-				DetPerson:s DetComment:s DetDate:t ProvenanceID:i PropHistID:i SpecCount:i MatTypeID:i SexTypeID:i Comment:s RegInit:s
+				DetPerson:s DetComment:s DetDate:s ProvenanceID:i PropHistID:i SpecCount:i MatTypeID:i SexTypeID:i Comment:s RegInit:s
 				RegDate:t ModDate:t ModInit:s TaxonName:s GroupID:i GroupIDParent:i", "ObjectID");
 		}
 		public DataColumn ColCollID { get { return Columns["CollID"]; } }
@@ -81,7 +81,7 @@ namespace Pellavo.Data.Common
 		public CollItemPdaViewTable() : base("CollItemPdaView")
 		{
 			Schema.Define(this, @"ItemID:i ObjectID:i ItemIDMain:i ItemAccNoFull:s IsCurrent:b ItemNo:i PlaceID:i PlaceRef:s
-				PlaceSubRef:s StatusID:i StatusDate:t StatusPerson:s SpecimenCount:i LabelTypeID:i LabelCount:i LabelStatusID:i
+				PlaceSubRef:s StatusID:i StatusDate:s StatusPerson:s SpecimenCount:i LabelTypeID:i LabelCount:i LabelStatusID:i
 				LabelTypeID2:i LabelCount2:i LabelStatusID2:i MapCoordX:d MapCoordY:d CoordLatDD:d CoordLongDD:d Altitude:d
 				CoordPrecision:i Comment:s ItemTypeID:i Height:d Trunks:i StemDiam:d StemGirth:d CrownN:d CrownS:d CrownE:d CrownW:d
 				Condition:i PropEnvironment:s PropTreatment:s PropMedium:s PropContainer:s PropDuration:s PropMaterial:s PropQuantity:i
@@ -107,8 +107,8 @@ namespace Pellavo.Data.Common
 	{
 		public ImagePdaViewTable() : base("ImagePdaView")
 		{
-			Schema.Define(this, @"ImageID:i TaxonID:i ObjectID:i ItemID:i ImageType:i ImageFull:x ImageThumb:x ImageSizeByte:i
-				ImageDate:t StatusType:i Comment:s Origin:s Provider:s ModDate:t ModInit:s CollID:i ItemTypeID:i", "ImageID");
+			Schema.Define(this, @"ImageID:i TaxonID:i ObjectID:i ItemID:i ImageType:s ImageFull:x ImageThumb:x ImageSizeByte:i
+				ImageDate:s StatusType:i Comment:s Origin:s Provider:s ModDate:t ModInit:s CollID:i ItemTypeID:i", "ImageID");
 		}
 		public DataColumn ColCollID { get { return Columns["CollID"]; } }
 		public DataColumn ColItemTypeID { get { return Columns["ItemTypeID"]; } }
