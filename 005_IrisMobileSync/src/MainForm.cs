@@ -10,6 +10,7 @@ using Microsoft.Synchronization.Data;
 using GMap.NET;
 using GMap.NET.WindowsForms;
 using GMap.NET.MapProviders;
+using GMap.NET.Internals;
 
 using Evrinor.Common;
 
@@ -17,6 +18,8 @@ using Iris.SyncProvider;
 using Iris.Synchronizer;
 using Pellavo.Data.Common;
 
+using Pellavo.Data;
+using Pellavo.Data.Sync.Provider.SqlServerCe;
 
 
 namespace IrisMobileSync
@@ -227,6 +230,7 @@ namespace IrisMobileSync
         private SyncHelper HelperSync;
         private SyncHelper HelperInst;
         private int m_mapCollid;
+        private CollMapTableRow m_rwCollMap;
         #endregion
         
         #region Load Map Information
@@ -258,6 +262,201 @@ namespace IrisMobileSync
         }
        
         #endregion
+
+        #region Manage state of form
+
+        public void UpdateTabs()
+        {
+#if !DEBUG
+            mnuTestXml.Visible = false;
+#endif
+
+            Database db = new Database();
+            Boolean l_installed = ((Configuration.InstallDate != DateTime.MinValue) && (Configuration.SystemInitialized));
+            Boolean l_copyInstall = (db.GetInstalledDbVersion(true, true) != null);
+
+
+            l_installed = l_installed || l_copyInstall;
+
+
+            Boolean l_installAllowed = ((l_copyInstall) && (Configuration.View("INSTALL_FROM_FILE").ToBoolean()) && (!l_installed));
+            tpInstall.Visible = ((l_installAllowed) || (!l_installed));
+
+            if (!tpInstall.Visible)
+            {
+                 
+                tcMain.TabPages.Remove(tpInstall);
+
+            }
+            else
+            {
+                if (tcMain.SelectedIndex == tpInstall.TabIndex)
+                {
+                    tcMain.SelectedTab = tpInstall;
+                    l_installAllowed = true;
+
+                }
+                if (!l_installed)
+                {
+                    if (tpInstall != tcMain.SelectedTab)
+                        tcMain.SelectedIndex = tpInstall.TabIndex;
+                    l_installAllowed = false;
+                }
+                ConfigureInstallTab();
+
+            }
+            
+            if (l_installed)
+            {
+                if (tpTextPhrases.Parent == null)
+                    tcMain.TabPages.Add(tpTextPhrases);
+
+            }
+            else
+            {
+
+                tcMain.TabPages.Remove(tpTextPhrases);
+            }
+
+            tcMain.Refresh();
+        }
+
+        private void ConfigureInstallTab()
+        {
+
+            
+            if (rbInstallOnWindowsDevice.Checked)
+            {
+                edtDatafolder.ReadOnly = false;
+                edtDatafolder.BackColor = SystemColors.Window;
+
+                edtDatafolder.Text = "MyDocuments";
+                btnInstallFolder.Enabled = false;
+            }
+            else if (rbInstallToSqlCeFolder.Checked)
+            {
+                edtDatafolder.ReadOnly = false;
+                edtDatafolder.BackColor = SystemColors.Window;
+                btnInstallFolder.Enabled = true;
+                if (edtDatafolder.Text == "MyDocuments")
+                {
+                    edtDatafolder.Text = FileSystem.ApplicationDataPath;
+
+                }
+                
+            }
+            else
+            {
+                edtDatafolder.ReadOnly = true;
+                btnInstallFolder.Enabled = true;
+                if (edtDatafolder.Text == "MyDocuments")
+                {
+                    edtDatafolder.Text = FileSystem.ApplicationDataPath;
+
+                }
+            }
+        }
+
+        #endregion
+        
+
+        #region Sync timer
+        private void mapLoadTimer_Tick(object sender, EventArgs e)
+        {
+            bool l_Busy = MainMap.IsDragging || pbMapSkin.Visible;
+            if (!l_Busy)
+            {
+               
+
+                ManageState();
+                UpdateTabs();
+                mapLoadTimer.Enabled = false;
+                mapLoadTimer.Interval = 600;
+            }
+            else
+            {
+                if (pbMapSkin.Visible)
+                {
+                    MainMap.OnMapDrag();
+                    MainMap.OnMapZoomChanged();
+                    MainMap.Invalidate();
+                    MainMap.Update();
+                    Application.DoEvents();
+                }
+            }
+        }
+
+        #endregion
+
+        #region reset map cache
+        private void btnMapResetCache_Click(object sender, EventArgs e)
+        {
+
+            if (lvMaps.SelectedItems.Count > 0)
+            {
+                DataRow drMapsPrepared = (DataRow)lvMaps.SelectedItems[0].Tag;
+                GMapProvider provider = (GMapProvider)drMapsPrepared.Table.DataSet.ExtendedProperties[drMapsPrepared.String("ProviderName")];
+
+                string message;
+                if ((Configuration.View("SEC_DB_TO_HHELD_DELETEMAPS") == "YES") && (Configuration.View("SEC_MAP_DELETE_PROVIDERTYPE").Contains(((DataRow)lvMaps.SelectedItems[0].Tag).String("ProviderType"))))
+                    message = "Are you sure you want to delete all the Map tiles used in this extract?";
+                else
+                    message = "Are you sure you want to delete all the Map Tiles for this map only from the Memory Cache?";
+
+                if (MessageBox.Show(message, "Reset Map Cache for - " + provider.Name + " Level 1", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                {
+                    MainMap.OnMapDrag();
+                    MainMap.OnMapZoomChanged();
+                    MainMap.Invalidate();
+                    MainMap.Update();
+                    Application.DoEvents();
+                    btnMapResetCache.Enabled = false;
+                    try
+                    {
+                        if ((Configuration.View("SEC_DB_TO_HHELD_DELETEMAPS") == "YES") && (Configuration.View("SEC_MAP_DELETE_PROVIDERTYPE").Contains(((DataRow)lvMaps.SelectedItems[0].Tag).String("ProviderType"))))
+                        {
+                            Cursor = Cursors.WaitCursor;
+                            ((MapsPrepared)drMapsPrepared.Table).DeleteMapFromDevice(drMapsPrepared);
+                        }
+                        else
+                        {
+                            var db1CIID = drMapsPrepared.Table.DataSet.ExtendedProperties["DBID"].ToInt32();
+                            var zoom = drMapsPrepared.Short("Zoom").ToInt32();
+                            var mapname = drMapsPrepared.String("ProviderName");
+                            provider.DbId = drMapsPrepared.Int32("Maptype");
+                            provider.Name = drMapsPrepared.String("ProviderName");
+
+                            pbMapSkin.Visible = true;
+                            pbMapSkin.Invalidate();
+                            Application.DoEvents();
+
+                            var map = provider.MapLocationPath;
+                            MapLoadScan(db1CIID, zoom, mapname, map.IntegerMapPath, string.Empty, true);
+                        }
+
+                        MainMap.OnMapDrag();
+                        MainMap.OnMapZoomChanged();
+                        MainMap.Invalidate();
+                        MainMap.Update();
+                        Application.DoEvents();
+
+                        LoadMaps(true);
+                        var provider1= ((GMapProvider)MainMap.MapType.ToString().ToEnum(typeof(GMapProvider)));
+                        SetMapType(MainMap, provider1);
+                        //sets the projection from the initial map setting
+                        SetMapType(MainMap, provider);
+                     }
+                    catch (Exception ex)
+                    {
+                        ShowExceptionInfo(ex, true);
+                    }
+                    Cursor = Cursors.Default;
+                    btnMapResetCache.Enabled = true;
+                }
+            };
+        }
+        #endregion
+
 
         #region sets the map to a specific provider type
         void map_OnMapTypeChanged(GMapProvider type)

@@ -611,5 +611,41 @@ namespace IrisMobileSync
         }
 
         #endregion
+
+        #region Older map and tab code (MainForm.cs)
+
+        /// <summary>
+        /// Reapplies the state of the input controls (EnableInputControls).
+        /// </summary>
+        private void ManageState()
+        {
+            EnableInputControls();
+        }
+
+        /// <summary>
+        /// Shows ex in the exception form. What the flag chooses can't be worked out from its one
+        /// caller, so it is not used.
+        /// </summary>
+        private void ShowExceptionInfo(Exception ex, bool showForm)
+        {
+            ShowException(ex, ex.Message);
+        }
+
+        /// <summary>
+        /// Scans the map of provider integerMapPath (its DbId) anew: with reset its tiles are
+        /// deleted from the desktop tile cache, so the map fetches them again, and the map is
+        /// reloaded. The other arguments name the map's collection, zoom and name; the desktop cache
+        /// holds a provider's tiles for all of them, so they are not needed.
+        /// </summary>
+        private void MapLoadScan(int dbId, int zoom, string mapName, string integerMapPath, string area, bool reset)
+        {
+            if (reset)
+            {
+                MainMap.Manager.PrimaryCache.DeleteOlderThan(DateTime.Now, int.Parse(integerMapPath));
+            }
+            MainMap.ReloadMap();
+        }
+
+        #endregion
     }
 }
