@@ -217,12 +217,7 @@ namespace Iris.Tests
         /// <summary>File dialog step (camera and picture picker stand-ins): picks the file and opens it.</summary>
         private void PickFile(string path)
         {
-            When<Form>(d =>
-            {
-                object dialog = Field<object>(d, "owner");
-                Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
-                Field<Button>(dialog, "openSaveButton").PerformClick();
-            }, d => d.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm");
+            When<Form>(d => FileDialogs.Pick(d, path), FileDialogs.Ready);
         }
 
         private Action m_show;

@@ -517,9 +517,9 @@ namespace Iris.Tests
                 code.Save(qr, ImageFormat.Png);
             try
             {
-                When<Form>(d => Pick(d, blank), IsFileDialog);
+                When<Form>(d => FileDialogs.Pick(d, blank), FileDialogs.Ready);
                 Answer(Resource("QRCodeNotDetected"), 0);
-                When<Form>(d => Pick(d, qr), IsFileDialog);
+                When<Form>(d => FileDialogs.Pick(d, qr), FileDialogs.Ready);
                 Answer(Resource("QRCodeOpenDialog"), 0);
                 Browse(f => Tap(f, "tbQrCode"));
                 Assert.Equal(new[] { Resource("QRCodeNotDetected"), Resource("QRCodeOpenDialog") }, m_answered);
@@ -530,19 +530,6 @@ namespace Iris.Tests
                 File.Delete(blank);
                 File.Delete(qr);
             }
-        }
-
-        private static bool IsFileDialog(Form form)
-        {
-            return form.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm";
-        }
-
-        /// <summary>Picks a picture in the camera stand-in's file dialog.</summary>
-        private static void Pick(Form dialog, string file)
-        {
-            object fileDialog = Get(dialog, "owner");
-            Get<ComboBox>(fileDialog, "fileNameComboBox").Text = file;
-            Get<Button>(fileDialog, "openSaveButton").PerformClick();
         }
     }
 }
