@@ -26,8 +26,9 @@ namespace Renvaren.Controls.Keyboard
 	}
 
 	/// <summary>
-	/// How a layout paints its keys: Skin from the layout's bitmaps, VistaStyle and Gradient from
-	/// each key's colours; any other value paints plain keys with their borders.
+	/// How a layout paints its keys: Skin from the layout's bitmaps, VistaStyle and Gradient (as
+	/// TouchEnabledForm, whose keys carry their gradients) from each key's colours; any other value
+	/// paints plain keys with their borders.
 	/// </summary>
 	public enum SkinType
 	{
@@ -35,6 +36,6 @@ namespace Renvaren.Controls.Keyboard
 		VistaStyle,
 		Gradient,
 		Highlight,
-		TouchEnabledForm
+		TouchEnabledForm = Gradient
 	}
 }

@@ -1,5 +1,6 @@
 // Stand-in for the Renvaren mobile control toolkit's ImageListEx (namespace Renvaren.Controls): an image
-// list component whose Images are looked up by index (by AdvancedList image cells).
+// list component whose Images are looked up by index (by AdvancedList image cells); an added image is
+// scaled to ImageSize when that is set, as a Windows Forms ImageList does.
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -8,10 +9,11 @@ namespace Renvaren.Controls
 {
 	public class ImageListEx : Component, ISupportInitialize
 	{
-		private readonly ImageCollectionEx images = new ImageCollectionEx();
+		private readonly ImageCollectionEx images;
 
 		public ImageListEx()
 		{
+			images = new ImageCollectionEx(this);
 		}
 
 		public ImageCollectionEx Images
@@ -35,10 +37,16 @@ namespace Renvaren.Controls
 	public class ImageCollectionEx
 	{
 		private readonly List<Image> images = new List<Image>();
+		private readonly ImageListEx owner;
+
+		internal ImageCollectionEx(ImageListEx owner)
+		{
+			this.owner = owner;
+		}
 
 		public void Add(Image image)
 		{
-			images.Add(image);
+			images.Add(image == null || owner.ImageSize.IsEmpty ? image : new Bitmap(image, owner.ImageSize));
 		}
 
 		public int Count

@@ -243,5 +243,22 @@ namespace Iris.Tests
             Assert.True(shown);
             Assert.Equal("17", typed);
         }
-    }
+
+        [Fact]
+        public void EveryToolbarItemShowsItsArtAtTheSizeItAsks()
+        {
+            var sizes = new List<string>();
+            When<fmTasks>(f =>
+            {
+                var toolbar = Field<Renvaren.Controls.CommonControls.ToolbarControl>(f, "mainToolbar");
+                for (int i = 0; i < toolbar.Items.Count; i++)
+                    sizes.Add(toolbar.Items[i].CustomSize + "|" + (toolbar.Items[i].ImageDefault == null ? "none" : toolbar.Items[i].ImageDefault.Size.ToString()));
+                f.Close();
+            });
+            FormHelper.ShowDialogEx(fmTasks.Instance(m_start), m_start);
+            Assert.NotEmpty(sizes);
+            // missing art is a blank placeholder of the item's size, so each item shows where to tap
+            Assert.All(sizes, s => Assert.Equal(s.Split('|')[0], s.Split('|')[1]));
+        }
+}
 }

@@ -160,6 +160,7 @@ namespace IrisPda.UI
 			// rbSearchAll
 			// 
 			this.rbSearchAll.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Regular);
+			this.rbSearchAll.ForeColor = System.Drawing.Color.White;
 			this.rbSearchAll.Location = new System.Drawing.Point(10, 11);
 			this.rbSearchAll.Name = "rbSearchAll";
 			this.rbSearchAll.Size = new System.Drawing.Size(210, 20);
@@ -171,6 +172,7 @@ namespace IrisPda.UI
 			// rbSearchByOwner
 			// 
 			this.rbSearchByOwner.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Regular);
+			this.rbSearchByOwner.ForeColor = System.Drawing.Color.White;
 			this.rbSearchByOwner.Location = new System.Drawing.Point(10, 39);
 			this.rbSearchByOwner.Name = "rbSearchByOwner";
 			this.rbSearchByOwner.Size = new System.Drawing.Size(96, 20);

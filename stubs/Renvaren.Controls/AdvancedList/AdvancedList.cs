@@ -39,6 +39,8 @@ namespace Renvaren.Controls.AdvancedList
 			templates = new RowTemplateCollection(this);
 			GridLines = true;
 			SelectedTemplateIndex = -1;
+			BackColor = SystemColors.Window;
+			ForeColor = SystemColors.WindowText;
 			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint | ControlStyles.Selectable, true);
 		}
 

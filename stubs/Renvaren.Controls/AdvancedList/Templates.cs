@@ -164,7 +164,6 @@ namespace Renvaren.Controls.AdvancedList
 			int index;
 			if (ImageList == null || value == null || !int.TryParse(DataAccess.Format(value), out index))
 				return;
-			// an image the art lacks is null (Images.GetImage): nothing is drawn, as for ButtonCell
 			if (index >= 0 && index < ImageList.Images.Count && ImageList.Images[index] != null)
 				AdvancedList.DrawImage(g, ImageList.Images[index], bounds, Alignment);
 		}

@@ -2,7 +2,7 @@
 // The tabs are the pages' TabItems on a toolbar strip (bottom, or top with DockType Top); the selected page
 // fills the rest and the others are hidden. A tab tap or a set SelectedIndex/SelectedTab selects a page and
 // raises SelectedIndexChanged when the index changes. TabPage.Visible says whether the page's tab is offered
-// (as the project reads it), not whether the page is on screen.
+// (as the project reads it), not whether the page is on screen; TabPage.Text is its tab's text.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -211,6 +211,12 @@ namespace Renvaren.Controls.CommonControls
 		public ToolbarItem TabItem
 		{
 			get { return tabItem; }
+		}
+
+		public new string Text
+		{
+			get { return tabItem.Text; }
+			set { tabItem.Text = value; }
 		}
 
 		/// <summary>

@@ -1,5 +1,6 @@
 // Stand-in for the Renvaren toolkit's touch panel (Renvaren.Controls.CommonControls.TouchPanel): a scrolling
-// Windows Forms Panel; the scroll bar properties are kept only.
+// Windows Forms Panel that scrolls unless HScrollBarProperties.Show is false; the other scroll bar
+// properties are kept only.
 using System.Windows.Forms;
 
 namespace Renvaren.Controls.CommonControls
@@ -12,6 +13,12 @@ namespace Renvaren.Controls.CommonControls
 		public TouchPanel()
 		{
 			AutoScroll = true;
+		}
+
+		protected override void OnLayout(LayoutEventArgs levent)
+		{
+			AutoScroll = hScrollBarProperties.Show;
+			base.OnLayout(levent);
 		}
 
 		public ScrollBarProperties HScrollBarProperties

@@ -800,7 +800,8 @@ namespace Renvaren.Controls.DetailView
 
 		internal override void ShowValue(object value)
 		{
-			if (value == null || value == DBNull.Value)
+			// an unset SmartDate gives DateTime.MinValue
+			if (value == null || value == DBNull.Value || DateTime.MinValue.Equals(value))
 			{
 				Picker.Checked = false;
 				return;

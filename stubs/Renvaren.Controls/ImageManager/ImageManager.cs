@@ -1,6 +1,8 @@
 // Stand-in for the Renvaren toolkit's themed image lookup (Renvaren.ImageManager). GetImage("Group.Name")
 // returns the embedded resource of the anchor type's assembly whose name ends in ".Group.Name" plus an
-// image extension (.png, .bmp, .gif, .jpg), or null when the assembly has no such image.
+// image extension (.png, .bmp, .gif, .jpg). Art the assembly lacks is a blank placeholder: a plain grey
+// square of the size the themed art has, 16 pixels for the small ("...Sml") images, else 32 (the toolbar
+// items' size), so each button shows where to tap.
 using System;
 using System.Drawing;
 using System.IO;
@@ -36,7 +38,11 @@ namespace Renvaren.ImageManager
 					}
 				}
 			}
-			return null;
+			int size = name.EndsWith("Sml") ? 16 : 32;
+			Bitmap placeholder = new Bitmap(size, size);
+			using (Graphics g = Graphics.FromImage(placeholder))
+				g.Clear(Color.DimGray);
+			return placeholder;
 		}
 	}
 }
