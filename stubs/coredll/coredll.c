@@ -3,9 +3,14 @@
  * user32.dll, for the functions the code P/Invokes. Mono maps all three names to this one library
  * (dllmap.config). There is no soft input panel, menu bar, window or key queue here, so each call
  * answers "nothing found / not done"; the power calls have nothing to keep awake and answer as done.
+ * The device's OEM info (SPI_GETOEMINFO) is the text of the environment variable IRIS_OEM_INFO,
+ * read at each call; unset, there is none.
  */
 #include <stdint.h>
 #include <stddef.h>
+#include <stdlib.h>
+
+#define SPI_GETOEMINFO 0x0102
 
 /* coredll.dll */
 
@@ -45,7 +50,17 @@ int32_t AllKeys(int32_t allKeys)
 
 int32_t SystemParametersInfoW(uint32_t action, uint32_t param, void *pvParam, uint32_t winIni)
 {
-	return 0;
+	/* param is the size of the caller's UTF-16 buffer in characters; the text is ASCII. */
+	const char *info = getenv("IRIS_OEM_INFO");
+	uint16_t *text = pvParam;
+	uint32_t i;
+
+	if (action != SPI_GETOEMINFO || info == NULL || pvParam == NULL || param == 0)
+		return 0;
+	for (i = 0; info[i] != '\0' && i < param - 1; i++)
+		text[i] = (unsigned char)info[i];
+	text[i] = 0;
+	return 1;
 }
 
 int32_t PowerPolicyNotify(int32_t message, int32_t data)

@@ -855,10 +855,10 @@ namespace Iris.Tests
                         Click(f, "btnStartStopGps");
                         Tap(f, "tbBack");
                     });
-                    // the device's power timeouts are read from its registry, which is not there
-                    When<Form>(d => d.Close(), d => d.GetType().Name == "MessageBoxForm");
+                    // the device's power timeouts are read from its registry without an error box
                     Answer(0); // save? Yes
                     Run();
+                    Assert.Single(m_messages);
 
                     // saved with the garden map's datum unset (read as WGS84)
                     Cultivation saved = Accession.GetAccession(acc.AccId).Cultivations[0];

@@ -475,8 +475,10 @@ namespace Iris.Tests
             File.WriteAllLines(scans, new[] { "HBG 2020-5/1", "QRCODE\thttp://garden.example/AccessionInfoCMF.aspx?qr=2", "EAN13\t4006381333931" });
             Environment.SetEnvironmentVariable("IRIS_BARCODE_SCANS", scans);
             fmBrowse.DisposeInstance();
-            // an MC55A: the handheld with the scanner
-            typeof(Settings).GetField("m_DeviceType", Any).SetValue(Settings.Instance, OemDeviceType.MOTO_MC55A);
+            // an MC55A: the handheld with the scanner, as its system library reports it
+            Environment.SetEnvironmentVariable("IRIS_OEM_INFO", "MOTOROLA MC55A");
+            Settings.DisposeInstance();
+            Settings.Instance.WarningMissingGardenMapInfo = true;
             try
             {
                 string tip = Tip(Resource("NoRecordsFoundWithBarcode"));
@@ -487,6 +489,8 @@ namespace Iris.Tests
             {
                 fmBrowse.DisposeInstance();
                 Environment.SetEnvironmentVariable("IRIS_BARCODE_SCANS", null);
+                Environment.SetEnvironmentVariable("IRIS_OEM_INFO", null);
+                Settings.DisposeInstance();
                 File.Delete(scans);
             }
         }
@@ -519,6 +523,31 @@ namespace Iris.Tests
             {
                 File.Delete(blank);
                 File.Delete(qr);
+            }
+        }
+
+        [Fact]
+        public void HelpOpensTheSearchSectionOfTheHelpFileInTheHelpViewer()
+        {
+            // the help viewer Mono runs: a script that notes its folder and argument
+            string viewer = Path.Combine(Path.GetTempPath(), "iris-help-" + Guid.NewGuid().ToString("N"));
+            File.WriteAllText(viewer, "#!/bin/sh\nprintf '%s\\n%s\\n' \"$PWD\" \"$1\" > \"$0.part\" && mv \"$0.part\" \"$0.txt\"\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + viewer).WaitForExit();
+            Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
+            try
+            {
+                Browse(f => Get<MenuItem>(f, "mnuHelp").PerformClick());
+                for (DateTime end = DateTime.Now.AddSeconds(10); !File.Exists(viewer + ".txt") && DateTime.Now < end; )
+                    System.Threading.Thread.Sleep(50);
+                string[] opened = File.ReadAllLines(viewer + ".txt");
+                Assert.Equal("IrisPda.htm#search", opened[1]);
+                Assert.Contains("<a name=\"search\">", File.ReadAllText(Path.Combine(opened[0], "IrisPda.htm")));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", null);
+                File.Delete(viewer);
+                File.Delete(viewer + ".txt");
             }
         }
 

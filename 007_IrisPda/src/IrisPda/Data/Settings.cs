@@ -234,7 +234,7 @@ namespace IrisPda.Data
 
             try
             {
-                RegistryKey key = Registry.LocalMachine.OpenSubKey(@"\SYSTEM\CurrentControlSet\Control\Power");
+                RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Control\Power");
 
                 object @BattPowerOff = key.GetValue("BattPowerOff");
                 object @ExtPowerOff = key.GetValue("ExtPowerOff");
