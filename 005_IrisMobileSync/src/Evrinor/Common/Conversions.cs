@@ -51,14 +51,11 @@ namespace Evrinor.Common
 		}
 
 		/// <summary>
-		/// The member of type named by value: for an enum its value (name or number), for a class
-		/// its public static field or property of that name (as GMapProviders names its providers);
-		/// null when there is none.
+		/// The public static field or property of type named by value (as GMapProviders names its
+		/// providers); null when there is none.
 		/// </summary>
 		public static object ToEnum(this string value, Type type)
 		{
-			if (type.IsEnum)
-				return Enum.Parse(type, value, true);
 			FieldInfo field = type.GetField(value, BindingFlags.Public | BindingFlags.Static);
 			if (field != null)
 				return field.GetValue(null);
