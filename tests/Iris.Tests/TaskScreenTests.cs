@@ -154,7 +154,8 @@ namespace Iris.Tests
                 // a screen nobody waits for: noted and closed, so the test fails instead of hanging
                 m_waiting = DateTime.Now;
                 m_messages.Add("unexpected " + top.GetType().Name);
-                top.Close();
+                // outside the tick, so a question the closing screen asks is answered
+                m_start.BeginInvoke((MethodInvoker)top.Close);
             }
         }
 
@@ -381,6 +382,9 @@ namespace Iris.Tests
                 Field<Item>(f, "dvcWorkPriority").Text = "High";
                 Field<Item>(f, "dvcSafetyRisk").Text = "Medium";
                 Field<Item>(f, "dvcRootDamage").Text = "1: Small";
+                // the work types are on the page the "Work" break closes
+                Field<ItemPageBreak>(f, "dvcPageWork").Show();
+                Assert.True(Field<Item>(f, "dvcWorktype0").Control.Visible);
                 ((CheckBox)Field<Item>(f, "dvcWorktype0").Control).Checked = true;
                 ClickItem(f, "dvcHeight");
                 Tap(f, "tbSave");

@@ -53,8 +53,13 @@ namespace IrisPda.UI
 
             Size client = owner.ClientSize;
             this.Size = new Size(client.Width * 9 / 10, 60);
+            // a bottom tip sits above the toolbar docked at the bottom (below it would scroll the form)
+            int bottom = client.Height;
+            foreach (Control control in owner.Controls)
+                if (control.Dock == DockStyle.Bottom && control.Visible)
+                    bottom -= control.Height;
             int top = location == StatusTipLocation.TopCenter ? 4
-                : location == StatusTipLocation.BottomCenter ? client.Height - this.Height - 4
+                : location == StatusTipLocation.BottomCenter ? bottom - this.Height - 4
                 : (client.Height - this.Height) / 2;
             this.Location = new Point((client.Width - this.Width) / 2, top);
             if (this.Parent != owner)

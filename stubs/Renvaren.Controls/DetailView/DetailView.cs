@@ -1,7 +1,8 @@
 // Stand-in for the Renvaren mobile control toolkit's DetailView (namespace
 // Renvaren.Controls.DetailView): a form-like editor showing its Items one per line (label and
-// editor), paged by ItemPageBreak items. Each item's DataMember names a property of the current
-// object of DataSource (a BindingSource); the item shows it and writes edits back to it.
+// editor), paged by ItemPageBreak items, each of which ends and names the page of the items before
+// it. Each item's DataMember names a property of the current object of DataSource (a
+// BindingSource); the item shows it and writes edits back to it.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -29,12 +30,14 @@ namespace Renvaren.Controls.DetailView
 		{
 			items = new ItemCollection(this);
 			pages = new PageCollection(this);
-			LabelWidth = 80;
+			LabelWidth = 33;
 			body.AutoScroll = true;
 			body.Dock = DockStyle.Fill;
 			body.Resize += delegate { LayoutItems(); };
 			pager.Dock = DockStyle.Bottom;
 			pager.Height = pagerHeight;
+			// page buttons that don't fit beside each other take further rows
+			pager.AutoSize = true;
 			pager.Visible = false;
 			Controls.Add(body);
 			Controls.Add(pager);
@@ -108,6 +111,9 @@ namespace Renvaren.Controls.DetailView
 
 		public Color DisabledForeColor { get; set; }
 
+		/// <summary>
+		/// The labels' width in percent of the view's width (an item's own LabelWidth is in pixels).
+		/// </summary>
 		public int LabelWidth { get; set; }
 
 		public int PagerHeight
@@ -215,7 +221,9 @@ namespace Renvaren.Controls.DetailView
 
 		internal void ItemAdded(Item item)
 		{
-			body.Controls.Add(item.LabelControl);
+			// a page break shows in the pager only
+			if (!(item is ItemPageBreak))
+				body.Controls.Add(item.LabelControl);
 			if (item.Control != null)
 				body.Controls.Add(item.Control);
 			if (dataSource != null)
@@ -323,35 +331,9 @@ namespace Renvaren.Controls.DetailView
 			try
 			{
 				int width = body.ClientSize.Width;
-				int y = body.AutoScrollPosition.Y;
-				int page = -1;
-				bool paged = pages.Count > 0;
-				foreach (Item item in items.List)
-				{
-					if (item is ItemPageBreak)
-					{
-						page++;
-						continue;
-					}
-					bool shown = item.Visible && (!paged || Math.Max(page, 0) == currentPage);
-					Control editor = item.Control;
-					item.LabelControl.Visible = shown;
-					if (editor != null)
-						editor.Visible = shown;
-					if (!shown)
-						continue;
-					int height = item.Height > 0 ? item.Height : Item.DefaultHeight;
-					int labelWidth = string.IsNullOrEmpty(item.Label) && editor != null ? 0 : item.LabelWidth > 0 ? item.LabelWidth : LabelWidth;
-					if (editor == null)
-						labelWidth = width;
-					item.LabelControl.Bounds = new Rectangle(0, y, labelWidth, height);
-					if (editor != null)
-					{
-						int editorWidth = item.ItemWidth > 0 ? Math.Min(item.ItemWidth, width - labelWidth) : width - labelWidth;
-						editor.Bounds = new Rectangle(labelWidth, y, Math.Max(editorWidth, 0), height);
-					}
-					y += height;
-				}
+				// items that run below the body bring its vertical scroll bar: they then take the width beside it
+				if (PlaceItems(width) > body.ClientSize.Height && width == body.Width)
+					PlaceItems(width - SystemInformation.VerticalScrollBarWidth);
 				LayoutPager();
 			}
 			finally
@@ -359,6 +341,53 @@ namespace Renvaren.Controls.DetailView
 				body.ResumeLayout();
 				layingOut = false;
 			}
+		}
+
+		/// <summary>
+		/// Places the shown items one below the other in the given width; returns the bottom of the last.
+		/// </summary>
+		private int PlaceItems(int width)
+		{
+			int y = body.AutoScrollPosition.Y;
+			int page = 0;
+			bool paged = pages.Count > 0;
+			foreach (Item item in items.List)
+			{
+				if (item is ItemPageBreak)
+				{
+					page++;
+					continue;
+				}
+				bool shown = item.Visible && (!paged || Math.Min(page, pages.Count - 1) == currentPage);
+				Control editor = item.Control;
+				item.LabelControl.Visible = shown;
+				if (editor != null)
+					editor.Visible = shown;
+				if (!shown)
+					continue;
+				int height = item.Height > 0 ? item.Height : Item.DefaultHeight;
+				if (editor != null && (item.Style == RenvarenItemStyle.LabelTop || item.Style == RenvarenItemStyle.LabelUnderneath))
+				{
+					// the label has a line of its own, above or under the editor
+					int labelHeight = item.LabelHeight > 0 ? item.LabelHeight : height;
+					bool top = item.Style == RenvarenItemStyle.LabelTop;
+					item.LabelControl.Bounds = new Rectangle(0, top ? y : y + height, width, labelHeight);
+					editor.Bounds = new Rectangle(0, top ? y + labelHeight : y, item.ItemWidth > 0 ? Math.Min(item.ItemWidth, width) : width, height);
+					y += labelHeight + height;
+					continue;
+				}
+				int labelWidth = string.IsNullOrEmpty(item.Label) && editor != null ? 0 : item.LabelWidth > 0 ? item.LabelWidth : LabelWidth * width / 100;
+				if (editor == null)
+					labelWidth = width;
+				item.LabelControl.Bounds = new Rectangle(0, y, labelWidth, height);
+				if (editor != null)
+				{
+					int editorWidth = item.ItemWidth > 0 ? Math.Min(item.ItemWidth, width - labelWidth) : width - labelWidth;
+					editor.Bounds = new Rectangle(labelWidth, y, Math.Max(editorWidth, 0), height);
+				}
+				y += height;
+			}
+			return y - body.AutoScrollPosition.Y;
 		}
 
 		private void LayoutPager()
@@ -373,8 +402,11 @@ namespace Renvaren.Controls.DetailView
 				Button button = new Button();
 				button.Text = page.Text;
 				button.AutoSize = true;
+				button.AutoSizeMode = AutoSizeMode.GrowAndShrink;
 				button.Height = pagerHeight - 2;
 				button.FlatStyle = FlatStyle.Flat;
+				if (!page.TextForeColor.IsEmpty)
+					button.ForeColor = page.TextForeColor;
 				if (i == currentPage)
 					button.Font = new Font(Font, FontStyle.Bold);
 				int index = i;
