@@ -48,7 +48,7 @@ namespace Iris.Tests
             // the one-time warning about missing map data has been seen
             Settings.Instance.WarningMissingGardenMapInfo = true;
             // Mono's file dialog (camera and picture picker stand-ins) needs the desktop folder
-            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory, Environment.SpecialFolderOption.DoNotVerify));
+            FileDialogs.MakeDesktop();
             m_timer.Tick += Tick;
             m_timer.Start();
         }

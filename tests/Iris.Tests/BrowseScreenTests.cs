@@ -60,7 +60,7 @@ namespace Iris.Tests
                 SetThumbs(id => png.ToArray());
             }
             // Mono's file dialog (camera stand-in) needs the desktop folder
-            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory, Environment.SpecialFolderOption.DoNotVerify));
+            FileDialogs.MakeDesktop();
             m_timer.Tick += Tick;
             m_timer.Start();
         }

@@ -536,7 +536,7 @@ namespace Iris.Tests
             {
                 m_main = main;
                 // Mono's file dialog needs the desktop folder
-                Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory, Environment.SpecialFolderOption.DoNotVerify));
+                FileDialogs.MakeDesktop();
                 m_timer.Interval = 50;
                 m_timer.Tick += Tick;
                 m_timer.Start();
@@ -575,6 +575,8 @@ namespace Iris.Tests
                     bool? custom = Custom != null ? Custom(form) : null;
                     if (custom == false && DateTime.Now < m_end)
                         continue;
+                    if (Member(form, "owner") is FileDialog && !FileDialogs.Ready(form))
+                        continue;
                     m_handled.Add(form);
                     if (custom == true)
                         continue;
@@ -591,8 +593,7 @@ namespace Iris.Tests
                     else if (Member(form, "owner") is FileDialog dialog)
                     {
                         Shown.Add(form.Text + ": " + dialog.FileName);
-                        ((ComboBox)Member(dialog, "fileNameComboBox")).Text = Files.Dequeue();
-                        ((Button)Member(dialog, "openSaveButton")).PerformClick();
+                        FileDialogs.Pick(form, Files.Dequeue());
                     }
                     else
                     {

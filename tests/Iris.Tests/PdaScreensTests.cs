@@ -70,7 +70,8 @@ namespace Iris.Tests
             {
                 m_waiting = DateTime.Now;
                 m_messages.Add("unexpected " + top.GetType().Name);
-                top.Close();
+                // outside the tick, so a question the closing screen asks is answered
+                m_start.BeginInvoke((MethodInvoker)top.Close);
             }
         }
 
@@ -272,5 +273,5 @@ namespace Iris.Tests
             // missing art is a blank placeholder of the item's size, so each item shows where to tap
             Assert.All(sizes, s => Assert.Equal(s.Split('|')[0], s.Split('|')[1]));
         }
-}
+    }
 }
