@@ -19,7 +19,8 @@ namespace Iris.Tests
 {
     /// <summary>
     /// IrisPda's search screen fmBrowse (U5-U11), opened as fmMain opens it after the logon calls, on the
-    /// fixture's two accessions HBG 2020-5 (item 101) and HBG 2020-6 (item 102), both Rosa canina. A timer
+    /// fixture's two accessions HBG 2020-5 (item 101, placed on the garden map) and HBG 2020-6 (item 102),
+    /// both Rosa canina. The screens are kept between visits, as in a session, and build their maps. A timer
     /// drives the modal forms: it runs the queued steps, notes and closes each fmCultivation that opens
     /// (as accession/item) and notes and cancels message boxes no step answers. A form is driven once it
     /// is shown (its Load and Shown have run); a minute without a step closes it and fails the test.
@@ -48,6 +49,13 @@ namespace Iris.Tests
             OpenedCultivations.Save();
             // the one-time warning about missing map data has been seen
             Settings.Instance.WarningMissingGardenMapInfo = true;
+            Sql("INSERT INTO GardenMap_CF (GardenMapID, MapType, CenterLatDD, CenterLongDD, MarkerTypeItem, MarkerTypeLoc) VALUES (2, 32, 59.9, 10.7, 0, 0)");
+            Sql("UPDATE Garden_CF SET GardenMapID = 2");
+            Sql("UPDATE Cultivation_CF SET CoordLatDD = 59.91, CoordLongDD = 10.72 WHERE CultId = 101");
+            CodeResultSets.DisposeInstances();
+            fmBrowse.DisposeInstance();
+            fmCultivation.DisposeInstance();
+            Settings.Instance.MapSupport = "Supported";
             // the fixture's photos hold no picture, and fmCultivation shows their thumbnails
             using (var thumb = new Bitmap(8, 8))
             using (var png = new MemoryStream())
@@ -71,6 +79,10 @@ namespace Iris.Tests
             SetThumbs(id => m_thumbs[id]);
             fmBrowse.DisposeInstance();
             fmCultivation.DisposeInstance();
+            Sql("UPDATE Cultivation_CF SET CoordLatDD = NULL, CoordLongDD = NULL WHERE CultId = 101");
+            Sql("UPDATE Garden_CF SET GardenMapID = NULL");
+            Sql("DELETE FROM GardenMap_CF WHERE GardenMapID = 2");
+            CodeResultSets.DisposeInstances();
             OpenedCultivations.Instance.Clear();
             OpenedCultivations.Save();
             Settings.DisposeInstance();
@@ -283,14 +295,27 @@ namespace Iris.Tests
         public void LookupCompletesTheYearFromThePadAndOpensTheAccession()
         {
             string typed = null;
+            var planted = new List<object>();
+            // the second accession of the visit shows its item on the map tab
+            When<fmCultivation>(c =>
+            {
+                Get<Renvaren.Controls.CommonControls.TabControl>(c, "rtcMain").SelectedIndex = 3;
+                foreach (GMap.NET.WindowsForms.GMapMarker marker in Get<GMap.NET.WindowsForms.GMapOverlay>(Get(c, "gMap"), "LayerPlanting").Markers)
+                    if (marker.IsVisible)
+                        planted.Add(marker.Tag);
+            }, c => (string)Get(Get(c, "m_BoAccession"), "AccNoFull") == "HBG 2020-5");
             Browse(f =>
             {
+                Type(f, "2020-6");
+                Tap(f, "tbSearch");
+                Tap(f, "tbClear");
                 Type(f, "20-5");
                 typed = Get<Control>(f, "edtAccSearch").Text;
                 Tap(f, "tbSearch");
             });
             Assert.Equal("2020-5", typed);
-            Assert.Equal(new[] { "HBG 2020-5/101" }, m_opened);
+            Assert.Equal(new[] { "HBG 2020-6/102", "HBG 2020-5/101" }, m_opened);
+            Assert.Equal(new object[] { 101 }, planted);
         }
 
         [Fact]
@@ -412,70 +437,63 @@ namespace Iris.Tests
             Answer(Resource("ConfirmClearHistoryText"), 0);
             Browse(f =>
             {
+                Type(f, "2020-5");
+                Tap(f, "tbSearch");
+                Tap(f, "tbClear");
                 Type(f, "2020-6");
                 Tap(f, "tbSearch");
                 SelectTab(f, 4);
                 var history = Get<AdvancedList>(f, "alHistory");
                 listed = history.DataRows.Count;
                 TapRow(f, "alHistory", 0);
+                TapRow(f, "alHistory", 1);
                 // the history tab hides tbClear; this is what it runs
                 Call(f, "ClearActiveTab");
                 left = history.DataRows.Count;
             });
-            Assert.Equal(1, listed);
-            Assert.Equal(new[] { "HBG 2020-6/102", "HBG 2020-6/102" }, m_opened);
+            Assert.Equal(2, listed);
+            Assert.Equal(new[] { "HBG 2020-5/101", "HBG 2020-6/102", "HBG 2020-6/102", "HBG 2020-5/101" }, m_opened);
             Assert.Equal(0, left);
         }
 
         [Fact]
         public void MapShowsTheResultsHighlightsOnTheFirstTapAndOpensOnTheSecond()
         {
-            Sql("INSERT INTO GardenMap_CF (GardenMapID, MapType, CenterLatDD, CenterLongDD, MarkerTypeItem, MarkerTypeLoc) VALUES (2, 32, 59.9, 10.7, 0, 0)");
-            Sql("UPDATE Garden_CF SET GardenMapID = 2");
-            Sql("UPDATE Cultivation_CF SET CoordLatDD = 59.91, CoordLongDD = 10.72 WHERE CultId = 101");
-            CodeResultSets.DisposeInstances();
-            fmBrowse.DisposeInstance();
-            fmCultivation.DisposeInstance();
-            Settings.Instance.MapSupport = "Supported";
-            try
+            int markers = 0, tab = 0, again = 0;
+            string warning = null;
+            bool highlighted = false;
+            int openedAfterFirstTap = -1;
+            Func<fmBrowse, int> showMap = f =>
             {
-                int markers = 0, tab = 0;
-                string warning = null;
-                bool highlighted = false;
-                int openedAfterFirstTap = -1;
-                Browse(f =>
-                {
-                    SelectTab(f, 1);
-                    var search = Get<Renvaren.Controls.DetailView.DetailView>(f, "dvSearch");
-                    ((Renvaren.Controls.AdvancedComboBox.AdvancedComboBox)search.Items[3].Control).SelectedValue = 20;
-                    Tap(f, "tbOpenmap");
-                    tab = Get<Renvaren.Controls.CommonControls.TabControl>(f, "rtcMain").SelectedIndex;
-                    warning = TipOf(f);
-                    var map = Get<IrisSearchMapControl>(f, "gMap");
-                    foreach (GMap.NET.WindowsForms.GMapMarker marker in map.LayerPlanting.Markers)
-                        if (marker.IsVisible)
-                            markers++;
-                    TapRow(f, "alSearchMap", 0);
-                    highlighted = map.IsHighlighted(101);
-                    openedAfterFirstTap = m_opened.Count;
-                    TapRow(f, "alSearchMap", 0);
-                });
-                Assert.Equal(3, tab);
-                Assert.Equal(1, markers);
-                Assert.Equal(Tip(Resource("MapCoordMissing")), warning);
-                Assert.True(highlighted);
-                Assert.Equal(0, openedAfterFirstTap);
-                Assert.Equal(new[] { "HBG 2020-5/101" }, m_opened);
-            }
-            finally
+                SelectTab(f, 1);
+                var search = Get<Renvaren.Controls.DetailView.DetailView>(f, "dvSearch");
+                ((Renvaren.Controls.AdvancedComboBox.AdvancedComboBox)search.Items[3].Control).SelectedValue = 20;
+                Tap(f, "tbOpenmap");
+                int shown = 0;
+                foreach (GMap.NET.WindowsForms.GMapMarker marker in Get<IrisSearchMapControl>(f, "gMap").LayerPlanting.Markers)
+                    if (marker.IsVisible)
+                        shown++;
+                return shown;
+            };
+            Browse(f =>
             {
-                Sql("UPDATE Cultivation_CF SET CoordLatDD = NULL, CoordLongDD = NULL WHERE CultId = 101");
-                Sql("UPDATE Garden_CF SET GardenMapID = NULL");
-                Sql("DELETE FROM GardenMap_CF WHERE GardenMapID = 2");
-                fmBrowse.DisposeInstance();
-                fmCultivation.DisposeInstance();
-                CodeResultSets.DisposeInstances();
-            }
+                markers = showMap(f);
+                tab = Get<Renvaren.Controls.CommonControls.TabControl>(f, "rtcMain").SelectedIndex;
+                warning = TipOf(f);
+                TapRow(f, "alSearchMap", 0);
+                highlighted = Get<IrisSearchMapControl>(f, "gMap").IsHighlighted(101);
+                openedAfterFirstTap = m_opened.Count;
+                TapRow(f, "alSearchMap", 0);
+            });
+            // the search screen shown again
+            Browse(f => again = showMap(f));
+            Assert.Equal(3, tab);
+            Assert.Equal(1, markers);
+            Assert.Equal(1, again);
+            Assert.Equal(Tip(Resource("MapCoordMissing")), warning);
+            Assert.True(highlighted);
+            Assert.Equal(0, openedAfterFirstTap);
+            Assert.Equal(new[] { "HBG 2020-5/101" }, m_opened);
         }
 
         [Fact]
@@ -489,6 +507,7 @@ namespace Iris.Tests
             Environment.SetEnvironmentVariable("IRIS_OEM_INFO", "MOTOROLA MC55A");
             Settings.DisposeInstance();
             Settings.Instance.WarningMissingGardenMapInfo = true;
+            Settings.Instance.MapSupport = "Supported";
             try
             {
                 string tip = Tip(Resource("NoRecordsFoundWithBarcode"));
@@ -510,6 +529,7 @@ namespace Iris.Tests
         {
             string blank = Path.Combine(Path.GetTempPath(), "iris-blank-" + Guid.NewGuid().ToString("N") + ".png");
             string qr = Path.Combine(Path.GetTempPath(), "iris-qr-" + Guid.NewGuid().ToString("N") + ".png");
+            string qr2 = Path.Combine(Path.GetTempPath(), "iris-qr2-" + Guid.NewGuid().ToString("N") + ".png");
             using (var picture = new Bitmap(300, 300))
             {
                 using (Graphics g = Graphics.FromImage(picture))
@@ -519,20 +539,25 @@ namespace Iris.Tests
             var writer = new ZXing.BarcodeWriter { Format = ZXing.BarcodeFormat.QR_CODE, Options = { Width = 300, Height = 300 } };
             using (Bitmap code = writer.Write("http://garden.example/AccessionInfoCMF.aspx?qr=1"))
                 code.Save(qr, ImageFormat.Png);
+            using (Bitmap code = writer.Write("http://garden.example/AccessionInfoCMF.aspx?qr=2"))
+                code.Save(qr2, ImageFormat.Png);
             try
             {
                 When<Form>(d => FileDialogs.Pick(d, blank), FileDialogs.Ready);
                 Answer(Resource("QRCodeNotDetected"), 0);
                 When<Form>(d => FileDialogs.Pick(d, qr), FileDialogs.Ready);
                 Answer(Resource("QRCodeOpenDialog"), 0);
-                Browse(f => Tap(f, "tbQrCode"));
-                Assert.Equal(new[] { Resource("QRCodeNotDetected"), Resource("QRCodeOpenDialog") }, m_answered);
-                Assert.Equal(new[] { "HBG 2020-5/101" }, m_opened);
+                When<Form>(d => FileDialogs.Pick(d, qr2), FileDialogs.Ready);
+                Answer(Resource("QRCodeOpenDialog"), 0);
+                Browse(f => { Tap(f, "tbQrCode"); Tap(f, "tbQrCode"); });
+                Assert.Equal(new[] { Resource("QRCodeNotDetected"), Resource("QRCodeOpenDialog"), Resource("QRCodeOpenDialog") }, m_answered);
+                Assert.Equal(new[] { "HBG 2020-5/101", "HBG 2020-6/102" }, m_opened);
             }
             finally
             {
                 File.Delete(blank);
                 File.Delete(qr);
+                File.Delete(qr2);
             }
         }
 

@@ -53,8 +53,8 @@ namespace IrisPda.UI
         #endregion
 
         /// <summary>
-        /// Created in InitControl and set back to null in OnHandleDestroyed, so every marker method
-        /// needs InitControl to have run and the handle to still exist.
+        /// Created in InitControl and set back to null in Dispose, so every marker method needs
+        /// InitControl to have run and the control not to be disposed.
         /// </summary>
         protected GMapOverlay m_LayerLocations;
         protected GMapOverlay m_LayerPlanting;
@@ -234,14 +234,14 @@ namespace IrisPda.UI
 
         /// <summary>
         /// Drops the overlay and marker references, so marker methods must not be called once the
-        /// handle is gone.
+        /// control is disposed. A screen shown again makes its handle again and keeps them.
         /// </summary>
-        protected override void OnHandleDestroyed(EventArgs e)
+        protected override void Dispose(bool disposing)
         {
             m_LayerLocations = null;
             m_LayerPlanting = null;
             m_MarkerCurrent = null;
-            base.OnHandleDestroyed(e);
+            base.Dispose(disposing);
         }
 
 

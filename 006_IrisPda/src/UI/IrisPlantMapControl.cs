@@ -65,10 +65,10 @@ namespace IrisPda.UI
 		}
 
 		/// <summary>
-		/// Clearing these references means the Init methods build fresh overlays if the control is
-		/// used again.
+		/// Drops the extra overlays and markers with the control; a screen shown again makes its
+		/// handle again and keeps them.
 		/// </summary>
-		protected override void OnHandleDestroyed(EventArgs e)
+		protected override void Dispose(bool disposing)
 		{
 			m_EditLayer = null;
 			m_GPSLayer = null;
@@ -76,7 +76,7 @@ namespace IrisPda.UI
 			m_MarkerEdit = null;
 			m_LayerPlantingInArea = null;
 
-			base.OnHandleDestroyed(e);
+			base.Dispose(disposing);
 		}
 
 		private GMapOverlay m_EditLayer = null;
