@@ -326,7 +326,7 @@ namespace Evrinor.Data.Rules
 				string filter = String.Empty;
 				for (int i = 0; i < cols.Length; i++)
 				{
-					string quote = (cols[i].DataType == typeof(string)) ? "'" : String.Empty;
+					string quote = (cols[i].DataType == typeof(string) || cols[i].DataType == typeof(DateTime) || cols[i].DataType == typeof(Guid)) ? "'" : String.Empty;
 					if (i > 0)
 					{
 						filter += " AND ";
@@ -360,7 +360,8 @@ namespace Evrinor.Data.Rules
 				using (DataSetAccess da = new DataSetAccess())
 				{
 					da.LookupData(dt, rwKey);
-					dt.AcceptChanges ();
+					DataRow rwRefreshed = dt.Rows.Find(key);
+					if (rwRefreshed != null) rwRefreshed.AcceptChanges ();
 				}
 				// search working data table
 				return (dt.Rows.Find(key) == null) ? false : true;
@@ -389,7 +390,8 @@ namespace Evrinor.Data.Rules
 				using (DataSetAccess da = new DataSetAccess())
 				{
 					da.LookupData(dt, rwKey);
-					dt.AcceptChanges ();
+					DataRow rwRefreshed = dt.Rows.Find(key);
+					if (rwRefreshed != null) rwRefreshed.AcceptChanges ();
 				}
 				// search working data table
 				return (dt.Rows.Find(key) == null) ? false : true;
@@ -418,7 +420,8 @@ namespace Evrinor.Data.Rules
 				using (DataSetAccess da = new DataSetAccess())
 				{
 					da.LookupData(dt, rwKey);
-					dt.AcceptChanges ();
+					DataRow rwRefreshed = dt.Rows.Find(key);
+					if (rwRefreshed != null) rwRefreshed.AcceptChanges ();
 				}
 				// search working data table
 				return (dt.Rows.Find(key) == null) ? false : true;
