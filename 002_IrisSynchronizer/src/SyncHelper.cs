@@ -219,7 +219,7 @@ namespace Iris.Synchronizer
 			}
 			catch (Db.IrisDatabaseNotFoundException)
 			{
-				if (MessageBox.Show(ParentWindow, Rc.InstallDatabaseOnDevice, Rc.DatabaseNotInstalled, MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.OK)
+				if (MessageBox.Show(Rc.InstallDatabaseOnDevice, Rc.DatabaseNotInstalled, MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.OK)
 				{
 					Result.InstallDbWhenFinished = true;
 				}
@@ -243,14 +243,21 @@ namespace Iris.Synchronizer
 			catch (Exception ex)
 			{
 				Logger.LogError(ex);
-				ShowException(ex, Rc.ExceptionInfo);
-				Application.Exit();
+				e.Result = ex;
 			}
 #endif
 		}
 
 		private void Worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
+			Exception fatal = (e.Error == null) ? e.Result as Exception : null;
+			if (fatal != null)
+			{
+				ShowException(fatal, Rc.ExceptionInfo);
+				Application.Exit();
+				return;
+			}
+
 			EnableInputControls(AppState.Finished);
 
 			if (!Result.Aborted)
@@ -295,7 +302,7 @@ namespace Iris.Synchronizer
 
 						case Sp.SyncResult.Error:
 							if (Result.RecordsUploaded == 0) { changes = Rc.Nochangesuploaded; } else { changes = string.Format(Rc.changesuploaded, Result.RecordsUploaded); }
-							ProgressInfo.UpdateStatusText(string.Format(Rc.SynchronizeFinishedWithErrors + Environment.NewLine + Result.ErrorMessage, Environment.NewLine, changes, duration.Minutes, duration.Seconds.ToString("D2")));
+							ProgressInfo.UpdateStatusText(string.Format(Rc.SynchronizeFinishedWithErrors, Environment.NewLine, changes, duration.Minutes, duration.Seconds.ToString("D2")) + Environment.NewLine + Result.ErrorMessage);
 							break;
 
 						default:
