@@ -76,7 +76,8 @@ namespace Iris.Synchronizer {
 		{
 			if (cbUseFile.Checked)
 			{
-				Helper.JobInfo.DBfilepath = @"C:\Users\Melmevia\Documents\IrisMT\irispda.sdf";
+				Helper.JobInfo.DBfilepath = System.IO.Path.Combine(
+					Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), @"IrisMT\irispda.sdf");
 				Helper.Start(mode, UploadMode.WindowsFolder);
 			}
 			else
