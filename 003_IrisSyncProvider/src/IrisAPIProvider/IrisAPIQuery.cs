@@ -152,6 +152,7 @@ namespace Iris.SyncProvider.IrisAPIProvider
 			{
 				// clean whitespaces
 				irisSyncSQL = irisSyncSQL.Trim();
+				irisSyncSQL = irisSyncSQL.Replace("\r", " ").Replace("\n", " ").Replace("\t", " ");
 				while (irisSyncSQL.Contains("  "))
 				{
 					irisSyncSQL = irisSyncSQL.Replace("  ", " ");
