@@ -19,13 +19,17 @@ namespace Iris.SyncProvider.IrisAPIProvider
 
         public override Int32 Add(object value)
         {
-            _list.Add(_list.Count, new Parameter { Value = value });
-            return _list.Count;
+            Int32 index = _list.Count;
+            while (_list.ContainsKey(index))
+                index++;
+            DbParameter p = value as DbParameter;
+            _list.Add(index, new Parameter { Value = value, ParameterName = p != null ? p.ParameterName : null });
+            return index;
         }
 
         public override Boolean Contains(object value)
         {
-            return _list.ContainsValue((Parameter)value);
+            return IndexOf(value) > -1;
         }
 
         public override void Clear()
@@ -37,7 +41,7 @@ namespace Iris.SyncProvider.IrisAPIProvider
         {
             foreach (var kvp in _list)
             {
-                if (kvp.Value.Equals(value))
+                if (kvp.Value.Equals(value) || Equals(kvp.Value.Value, value))
                     return kvp.Key;
             }
             return -1;
@@ -45,6 +49,16 @@ namespace Iris.SyncProvider.IrisAPIProvider
 
         public override void Insert(Int32 index, object value)
         {
+            if (_list.ContainsKey(index))
+            {
+                List<Int32> keys = new List<Int32>(_list.Keys);
+                keys.Sort();
+                for (Int32 i = keys.Count - 1; i >= 0 && keys[i] >= index; i--)
+                {
+                    _list[keys[i] + 1] = _list[keys[i]];
+                    _list.Remove(keys[i]);
+                }
+            }
             _list.Add(index, new Parameter { Value = value });
         }
 
@@ -73,6 +87,7 @@ namespace Iris.SyncProvider.IrisAPIProvider
         protected override void SetParameter(Int32 index, DbParameter value)
         {
             _list[index] = Parameter.NewParameter(value);
+            _list[index].Value = value;
         }
 
         protected override void SetParameter(String parameterName, DbParameter value)
