@@ -79,13 +79,15 @@ namespace Iris.SyncProvider.SyncServices
             CollectionBaskets baskets = new CollectionBaskets();
             using (DbCommand sqlCmd = SqlDbHelper.CreateCommand(conn, query))
             {
-                DbDataReader dr = sqlCmd.ExecuteReader();
-                while (dr.Read())
+                using (DbDataReader dr = sqlCmd.ExecuteReader())
                 {
-                    CollectionBasket basket = new CollectionBasket();
-                    basket.Collectionid = Convert.ToInt32(dr[0]);
-                    basket.BasketStatus = Convert.ToInt16(dr[1]);
-                    baskets.Add(basket);
+                    while (dr.Read())
+                    {
+                        CollectionBasket basket = new CollectionBasket();
+                        basket.Collectionid = Convert.ToInt32(dr[0]);
+                        basket.BasketStatus = Convert.ToInt16(dr[1]);
+                        baskets.Add(basket);
+                    }
                 }
             }
             return baskets;
