@@ -793,7 +793,7 @@ namespace Iris.SyncProvider.SyncServices
 					case SyncSource.Image:
 						return "TaxonImage_CF";
 					case SyncSource.CollEvent:
-						return "ColLEvent_CF";
+						return "CollEvent_CF";
 					case SyncSource.CollEventEntry:
 						return "CollEventEntry_CF";
 					case SyncSource.CollInsp:
