@@ -359,33 +359,35 @@ namespace Iris.SyncProvider.SyncServices
                                                     try
                                                     {
                                                         // Try to put both images into memory
-                                                        Image maintileimage = Image.FromStream(maintilestream, true, !VistaOrLater);
-                                                        Image alttileimage = Image.FromStream(alttilestream, true, !VistaOrLater);
+                                                        using (Image maintileimage = Image.FromStream(maintilestream, true, !VistaOrLater))
+                                                        using (Image alttileimage = Image.FromStream(alttilestream, true, !VistaOrLater))
 
                                                         // Now paste alternative image on the maintileimage
-                                                        Bitmap finaltile = new Bitmap(maintileimage);
-
-                                                        using (Graphics graph = Graphics.FromImage(finaltile))
+                                                        using (Bitmap finaltile = new Bitmap(maintileimage))
                                                         {
-                                                            graph.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
-                                                            graph.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
-                                                            graph.DrawImage(alttileimage, 0, 0); //Preserve old content
-                                                        }
+                                                            using (Graphics graph = Graphics.FromImage(finaltile))
+                                                            {
+                                                                graph.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
+                                                                graph.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
+                                                                graph.DrawImage(alttileimage, 0, 0); //Preserve old content
+                                                            }
 
-                                                        try
-                                                        {
-                                                            // Save as png
-                                                            finaltile.Save(newtilestream, ImageFormat.Png);
-                                                        }
-                                                        catch
-                                                        {
-                                                            // Save as Jpeg
-                                                            newtilestream.Seek(0, SeekOrigin.Begin);
-                                                            finaltile.Save(newtilestream, ImageFormat.Jpeg);
-                                                        }
+                                                            try
+                                                            {
+                                                                // Save as png
+                                                                finaltile.Save(newtilestream, ImageFormat.Png);
+                                                            }
+                                                            catch
+                                                            {
+                                                                // Save as Jpeg
+                                                                newtilestream.Seek(0, SeekOrigin.Begin);
+                                                                newtilestream.SetLength(0);
+                                                                finaltile.Save(newtilestream, ImageFormat.Jpeg);
+                                                            }
 
-                                                        insertcommand.Parameters[4].Value = newtilestream.ToArray();
-                                                        insertcommand.ExecuteNonQuery();
+                                                            insertcommand.Parameters[4].Value = newtilestream.ToArray();
+                                                            insertcommand.ExecuteNonQuery();
+                                                        }
                                                     }
                                                     catch (Exception)
                                                     {
