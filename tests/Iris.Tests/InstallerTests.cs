@@ -36,6 +36,11 @@ namespace Iris.Tests
                 for (int i = 0; i < cabs.Length; i++)
                     Assert.Contains(cabs[i], started[i]);
                 Assert.Empty(Directory.GetFiles(Path.Combine(device, "My Documents")));
+
+                // a database engine whose key holds no build number is installed again
+                File.WriteAllText(Path.Combine(device, "Registry.txt"), "[Software\\Microsoft\\Microsoft SQL Server Compact Edition\\v3.5]\nLang=1033\n");
+                Assert.Equal(0, RunInstaller(@"\s"));
+                Assert.Contains(cabs[1], File.ReadAllLines(Path.Combine(device, "CreateProcess.log"))[cabs.Length + 1]);
             }
             finally
             {

@@ -33,9 +33,16 @@ namespace IrisMobileSync
 
             try
             {
+                DateTime connectDeadline = DateTime.Now.AddSeconds(timeoutSeconds);
                 while (!cr.Connected)
                 {
+                    if (DateTime.Now > connectDeadline)
+                    {
+                        errorMessage = "Could not connect to the device (timeout)!";
+                        return false;
+                    }
                     cr.Connect();
+                    if (!cr.Connected) Thread.Sleep(500);
                 }
                                                
                 errorMessage = string.Empty;
@@ -86,7 +93,7 @@ namespace IrisMobileSync
             object version = sqlCeRegistry.GetValue("BuildMajor", 0);            
             sqlCeRegistry.Close();
             
-            return ((uint) version == BuildNumberSP2);
+            return (Convert.ToUInt32(version) == BuildNumberSP2);
         }
 
 
