@@ -38,7 +38,24 @@ namespace IrisMobileSync
 
             try
             {
-                while (!cr.Connected) cr.Connect();
+                DateTime connectDeadline = DateTime.Now.AddSeconds(timeoutSeconds);
+                while (!cr.Connected)
+                {
+                    if (connectDeadline < DateTime.Now)
+                    {
+                        errorMessage = "Could not connect to the device (timeout)!";
+                        return false;
+                    }
+
+                    try
+                    {
+                        cr.Connect(true, timeoutSeconds);
+                    }
+                    catch (Exception ex)
+                    {
+                        Logger.LogError(ex);
+                    }
+                }
 
                 // errorMessage must be set before any exit; the install calls overwrite it, and it
                 // stays empty when every step succeeds.
