@@ -276,13 +276,14 @@ namespace IrisMobileSync
             Boolean l_copyInstall = (db.GetInstalledDbVersion(true, true) != null);
 
 
+            Boolean l_installAllowed = ((l_copyInstall) && (Configuration.View("INSTALL_FROM_FILE").ToBoolean()) && (!l_installed));
             l_installed = l_installed || l_copyInstall;
 
 
-            Boolean l_installAllowed = ((l_copyInstall) && (Configuration.View("INSTALL_FROM_FILE").ToBoolean()) && (!l_installed));
-            tpInstall.Visible = ((l_installAllowed) || (!l_installed));
+            Boolean l_showInstall = ((l_installAllowed) || (!l_installed));
+            tpInstall.Visible = l_showInstall;
 
-            if (!tpInstall.Visible)
+            if (!l_showInstall)
             {
                  
                 tcMain.TabPages.Remove(tpInstall);
