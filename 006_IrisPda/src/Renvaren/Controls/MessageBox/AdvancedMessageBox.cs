@@ -18,6 +18,7 @@ namespace Renvaren.Controls.MessageBox
 	public class AdvancedMessageBox : PopupMenuForm
 	{
 		private const byte KEYEVENTF_SILENT = 0x4;
+		private const byte KEYEVENTF_KEYUP = 0x2;
 
 		[DllImport("coredll.dll", EntryPoint = "keybd_event", SetLastError = true)]
 		private static extern void keybd_event(byte bVk, byte bScan, int dwFlags, System.UIntPtr dwExtraInfo);
@@ -125,6 +126,7 @@ namespace Renvaren.Controls.MessageBox
 			// Injects a key press into the input queue without a click sound, so a scroll key is
 			// handled as an ordinary Down or Up by the list's key navigation.
 			keybd_event((byte)key, 0, KEYEVENTF_SILENT, System.UIntPtr.Zero);
+			keybd_event((byte)key, 0, KEYEVENTF_SILENT | KEYEVENTF_KEYUP, System.UIntPtr.Zero);
 		}
 
 		void onListKeyDown(object sender, KeyEventArgs e)
@@ -211,7 +213,7 @@ namespace Renvaren.Controls.MessageBox
 		{
 			// Runs for each row as it is bound; only rows whose Result matches the form's default
 			// result get the highlighted templates.
-			if (e.DataRow["Result"] == m_defaultResult)
+			if (object.Equals(e.DataRow["Result"], m_defaultResult))
 			{
 				e.DataRow.TemplateIndex = 2;
 				e.DataRow.SelectedTemplateIndex = 3;
