@@ -77,6 +77,13 @@ namespace Symbol.Barcode2
         public DecoderConfig UPCA { get { return m_Upca; } }
         public DecoderConfig UPCE0 { get { return m_Upce0; } }
         public DecoderConfig UPCE1 { get { return m_Upce1; } }
+
+        /// <summary>
+        /// Applies the decoder settings; the settings kept here are all there is.
+        /// </summary>
+        public void Set()
+        {
+        }
     }
 
     public class ReaderTypeSpecific

@@ -103,6 +103,7 @@ namespace IrisPda.UI.Barcode
       EnableBarcodeFormat(obj, settings.BarcodeFormat1Enum, true);
       EnableBarcodeFormat(obj, settings.BarcodeFormat2Enum, true);
       EnableBarcodeFormat(obj, settings.BarcodeFormat3Enum, true);
+      obj.Config.Decoders.Set();
       obj.Config.TriggerMode = TRIGGERMODES.HARD;
       obj.Config.ScanDataSize = 256;
       // Called after every change above has been made to the configuration.
