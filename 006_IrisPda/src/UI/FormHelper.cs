@@ -28,6 +28,7 @@ namespace IrisPda.UI
     /// Passed as the flags of keybd_event so the synthesized key press makes no click sound.
     /// </summary>
     private const byte KEYEVENTF_SILENT = 0x04;
+    private const byte KEYEVENTF_KEYUP = 0x02;
 
     [DllImport("coredll.dll", SetLastError = true, EntryPoint = "FindWindow")]
     private extern static IntPtr FindWindow(string caption, string className);
@@ -135,6 +136,7 @@ namespace IrisPda.UI
       // The cast keeps only the low byte of the Keys value, so modifier flags such as Shift are
       // dropped.
       keybd_event((byte)key, 0, KEYEVENTF_SILENT, System.UIntPtr.Zero);
+      keybd_event((byte)key, 0, KEYEVENTF_SILENT | KEYEVENTF_KEYUP, System.UIntPtr.Zero);
     }
 
     static public void ShowExceptionMessage(this Form obj, Exception e, string title)
@@ -324,6 +326,7 @@ namespace IrisPda.UI
       {
         Brush b = new SolidBrush(bgColor);
         g.FillRectangle(b, rectDest);
+        b.Dispose();
 
         // vypocitat pomerove rozmery
         rectSource.Width = src.Width;
