@@ -505,6 +505,8 @@ namespace IrisPda.UI
             bool scOverall = true;
             try
             {
+                if (!Enum.IsDefined(typeof(MarkerType), (MarkerType)_markertypeLocation))
+                    throw new ArgumentOutOfRangeException("_markertypeLocation");
                 MarkerTypeLocation = (MarkerType)_markertypeLocation;
             }
             catch
@@ -514,6 +516,8 @@ namespace IrisPda.UI
             }
             try
             {
+                if (!Enum.IsDefined(typeof(MarkerType), (MarkerType)_markertypePlanting))
+                    throw new ArgumentOutOfRangeException("_markertypePlanting");
                 MarkerTypePlanting = (MarkerType)_markertypePlanting;
             }
             catch
