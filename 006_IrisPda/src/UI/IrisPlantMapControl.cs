@@ -308,12 +308,13 @@ namespace IrisPda.UI
 		private GMapMarker m_MarkerEdit = null;
 
 		/// <summary>
-		/// The first fix creates the GPS layer, which also enables the scroll-to-GPS menu item.
-		/// Each fix then moves the marker and shows the layer.
+		/// The first fix creates the GPS layer. Each fix enables the scroll-to-GPS menu item, moves
+		/// the marker and shows the layer.
 		/// </summary>
 		public void UpdateGpsMarker(double _latitude, double _longitude)
 		{
 			InitGPSLayer();
+			mnuGPSScrolltoLocation.Enabled = true;
 			m_MarkerGPS.Position = new PointLatLng(_latitude, _longitude);
 			if (!m_GPSLayer.IsVisibile)
 				m_GPSLayer.IsVisibile = true;
