@@ -388,7 +388,14 @@ namespace IrisPda.UI
       // "By (userid) at (time)" becomes "By {0} at {1:t}", which is then filled with the initials
       // and the current short time.
       string tempText = _source.Replace("(userid)", "{0}").Replace("(date)", "{1:d}").Replace("(time)", "{1:t}");
-      return string.Format(tempText, UserDetails.Instance.UserInit, System.DateTime.Now);
+      try
+      {
+        return string.Format(tempText, UserDetails.Instance.UserInit, System.DateTime.Now);
+      }
+      catch (FormatException)
+      {
+        return _source;
+      }
     }
 
     public DialogResult GetTextPhrase(Form sender, out string resulttext)
