@@ -759,6 +759,10 @@ namespace IrisPda.UI
                         
                     }
                 }
+                catch (OperationCanceledException)
+                {
+                    throw;
+                }
                 catch (Exception ex)
                 {
                     AdvancedMessageBox.Show(Resources.QRCodeCamerafail, MessageBoxButtons.OK,
@@ -956,7 +960,16 @@ namespace IrisPda.UI
 
                 if (parts[0] == "qr")
                 {
-                    qrcode_no = System.Convert.ToInt32(parts[1]);
+                    if (parts.Length > 1)
+                    {
+                        try
+                        {
+                            qrcode_no = System.Convert.ToInt32(parts[1]);
+                        }
+                        catch (FormatException)
+                        {
+                        }
+                    }
                     break;
                 }
             }
