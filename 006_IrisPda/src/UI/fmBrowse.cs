@@ -822,46 +822,55 @@ namespace IrisPda.UI
                             "WHERE t0.TaxonId = @TaxonId";
 
             SqlCeCommand gencmd = new SqlCeCommand(qry, Database.IrisPdaConnection);
-
-            // The taxon id comes from the parent node's TaxonId column and is passed as a
-            // parameter rather than built into the SQL text.
-            gencmd.Parameters.Add("@TaxonId", parentnode["TaxonId"]);
-
-            SqlCeResultSet genusresults = gencmd.ExecuteResultSet(ResultSetOptions.Scrollable);
-
-            Renvaren.Controls.AdvancedTree.Mapping mapping = new Renvaren.Controls.AdvancedTree.Mapping(genusresults);
-
-            // create array to transfer ResultSet values to
-            object[] rowvalue;
-
-            // A taxon without cultivations loses its expander instead of keeping an empty branch.
-            if (genusresults.HasRows)
+            SqlCeResultSet genusresults = null;
+            try
             {
-                rowvalue = new object[genusresults.FieldCount];  
+                // The taxon id comes from the parent node's TaxonId column and is passed as a
+                // parameter rather than built into the SQL text.
+                gencmd.Parameters.Add("@TaxonId", parentnode["TaxonId"]);
 
-                while (genusresults.Read())
+                genusresults = gencmd.ExecuteResultSet(ResultSetOptions.Scrollable);
+
+                Renvaren.Controls.AdvancedTree.Mapping mapping = new Renvaren.Controls.AdvancedTree.Mapping(genusresults);
+
+                // create array to transfer ResultSet values to
+                object[] rowvalue;
+
+                // A taxon without cultivations loses its expander instead of keeping an empty branch.
+                if (genusresults.HasRows)
                 {
-                    genusresults.GetValues(rowvalue);
+                    rowvalue = new object[genusresults.FieldCount];  
 
-                    // create new node using parsed values
-                    Node node = new Node((int)fmBrowse.ImageList.Cultivation, (int)fmBrowse.ImageList.Cultivation, rowvalue, mapping);
-                    // Cultivations are leaves, so they show no expander.
-                    node.HidePlusMinus = true;
-                    parentnode.Nodes.Add(node);
-                }            
+                    while (genusresults.Read())
+                    {
+                        genusresults.GetValues(rowvalue);
+
+                        // create new node using parsed values
+                        Node node = new Node((int)fmBrowse.ImageList.Cultivation, (int)fmBrowse.ImageList.Cultivation, rowvalue, mapping);
+                        // Cultivations are leaves, so they show no expander.
+                        node.HidePlusMinus = true;
+                        parentnode.Nodes.Add(node);
+                    }            
+                }
+                else
+                {
+                    parentnode.HidePlusMinus = true;
+                }
+
+                atGenus.EndUpdate();
             }
-            else
+            finally
             {
-                parentnode.HidePlusMinus = true;
+                // The result set is closed and disposed on every call, before the
+                // cursor is reset.
+                if (genusresults != null)
+                {
+                    genusresults.Close();
+                    genusresults.Dispose();
+                    genusresults = null;
+                }
+                gencmd.Dispose();
             }
-
-            atGenus.EndUpdate();
-
-            // The result set is closed and disposed after EndUpdate on every call, before the
-            // cursor is reset.
-            genusresults.Close();
-            genusresults.Dispose();
-            genusresults = null;
 
             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
         }
