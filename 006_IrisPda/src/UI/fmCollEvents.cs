@@ -452,7 +452,7 @@ namespace IrisPda.UI
 					alSearch.DbConnector.Command = selCmd;
 
 					string eventStatus;
-					SqlCeDataReader reader = selCmd.ExecuteReader();
+					using (SqlCeDataReader reader = selCmd.ExecuteReader())
 					while (reader.Read())
 					{
 						// Status codes missing from EventStatusList show as empty text, while
