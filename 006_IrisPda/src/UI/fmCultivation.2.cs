@@ -500,6 +500,7 @@ namespace IrisPda.UI
                 m_gpsPowerHandle = Native.SetPowerRequirement("gps0:", Native.CedevicePowerStateState.D0, 0x00001001, null, 0);
                 if (m_gpsPowerHandle == System.IntPtr.Zero)
                 {
+                    Native.PowerPolicyNotify(3, false);
                     AdvancedMessageBox.Show(Resources.GpsCannotStartPowerReq);
                     return;
                 }
