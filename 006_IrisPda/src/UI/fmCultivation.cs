@@ -713,6 +713,7 @@ namespace IrisPda.UI
                 Bitmap smallImage = new Bitmap(ms);
                 bmp = new Bitmap(smallImage.Width * 2, smallImage.Height * 2);
                 FormHelper.CopyScaled(bmp, smallImage);
+                smallImage.Dispose();
             }
             else
             {
