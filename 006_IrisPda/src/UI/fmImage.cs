@@ -382,9 +382,8 @@ namespace IrisPda.UI
 
 		private void BeginEditImage()
 		{
-			// Gamma is read from its slider with the same -120 offset, while contrast and
-			// brightness are read from the ImageBox.
-			_origGamma = (sbyte)(cbGamma.Value - 120);
+			// Gamma, contrast and brightness are read from the ImageBox.
+			_origGamma = ibPhoto.Gamma;
 			_origContrast = ibPhoto.Contrast;
 			_origBrightness = ibPhoto.Brightness;
 
@@ -402,6 +401,12 @@ namespace IrisPda.UI
 			ibPhoto.Gamma = _origGamma;
 			ibPhoto.Contrast = _origContrast;
 			ibPhoto.Brightness = _origBrightness;
+
+			BeginUpdate();
+			cbGamma.Value = _origGamma + 120;
+			cbContrast.Value = _origContrast + 120;
+			cbBrightness.Value = _origBrightness + 120;
+			EndUpdate();
 
 			EnableControls(this.DefaultEditMode);
 		}
