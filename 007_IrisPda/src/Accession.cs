@@ -205,7 +205,7 @@ public partial class Accession : BusinessBase<Accession>
 			if (value == null || value < 0) return;
 
 			CanWriteProperty("AccNo", true);
-			if (!_accNo.Equals(value))
+			if (!_accNo.Equals((int)value))
 			{
 				_accNo = (int)value;
 				PropertyHasChanged("AccNo");
@@ -228,6 +228,7 @@ public partial class Accession : BusinessBase<Accession>
 			{
 				_accType = value;
                 PropertyHasChanged("AccType");
+                BuildAccNoFull();
 			}
 		}
 	}
@@ -388,6 +389,7 @@ public partial class Accession : BusinessBase<Accession>
 			{
 				_ProvenanceID = value;
                 PropertyHasChanged("ProvenanceID");
+                BuildAccNoFull();
 			}
 		}
 	}

@@ -352,6 +352,31 @@ namespace Iris.Tests
         }
 
         [Fact]
+        public void AccessionNumberFollowsTypeAndProvenanceInTheGardensFormat()
+        {
+            // a garden whose numbers carry the accession type and provenance codes
+            using (var cmd = new SqlCeCommand("UPDATE Garden_CF SET AccFormat = '[{collcode} {accyear}-{accno}{acctype}{prov}]/{itemno}'", Database.IrisPdaConnection))
+                cmd.ExecuteNonQuery();
+            CodeResultSets.DisposeInstances();
+            try
+            {
+                Accession acc = Accession.GetAccession(1);
+                acc.AccType = null;
+                Assert.Equal("HBG 2020-5W", acc.AccNoFull);
+                acc.ProvenanceID = null;
+                Assert.Equal("HBG 2020-5", acc.AccNoFull);
+                acc.AccType = 61;
+                Assert.Equal("HBG 2020-5P", acc.AccNoFull);
+            }
+            finally
+            {
+                using (var cmd = new SqlCeCommand("UPDATE Garden_CF SET AccFormat = '[{collcode} {accyear}-{accno}]/{itemno}'", Database.IrisPdaConnection))
+                    cmd.ExecuteNonQuery();
+                CodeResultSets.DisposeInstances();
+            }
+        }
+
+        [Fact]
         public void InvalidAccessionIsNotSavedAndNamesItsBrokenRules()
         {
             Accession acc = Accession.NewAccession();
