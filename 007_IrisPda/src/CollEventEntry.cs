@@ -14,7 +14,7 @@ namespace IrisPda.Data
 {
 
 [Serializable()]
-public partial class CollEventEntry : CslaCE.BusinessBase<Cultivation>
+public partial class CollEventEntry : CslaCE.BusinessBase<CollEventEntry>
 {
     #region business properties and methods
 
