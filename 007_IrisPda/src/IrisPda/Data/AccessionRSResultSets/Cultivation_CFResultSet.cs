@@ -465,7 +465,7 @@ namespace IrisPda.Data.AccessionRSResultSets {
             {
                 try
                 {
-                    return this.GetInt32(this.GetOrdinal("LabelType2"));
+                    return this.GetInt32(this.GetOrdinal("LabelTypeID2"));
                 }
                 catch (InvalidCastException e)
                 {
@@ -474,7 +474,7 @@ namespace IrisPda.Data.AccessionRSResultSets {
             }
             set
             {
-                this.SetInt32(this.GetOrdinal("LabelType2"), value);
+                this.SetInt32(this.GetOrdinal("LabelTypeID2"), value);
             }
         }
 
