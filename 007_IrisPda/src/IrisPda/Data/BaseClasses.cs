@@ -228,7 +228,7 @@ namespace IrisPda.Data
                     return ADate.ToString("yyyyMM") + "00";
 
                 case DatePrecision.Undefined:
-                    return "0000";
+                    return "00000000";
 
                 default:
                     // Year and any other precision keep only the year, so 15 May 1990 gives
