@@ -57,12 +57,20 @@ namespace IrisPda.Data.CodeResultSetResultSets {
         public void Open() {
             SqlCeCommand selectCommand = null;
             try {
+                if (this.sqlCeConnection != null) this.sqlCeConnection.Dispose();
                 this.sqlCeConnection = new SqlCeConnection(this.resultSetConnectionString);
                 this.sqlCeConnection.Open();
                 selectCommand = this.sqlCeConnection.CreateCommand();
                 selectCommand.CommandText = "Personnel_CF";
                 selectCommand.CommandType = System.Data.CommandType.TableDirect;
                 selectCommand.ExecuteResultSet(this.resultSetOptions, this);
+            }
+            catch {
+                if (this.sqlCeConnection != null) {
+                    this.sqlCeConnection.Dispose();
+                    this.sqlCeConnection = null;
+                }
+                throw;
             }
             finally {
                 if (selectCommand != null) {
