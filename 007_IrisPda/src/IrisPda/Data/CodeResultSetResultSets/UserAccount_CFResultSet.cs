@@ -84,6 +84,10 @@ namespace IrisPda.Data.CodeResultSetResultSets {
         
         public void Open() {
             SqlCeCommand selectCommand = null;
+            if (this.sqlCeConnection != null) {
+                this.sqlCeConnection.Dispose();
+                this.sqlCeConnection = null;
+            }
             try {
                 this.sqlCeConnection = new SqlCeConnection(this.resultSetConnectionString);
                 this.sqlCeConnection.Open();
@@ -91,6 +95,13 @@ namespace IrisPda.Data.CodeResultSetResultSets {
                 selectCommand.CommandText = "UserAccount_CF";
                 selectCommand.CommandType = System.Data.CommandType.TableDirect;
                 selectCommand.ExecuteResultSet(this.resultSetOptions, this);
+            }
+            catch {
+                if (this.sqlCeConnection != null) {
+                    this.sqlCeConnection.Dispose();
+                    this.sqlCeConnection = null;
+                }
+                throw;
             }
             finally {
                 if (selectCommand != null) {
