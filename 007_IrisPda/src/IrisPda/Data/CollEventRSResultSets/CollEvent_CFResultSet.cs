@@ -508,6 +508,11 @@ namespace IrisPda.Data.CollEventRSResultSets
 			SqlCeCommand command = null;
 			try
 			{
+				if (sqlCeConnection != null)
+				{
+					sqlCeConnection.Dispose();
+					sqlCeConnection = null;
+				}
 				sqlCeConnection = new SqlCeConnection(resultSetConnectionString); 
 				sqlCeConnection.Open();  
   
@@ -516,6 +521,15 @@ namespace IrisPda.Data.CollEventRSResultSets
 				command.CommandType = System.Data.CommandType.TableDirect;
 		               
 				command.ExecuteResultSet(resultSetOptions, this);
+			}
+			catch
+			{
+				if (sqlCeConnection != null)
+				{
+					sqlCeConnection.Dispose();
+					sqlCeConnection = null;
+				}
+				throw;
 			}
 			finally
 			{
