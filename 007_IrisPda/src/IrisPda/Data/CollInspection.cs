@@ -19,7 +19,7 @@ using System.Data.SqlServerCe;
 namespace IrisPda.Data
 {
 	[Serializable()]
-	public partial class CollInspection : BusinessBase<Cultivation>
+	public partial class CollInspection : BusinessBase<CollInspection>
 	{
 		#region Business Properties and Methods
 
