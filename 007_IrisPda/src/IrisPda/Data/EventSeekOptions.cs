@@ -43,6 +43,7 @@ namespace IrisPda.Data
         {
             EventKind = 0;
             OwnerInit = string.Empty;
+            EventEntryKind = 0;
         }
     }
 }
