@@ -16,7 +16,7 @@ namespace IrisPda.Data
         /// collection of all avaible map providers
         /// </summary>
         private static List<GMapProvider> allProviders = InitProviders();
-        private static List<GMapProvider> customProviders = new List<GMapProvider>();
+        private static List<GMapProvider> customProviders;
 
         /// <summary>
         /// list of active map providers
@@ -76,6 +76,10 @@ namespace IrisPda.Data
                 result = 0;
             }
             catch (System.InvalidCastException)
+            {
+                result = 0;
+            }
+            catch (System.OverflowException)
             {
                 result = 0;
             }
