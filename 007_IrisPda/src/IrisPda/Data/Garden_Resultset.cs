@@ -46,14 +46,18 @@ namespace IrisPda.Data
 
 		private static string _accNoFormat = string.Empty;
 
+		private static string _parsedAccFormat = null;
+
 		public string AccNoFormat
 		{
 
 			get 
 			{
-				if (string.IsNullOrEmpty(_accNoFormat))
+				string accFormat = AccFormat;
+				if (string.IsNullOrEmpty(_accNoFormat) || accFormat != _parsedAccFormat)
 				{
-					AccNoFormatHelper.ParseAccNoFormat(AccFormat, out _accNoFormat, out _itemNoFormat); 
+					AccNoFormatHelper.ParseAccNoFormat(accFormat, out _accNoFormat, out _itemNoFormat); 
+					_parsedAccFormat = accFormat;
 				}
 
 				return _accNoFormat; 
@@ -66,9 +70,11 @@ namespace IrisPda.Data
 		{
 			get
 			{
-				if (string.IsNullOrEmpty(_itemNoFormat))
+				string accFormat = AccFormat;
+				if (string.IsNullOrEmpty(_itemNoFormat) || accFormat != _parsedAccFormat)
 				{
-					AccNoFormatHelper.ParseAccNoFormat(AccFormat, out _accNoFormat, out _itemNoFormat);
+					AccNoFormatHelper.ParseAccNoFormat(accFormat, out _accNoFormat, out _itemNoFormat);
+					_parsedAccFormat = accFormat;
 				}
 				
 				return _itemNoFormat; 
