@@ -242,6 +242,7 @@ public class CultivationSeekOptions
 		PlaceId = 0;
 		AccId = 0;
 		_accIdent = string.Empty;
+		AccNo = string.Empty;
 		TaxonName = string.Empty;
 		TaxonId = 0;
 		CultNo = 0;
