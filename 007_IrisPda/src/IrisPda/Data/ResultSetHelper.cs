@@ -224,7 +224,7 @@ namespace IrisPda.Data
         static public void SafeSetValueBoolAsInt16(this SqlCeResultSet obj, string name, short value)
         {
             int column = obj.GetOrdinal(name);
-            if (value == 0)
+            if (value == 2)
             {
                 obj.SetValue(column, DBNull.Value);
             }
