@@ -34,6 +34,7 @@ namespace Pellavo.Data.Rules
             {
                 //A valid MGRS: "17SNA 197549"
                 string UTM = MGRSUTM.Replace(" ", string.Empty).Trim().ToUpper();
+                if (UTM.Length > 1 && !char.IsDigit(UTM[1])) UTM = "0" + UTM;
 
                 if (UTM.Length <= 5)
                     return WGS84;
@@ -140,17 +141,17 @@ namespace Pellavo.Data.Rules
                 string s_east = UTMsplit[1].Split(cDelimiters)[0];
                 int i_east = Int32.Parse(s_east.Substring(0, 1));
 
-                // Leading two digits of the northing
+                // Northing in units of 100 km
                 string s_north = UTMsplit[2].Split(cDelimiters)[0];
-                int i_north = Int32.Parse(s_north.Substring(0, 2));
+                int i_north = Int32.Parse(s_north) / 100000;
 
                 // Round to the nearest integer and drop the leading digit
                 string s_utmI0 = ((int)Math.Round(Double.Parse(UTMsplit[1]))).ToString();
                 if (s_utmI0.Length > 2) s_utmI0 = s_utmI0.Remove(0, 1);
 
-                // Round to the nearest integer and drop the two leading digits
+                // Round to the nearest integer and keep the last five digits
                 string s_utmI1 = ((int)Math.Round(Double.Parse(UTMsplit[2]))).ToString();
-                if (s_utmI1.Length > 2) s_utmI1 = s_utmI1.Remove(0, 2);
+                if (s_utmI1.Length > 5) s_utmI1 = s_utmI1.Substring(s_utmI1.Length - 5);
 
                 // Make sure utm0 and utm1 have the same length.
                 if (s_utmI0.Length < s_utmI1.Length)
