@@ -233,7 +233,7 @@ namespace Pellavo.Data.Rules
                 formatExp = CoordFormatType.DMS;
             }
 
-            double result = deg + min / 60.0 + sec / 3600.0;
+            double result = (m.Groups["deg"].Value.StartsWith("-") ? -1.0 : 1.0) * (Math.Abs(deg) + min / 60.0 + sec / 3600.0);
 
             if (m.Groups["pos"].Success)
             {
@@ -252,9 +252,10 @@ namespace Pellavo.Data.Rules
         private static string DMSCoord(double coord, string letter)
         {
             coord = Math.Abs(coord);
-            double deg = Math_Truncate(coord);
-            double dec = Math_Truncate((coord - deg) * 60);
-            double sec = ((coord - deg - dec / 60.0) * 3600);
+            long hs = (long)Math.Round(coord * 360000);
+            double deg = hs / 360000;
+            double dec = (hs / 6000) % 60;
+            double sec = (hs % 6000) / 100.0;
             string decFormatter = (Math.Abs(sec - Math.Round(sec, 0)) <= 0.01) ? "00" : "00.00";
 
             return deg.ToString("00") + " " + dec.ToString("00") + " " + sec.ToString(decFormatter, NumberFormatInfo.InvariantInfo) + " " + letter;
@@ -326,9 +327,9 @@ namespace Pellavo.Data.Rules
                 string hemisphere = GetHemisphere(latZone);
 
                 if (hemisphere.Equals("S"))
-                    northing = 1e+7 - northing;
+                    northing = northing - 1e+7;
 
-                ProjNet.CoordinateSystems.ProjectedCoordinateSystem utm = ProjNet.CoordinateSystems.ProjectedCoordinateSystem.WGS84_UTM(zoneNumber, hemisphere.Equals("N"));
+                ProjNet.CoordinateSystems.ProjectedCoordinateSystem utm = ProjNet.CoordinateSystems.ProjectedCoordinateSystem.WGS84_UTM(zoneNumber, true);
                 if (datum == GeoDatumType.Unknown)
                     datum = GeoDatumType.WGS84;
 
@@ -348,7 +349,7 @@ namespace Pellavo.Data.Rules
             }
             catch
             {
-                throw;
+                latlon[0] = latlon[1] = 0;
             }
 
             return latlon;
