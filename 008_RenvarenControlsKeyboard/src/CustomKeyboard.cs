@@ -270,7 +270,9 @@ namespace Renvaren.Controls.Keyboard
 			get { return m_Keyboard; }
 			set
 			{
+				DisableKeyboardEventHandlers();
 				m_Keyboard = value;
+				EnableKeyboardEventHandlers();
 			}
 		}
 
