@@ -266,10 +266,10 @@ namespace Renvaren.Controls.Keyboard
         {
             Color StartColor = m_GradientBackColor.StartColor;
             // The non-short-circuit | evaluates all three tests. The result is true when the start
-            // or end colour differs from white by ARGB value, or when the direction isn't
-            // Vertical.
-            return !(StartColor.ToArgb() == Color.White.ToArgb()) |
-                !(m_GradientBackColor.EndColor.ToArgb() == Color.White.ToArgb()) |
+            // colour differs from light grey or the end colour from dark grey by ARGB value, or
+            // when the direction isn't Vertical.
+            return !(StartColor.ToArgb() == Color.LightGray.ToArgb()) |
+                !(m_GradientBackColor.EndColor.ToArgb() == Color.DarkGray.ToArgb()) |
                 !(m_GradientBackColor.FillDirection == FillDirection.Vertical);
         }
 
@@ -277,8 +277,8 @@ namespace Renvaren.Controls.Keyboard
         {
             Color StartColor = m_DisabledGradientBackColor.StartColor;
             // Same test as for the enabled gradient, applied to the disabled one.
-            return !(StartColor.ToArgb() == Color.White.ToArgb()) |
-                !(m_DisabledGradientBackColor.EndColor.ToArgb() == Color.White.ToArgb()) |
+            return !(StartColor.ToArgb() == Color.LightGray.ToArgb()) |
+                !(m_DisabledGradientBackColor.EndColor.ToArgb() == Color.DarkGray.ToArgb()) |
                 !(m_DisabledGradientBackColor.FillDirection == FillDirection.Vertical);
         }
 
@@ -340,8 +340,11 @@ namespace Renvaren.Controls.Keyboard
             }
             set
             {
-                // Dispose releases whichever font the descriptor holds at that time, so a font
-                // assigned here shouldn't be one that other code keeps using.
+                // The font held before is disposed here, and Dispose releases whichever font the
+                // descriptor holds at that time, so a font assigned here shouldn't be one that other
+                // code keeps using.
+                if (m_Font != null && !object.ReferenceEquals(m_Font, value))
+                    m_Font.Dispose();
                 m_Font = value;
                 Invalidate();
             }
