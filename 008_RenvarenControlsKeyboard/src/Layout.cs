@@ -130,7 +130,17 @@ namespace Renvaren.Controls.Keyboard
 		public KeyDescriptorCollection KeyDescriptors
 		{
 			get { return m_KeyDescriptors; }
-			set { m_KeyDescriptors = value; }
+			set
+			{
+				if (m_KeyDescriptors != null)
+					m_KeyDescriptors.RefreshKeyRequired -= new RefreshKeyRequiredEventHandler(this.KeyDescriptors_RefreshKeyRequired);
+				m_KeyDescriptors = value;
+				if (m_KeyDescriptors != null)
+				{
+					m_KeyDescriptors.RefreshKeyRequired += new RefreshKeyRequiredEventHandler(this.KeyDescriptors_RefreshKeyRequired);
+					m_KeyDescriptors.m_Parent = m_Parent;
+				}
+			}
 		}
 		protected virtual bool ShouldSerializeKeyList()
 		{
@@ -401,9 +411,11 @@ namespace Renvaren.Controls.Keyboard
 				gr.DrawString(textParts[i], xFont, xSolid, rectangle, format);
 				rectangle.Y += (int)(vHeight);
 			}
+			format.Dispose();
 
 			// clear changes
 			gr.Clip = clip;
+			clip.Dispose();
 			newClip.Dispose();
 			newClip = null;
 			xSolid.Dispose();
