@@ -303,6 +303,12 @@ namespace IrisPda.Data.AccessionRSResultSets {
                 command.CommandText = "Accession_CF";
                 command.CommandType = CommandType.TableDirect;
                 command.ExecuteResultSet(resultSetOptions, this);
+            } catch {
+                if (sqlCeConnection != null) {
+                    sqlCeConnection.Dispose();
+                    sqlCeConnection = null;
+                }
+                throw;
             } finally {
                 if (command != null) { command.Dispose(); }
             }

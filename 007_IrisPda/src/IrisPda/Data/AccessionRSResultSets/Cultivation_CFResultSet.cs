@@ -770,6 +770,15 @@ namespace IrisPda.Data.AccessionRSResultSets {
                 selectCommand.ExecuteResultSet(resultSetOptions,
                                                            this as SqlCeResultSet);
             }
+            catch
+            {
+                if (sqlCeConnection != null)
+                {
+                    sqlCeConnection.Dispose();
+                    sqlCeConnection = null;
+                }
+                throw;
+            }
             finally
             {
                 if (selectCommand != null)

@@ -606,6 +606,15 @@ namespace IrisPda.Data.AccessionRSResultSets
 
                 cmd.ExecuteResultSet(resultSetOptions, this);
             }
+            catch
+            {
+                if (sqlCeConnection != null)
+                {
+                    sqlCeConnection.Dispose();
+                    sqlCeConnection = null;
+                }
+                throw;
+            }
             finally
             {
                 if (cmd != null)

@@ -60,6 +60,12 @@ namespace IrisPda.Data.CodeResultSetResultSets {
                 command.CommandText = "CodeList_CF";
                 command.CommandType = CommandType.TableDirect;
                 command.ExecuteResultSet(resultSetOptions, this);
+            } catch {
+                if (sqlCeConnection != null) {
+                    sqlCeConnection.Dispose();
+                    sqlCeConnection = null;
+                }
+                throw;
             } finally {
                 if (command != null) { command.Dispose(); }
             }

@@ -90,6 +90,12 @@ namespace IrisPda.Data.CodeResultSetResultSets {
                 cmd.CommandText = "Taxon_CF";
                 cmd.CommandType = System.Data.CommandType.TableDirect;
                 cmd.ExecuteResultSet(resultSetOptions, this);
+			} catch {
+				if (sqlCeConnection != null) {
+					sqlCeConnection.Dispose();
+					sqlCeConnection = null;
+				}
+				throw;
 			} finally {
 			
                 if (cmd != null) {
@@ -339,6 +345,12 @@ namespace IrisPda.Data.CodeResultSetResultSets {
                 cmd.CommandText = "GardenMap_CF";
                 cmd.CommandType = System.Data.CommandType.TableDirect;
                 cmd.ExecuteResultSet(resultSetOptions, this);
+			} catch {
+				if (sqlCeConnection != null) {
+					sqlCeConnection.Dispose();
+					sqlCeConnection = null;
+				}
+				throw;
 			} finally {
 			
                 if (cmd != null) {
@@ -542,6 +554,12 @@ namespace IrisPda.Data.CodeResultSetResultSets {
                 cmd.CommandText = "CultStatus_CF";
                 cmd.CommandType = System.Data.CommandType.TableDirect;
                 cmd.ExecuteResultSet(resultSetOptions, this);
+			} catch {
+				if (sqlCeConnection != null) {
+					sqlCeConnection.Dispose();
+					sqlCeConnection = null;
+				}
+				throw;
 			} finally {
 			
                 if (cmd != null) {
@@ -730,6 +748,12 @@ namespace IrisPda.Data.CodeResultSetResultSets {
                 cmd.CommandText = "UserRoleAccess_CF";
                 cmd.CommandType = System.Data.CommandType.TableDirect;
                 cmd.ExecuteResultSet(resultSetOptions, this);
+			} catch {
+				if (sqlCeConnection != null) {
+					sqlCeConnection.Dispose();
+					sqlCeConnection = null;
+				}
+				throw;
 			} finally {
 			
                 if (cmd != null) {
@@ -899,6 +923,12 @@ namespace IrisPda.Data.CodeResultSetResultSets {
                 cmd.CommandText = "DetermLevel_CF";
                 cmd.CommandType = System.Data.CommandType.TableDirect;
                 cmd.ExecuteResultSet(resultSetOptions, this);
+			} catch {
+				if (sqlCeConnection != null) {
+					sqlCeConnection.Dispose();
+					sqlCeConnection = null;
+				}
+				throw;
 			} finally {
 			
                 if (cmd != null) {
@@ -1039,6 +1069,12 @@ namespace IrisPda.Data.CodeResultSetResultSets {
                 cmd.CommandText = "UserRole_CF";
                 cmd.CommandType = System.Data.CommandType.TableDirect;
                 cmd.ExecuteResultSet(resultSetOptions, this);
+			} catch {
+				if (sqlCeConnection != null) {
+					sqlCeConnection.Dispose();
+					sqlCeConnection = null;
+				}
+				throw;
 			} finally {
 			
                 if (cmd != null) {

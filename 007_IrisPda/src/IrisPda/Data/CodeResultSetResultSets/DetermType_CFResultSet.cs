@@ -79,6 +79,13 @@ namespace IrisPda.Data.CodeResultSetResultSets {
                 selectCommand.CommandType = System.Data.CommandType.TableDirect;
                 selectCommand.ExecuteResultSet(this.resultSetOptions, this);
             }
+            catch {
+                if (this.sqlCeConnection != null) {
+                    this.sqlCeConnection.Dispose();
+                    this.sqlCeConnection = null;
+                }
+                throw;
+            }
             finally {
                 if (selectCommand != null) {
                     selectCommand.Dispose();

@@ -294,6 +294,13 @@ namespace IrisPda.Data.CollEventRSResultSets {
                 cmd.CommandType = System.Data.CommandType.TableDirect;
                 cmd.ExecuteResultSet(this.resultSetOptions, this);
             }
+            catch {
+                if (this.sqlCeConnection != null) {
+                    this.sqlCeConnection.Dispose();
+                    this.sqlCeConnection = null;
+                }
+                throw;
+            }
             finally {
                 if ((cmd != null)) {
                     cmd.Dispose();

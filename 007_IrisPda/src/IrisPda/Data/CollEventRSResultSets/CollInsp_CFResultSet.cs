@@ -539,6 +539,15 @@ namespace IrisPda.Data.CollEventRSResultSets
 
                 command.ExecuteResultSet(resultSetOptions, this);
             }
+            catch
+            {
+                if (sqlCeConnection != null)
+                {
+                    sqlCeConnection.Dispose();
+                    sqlCeConnection = null;
+                }
+                throw;
+            }
             finally
             {
                 if (command != null)
