@@ -23,7 +23,7 @@ using TabPage = Renvaren.Controls.CommonControls.TabPage;
 namespace Iris.Tests
 {
     /// <summary>
-    /// The handheld's accession screens (U12-U23): fmCultivation, fmAccession, fmImage, dlgCalcCoordinates
+    /// The handheld's accession screens: fmCultivation, fmAccession, fmImage, dlgCalcCoordinates
     /// and dlgAddToCollEvent, behind the licence check as in PdaScreensTests: the logon goes through the
     /// calls fmMain.DoLogin makes and the screens open as fmBrowse opens them. A timer on the test thread
     /// runs each queued step on the modal form it names once that form is on top; a step is taken off
@@ -306,7 +306,6 @@ namespace Iris.Tests
         }
 
 
-        // U12
         [Fact]
         public void AccessionOpensOnTheAskedItemAndStepsThroughItsItems()
         {
@@ -351,7 +350,6 @@ namespace Iris.Tests
             Assert.Empty(m_messages);
         }
 
-        // U13
         [Fact]
         public void ItemEditsAreSavedAndDiscardedEditsAreNot()
         {
@@ -397,7 +395,6 @@ namespace Iris.Tests
             });
         }
 
-        // U14
         [Fact]
         public void AccessionHeaderIsEditedWithTheTaxonPicker()
         {
@@ -427,7 +424,6 @@ namespace Iris.Tests
             Assert.Empty(m_messages);
         }
 
-        // U15
         [Fact]
         public void NewAccessionNeedsAFreeNumberAndItsRequiredFields()
         {
@@ -467,7 +463,6 @@ namespace Iris.Tests
             Assert.Contains("Malus domestica", shown);
         }
 
-        // U15, U5
         [Fact]
         public void NewAccessionOpensFromTheLookupByItsNumber()
         {
@@ -499,7 +494,6 @@ namespace Iris.Tests
             Assert.Equal(added, found);
         }
 
-        // U16
         [Fact]
         public void NewItemIsAddedAtTheChosenPlaceOnceItsRulesHold()
         {
@@ -566,7 +560,6 @@ namespace Iris.Tests
             }
         }
 
-        // U17 add
         [Fact]
         public void PhotosFromCameraAndFileAreSavedWithTheAccession()
         {
@@ -607,7 +600,6 @@ namespace Iris.Tests
             Assert.NotEmpty(first.ImageThumb);
         }
 
-        // U17 edit, view, remove
         [Fact]
         public void PhotoIsCroppedBrightenedViewedAndRemoved()
         {
@@ -680,7 +672,6 @@ namespace Iris.Tests
             Assert.Empty(Accession.GetAccession(acc.AccId).Taxonimages);
         }
 
-        // U21
         [Fact]
         public void CoordinatesAreKeyedInOnTheGpsTab()
         {
@@ -721,7 +712,6 @@ namespace Iris.Tests
             Assert.Equal(12.498778, wgs84[1], 6);
         }
 
-        // U22
         [Fact]
         public void AzimuthAndDistanceFromTheChosenSurveyPointGiveTheCoordinates()
         {
@@ -759,7 +749,6 @@ namespace Iris.Tests
             });
         }
 
-        // U23
         [Fact]
         public void AccessionAndItemAreAddedToATask()
         {
@@ -799,7 +788,6 @@ namespace Iris.Tests
             Assert.Empty(m_messages);
         }
 
-        // U18, U19
         [Fact]
         public void PlantMapShowsTheItemsAndAPlantIsMovedOnIt()
         {
@@ -861,7 +849,6 @@ namespace Iris.Tests
             });
         }
 
-        // U20
         [Fact]
         public void GpsFixIsWrittenIntoTheItem()
         {

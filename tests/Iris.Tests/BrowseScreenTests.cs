@@ -18,7 +18,7 @@ using Xunit;
 namespace Iris.Tests
 {
     /// <summary>
-    /// IrisPda's search screen fmBrowse (U5-U11), opened as fmMain opens it after the logon calls, on the
+    /// IrisPda's search screen fmBrowse, opened as fmMain opens it after the logon calls, on the
     /// fixture's two accessions HBG 2020-5 (item 101, placed on the garden map) and HBG 2020-6 (item 102),
     /// both Rosa canina. The screens are kept between visits, as in a session, and build their maps. A timer
     /// drives the modal forms: it runs the queued steps, notes and closes each fmCultivation that opens

@@ -8,7 +8,7 @@ using Xunit;
 namespace Iris.Tests
 {
     /// <summary>
-    /// IrisMobileSync's logon (D1, the steps after the licence check) and change of collection (D2)
+    /// IrisMobileSync's logon (the steps after the licence check) and change of collection
     /// on the server database stand-in.
     /// </summary>
     [Collection("ServerDatabase")]

@@ -18,7 +18,7 @@ using Xunit;
 namespace Iris.Tests
 {
     /// <summary>
-    /// The Maps tab of IrisMobileSync's main window (jobs D12–D18) and the handheld map reading a
+    /// The Maps tab of IrisMobileSync's main window and the handheld map reading a
     /// prepared map. The program stops at its licence check without a licence, so the window is
     /// built here and given what its Load gives the map after that check.
     /// </summary>

@@ -424,7 +424,7 @@ namespace Iris.Tests
         public void D23_DesktopErrorLogIsShown()
         {
             string log = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "IrisMobileSync.log");
-            string entry = "D23 test entry " + Guid.NewGuid().ToString("N");
+            string entry = "test entry " + Guid.NewGuid().ToString("N");
             Directory.CreateDirectory(Path.GetDirectoryName(log));
             File.AppendAllText(log, entry + Environment.NewLine);
             On("mnuShowErrorLog_Click");

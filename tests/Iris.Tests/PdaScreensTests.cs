@@ -14,7 +14,7 @@ using Xunit;
 namespace Iris.Tests
 {
     /// <summary>
-    /// IrisPda's start menu and the dialogs its screens share (U1-U4, U32, U34, U35). IrisPda stops at its
+    /// IrisPda's start menu and the dialogs its screens share. IrisPda stops at its
     /// licence check without a licence, so fmMain is not built: the logon goes through the calls
     /// fmMain.DoLogin makes, and the screens open as fmMain opens them, owned by a stand-in start form.
     /// A timer on the test thread drives each modal screen once it shows.

@@ -14,9 +14,9 @@ using Xunit;
 namespace Iris.Tests
 {
     /// <summary>
-    /// IrisMobileSync's install and sync jobs (D3-D7) through 002's SyncHelper and DataSynchronizer,
+    /// IrisMobileSync's install and sync jobs through 002's SyncHelper and DataSynchronizer,
     /// on the server database stand-in and a device folder (IRIS_DEVICE_DIR) holding the mobile program
-    /// folder; also the column comparison (D26/D43), the device config file (D40) and the errors the
+    /// folder; also the column comparison, the device config file and the errors the
     /// synchronizer gives its caller.
     /// </summary>
     [Collection("ServerDatabase")]

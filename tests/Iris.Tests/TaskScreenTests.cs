@@ -21,7 +21,7 @@ using TabControl = Renvaren.Controls.CommonControls.TabControl;
 namespace Iris.Tests
 {
     /// <summary>
-    /// IrisPda's tasks and inspections (U24-U31, U33), behind the licence check as in PdaScreensTests: logged
+    /// IrisPda's tasks and inspections, behind the licence check as in PdaScreensTests: logged
     /// on through fmMain.DoLogin's calls, the screens opened as fmMain opens them, owned by a stand-in start
     /// form. A timer drives each modal screen in turn; a step leaves the queue before it runs, so a step may
     /// open the next screen. Accession 901 (items 9011, 9012) is this class's own.
