@@ -35,7 +35,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D1_LogonStepsAfterTheLicenceCheck()
+        public void LogonStepsAfterTheLicenceCheck()
         {
             Assert.Equal(string.Empty, DbConfig.LDAPConfig);
             Assert.False(DbConfig.DbUpgradePending());
@@ -58,7 +58,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D1_SingleSignOnLogsOnTheUserOfTheWindowsAccount()
+        public void SingleSignOnLogsOnTheUserOfTheWindowsAccount()
         {
             Assert.True(m_credRules.Logon("gus", string.Empty, true));
             Assert.Equal("GAR", UserCredDataSetRules.UserInit);
@@ -66,7 +66,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D1_ChangedPasswordIsTheOneThatLogsOn()
+        public void ChangedPasswordIsTheOneThatLogsOn()
         {
             Assert.True(m_credRules.Logon("GAR", "garden2"));
             Assert.True(m_credRules.ChangePassword("GAR", "hedge5"));
@@ -76,7 +76,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D2_ChangingCollectionChangesTheUsersRights()
+        public void ChangingCollectionChangesTheUsersRights()
         {
             Assert.True(m_credRules.Logon("ADM", "admin1"));
             m_credRules.SetCollID(1);

@@ -76,7 +76,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D44_FillSeekStoreAndDeleteThroughDataSetRules()
+        public void FillSeekStoreAndDeleteThroughDataSetRules()
         {
             var rules = new AccessionRules();
             var ds = (AccessionDataSet)rules.InternalDataSet;
@@ -113,7 +113,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D44_StoreOfATableValidatesItsChildTables()
+        public void StoreOfATableValidatesItsChildTables()
         {
             var rules = new AccessionRules();
             var ds = (AccessionDataSet)rules.InternalDataSet;
@@ -127,7 +127,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D45_DataSetPackedAsXmlAndAsJsonUnpacksToTheSameValues()
+        public void DataSetPackedAsXmlAndAsJsonUnpacksToTheSameValues()
         {
             var ds = new DataSet("Garden");
             DataTable taxa = ds.Tables.Add("Taxon");
@@ -148,7 +148,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D46_PostValidateTrimsCutsAndNullsValues()
+        public void PostValidateTrimsCutsAndNullsValues()
         {
             var ds = new AccessionDataSet();
             ds.EnforceConstraints = false;
@@ -163,7 +163,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D46_LookupsReadMissingRowsFromTheDatabase()
+        public void LookupsReadMissingRowsFromTheDatabase()
         {
             var ds = new AccessionDataSet();
             DataRow found = ds.CollObject.NewRow();
@@ -181,7 +181,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D47_MultiLanguageValuesKeepOneTextPerLanguage()
+        public void MultiLanguageValuesKeepOneTextPerLanguage()
         {
             LangConfig.Languages = "EN | de";
             try
@@ -203,7 +203,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D48_SignedLicenceVerifiesAndAChangedOneDoesNot()
+        public void SignedLicenceVerifiesAndAChangedOneDoesNot()
         {
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);

@@ -210,7 +210,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D12_MapIsPreparedAndTransferredToTheDevice()
+        public void MapIsPreparedAndTransferredToTheDevice()
         {
             Prepare(GMapProviders.OpenStreetMap);
 
@@ -228,7 +228,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D13_PreparedMapIsRemoved()
+        public void PreparedMapIsRemoved()
         {
             Get<ToolStripMenuItem>("mnuDonotTransferMapToDevice").Checked = true;
             Prepare(GMapProviders.OpenStreetMap);
@@ -244,7 +244,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D14_D15_MapIsBrowsedAndMadeTheDefault()
+        public void MapIsBrowsedAndMadeTheDefault()
         {
             var settings = MobileSync::IrisPda.Data.MapSettings.Instance(CollectionId);
             foreach (GMapProvider provider in new[] { GMapProviders.OpenStreetMap, GMapProviders.BingMap })
@@ -271,7 +271,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D16_DesktopMapCacheIsCleared()
+        public void DesktopMapCacheIsCleared()
         {
             Get<ToolStripMenuItem>("mnuDonotTransferMapToDevice").Checked = true;
             Prepare(GMapProviders.OpenStreetMap);
@@ -283,7 +283,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D17_WhiteSpaceTilesAreRemovedFromTheDesktopCache()
+        public void WhiteSpaceTilesAreRemovedFromTheDesktopCache()
         {
             int id = GMapProviders.BingMap.DbId;
             m_map.Manager.PrimaryCache.PutImageToCache(new byte[100], id, new GPoint(1, 1), 3);
@@ -297,7 +297,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D18_MapUsesTheCacheOnly()
+        public void MapUsesTheCacheOnly()
         {
             GMapProvider bing = GMapProviders.BingMap;
             Exception error;
@@ -316,7 +316,7 @@ namespace Iris.Tests
         /// the device; its map control starts with the prepared map and shows its tiles.
         /// </summary>
         [Fact]
-        public void U9_HandheldMapReadsThePreparedMap()
+        public void HandheldMapReadsThePreparedMap()
         {
             Prepare(GMapProviders.OpenStreetMap);
 

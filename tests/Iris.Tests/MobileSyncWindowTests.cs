@@ -203,7 +203,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D7_DatabaseIsInstalledOnTheDevice()
+        public void DatabaseIsInstalledOnTheDevice()
         {
             InstallOnDevice();
             Assert.Contains("Installation of the database finished", Get<TextBox>("lblInstallStatus").Text);
@@ -212,7 +212,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D3_SynchronizeUploadsChangesAndResetsThemOnTheDevice()
+        public void SynchronizeUploadsChangesAndResetsThemOnTheDevice()
         {
             InstallOnDevice();
             ChangeAccession(DeviceFile("IrisPda.sdf"));
@@ -223,7 +223,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D3_SynchronizeWithoutDatabaseInstallsOneWhenTheUserAgrees()
+        public void SynchronizeWithoutDatabaseInstallsOneWhenTheUserAgrees()
         {
             On("btnStart_Click");
             // the helper asks on its worker thread: OK
@@ -244,7 +244,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D4_UploadToInboxLeavesTheDeviceDatabase()
+        public void UploadToInboxLeavesTheDeviceDatabase()
         {
             InstallOnDevice();
             ChangeAccession(DeviceFile("IrisPda.sdf"));
@@ -255,7 +255,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D5_ResetOfTheDeviceDatabaseIsConfirmedAndDropsItsChanges()
+        public void ResetOfTheDeviceDatabaseIsConfirmedAndDropsItsChanges()
         {
             InstallOnDevice();
             ChangeAccession(DeviceFile("IrisPda.sdf"));
@@ -266,7 +266,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D6_RunningSynchronizeIsCancelled()
+        public void RunningSynchronizeIsCancelled()
         {
             InstallOnDevice();
             ChangeAccession(DeviceFile("IrisPda.sdf"));
@@ -282,7 +282,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D9_InstallToFolderAndSynchronizeWithThatFile()
+        public void InstallToFolderAndSynchronizeWithThatFile()
         {
             string folder = Path.Combine(m_work, "IrisMT");
             Directory.CreateDirectory(folder);
@@ -303,21 +303,21 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D26_CompareColumnsReportsInTheStatus()
+        public void CompareColumnsReportsInTheStatus()
         {
             On("mnuCompareDataColumns_Click");
             Assert.NotEqual(string.Empty, Get<TextBox>("lblState").Text);
         }
 
         [Fact]
-        public void D27_TestXmlShowsAnInboxJobOfTheUser()
+        public void TestXmlShowsAnInboxJobOfTheUser()
         {
             On("mnuTestXml_Click");
             Assert.Contains("<PersInit>ADM</PersInit>", Get<TextBox>("lblState").Text);
         }
 
         [Fact]
-        public void D28_SyncDialogSynchronizesTheDevice()
+        public void SyncDialogSynchronizesTheDevice()
         {
             InstallOnDevice();
             ChangeAccession(DeviceFile("IrisPda.sdf"));
@@ -349,7 +349,7 @@ namespace Iris.Tests
         #region Text phrases and device files
 
         [Fact]
-        public void D10_TextPhrasesAreEditedOnTheDevice()
+        public void TextPhrasesAreEditedOnTheDevice()
         {
             File.WriteAllText(DeviceFile("TextPhrases.txt"), "Tree\nShrub");
             On("btnTP_Open_Click");
@@ -363,7 +363,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D11_TextPhrasesAreImportedAndExported()
+        public void TextPhrasesAreImportedAndExported()
         {
             string import = Path.Combine(m_work, "import.txt");
             File.WriteAllText(import, "Bulb\nCorm");
@@ -378,7 +378,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D19_D20_MapCacheIsCopiedFromAndToTheDevice()
+        public void MapCacheIsCopiedFromAndToTheDevice()
         {
             string deviceCache = Path.Combine(m_program, "GMap.NET", "Data.sdf");
             Directory.CreateDirectory(Path.GetDirectoryName(deviceCache));
@@ -403,7 +403,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D21_D22_DatabaseFileIsCopiedFromAndToTheDevice()
+        public void DatabaseFileIsCopiedFromAndToTheDevice()
         {
             File.WriteAllBytes(DeviceFile("IrisPda.sdf"), new byte[] { 7, 7 });
             string copy = Path.Combine(m_work, "copy.sdf");
@@ -421,7 +421,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D23_DesktopErrorLogIsShown()
+        public void DesktopErrorLogIsShown()
         {
             string log = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "IrisMobileSync.log");
             string entry = "test entry " + Guid.NewGuid().ToString("N");
@@ -432,7 +432,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D24_DeviceErrorLogIsCopiedAndShown()
+        public void DeviceErrorLogIsCopiedAndShown()
         {
             On("mnuCopyErrorLogFromDevice_Click");
             Assert.Contains("Iris Mobile Sync: Cannot find file 'Errorlog.txt'", m_dialogs.Shown);
@@ -443,7 +443,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D25_PhrasesFileIsCopiedFromAndToTheDevice()
+        public void PhrasesFileIsCopiedFromAndToTheDevice()
         {
             File.WriteAllText(DeviceFile("TextPhrases.txt"), "Seed");
             On("mnuCopyPhrasesFromDevice_Click");
@@ -461,7 +461,7 @@ namespace Iris.Tests
         #region Install, help, about, exit
 
         [Fact]
-        public void D8_DeviceSoftwareIsInstalledBySetupProgram()
+        public void DeviceSoftwareIsInstalledBySetupProgram()
         {
             string setupFolder = Path.Combine(m_work, "setup");
             Directory.CreateDirectory(setupFolder);
@@ -484,7 +484,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D30_AboutBoxShowsServerAndLicence()
+        public void AboutBoxShowsServerAndLicence()
         {
             Get<Label>("lblLicenseCountInfo").Text = "Site license";
             On("mnuAbout_Click");
@@ -492,7 +492,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D31_ExitIsConfirmed()
+        public void ExitIsConfirmed()
         {
             m_dialogs.Answers.Enqueue(DialogResult.No);
             On("mnuExit_Click");

@@ -161,7 +161,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D7_InstallsANewDatabaseOnTheDevice()
+        public void InstallsANewDatabaseOnTheDevice()
         {
             SyncHelper.SyncJobResult result = Run(SyncMode.Install, UploadMode.WinCeDevice);
 
@@ -171,7 +171,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D7_InstallsANewDatabaseAsFilesInAFolder()
+        public void InstallsANewDatabaseAsFilesInAFolder()
         {
             string sdf = Path.Combine(m_device, "IrisPDA.sdf");
             Assert.Equal(SyncResult.Ok, Run(SyncMode.Install, UploadMode.WindowsFolder, sdf).JobResult);
@@ -198,7 +198,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D3_TwoWaySyncUploadsTheDeviceChangesAndBringsBackTheCodeTables()
+        public void TwoWaySyncUploadsTheDeviceChangesAndBringsBackTheCodeTables()
         {
             Assert.Equal(SyncResult.Ok, Run(SyncMode.Install, UploadMode.WinCeDevice).JobResult);
             ChangeDeviceDatabase();
@@ -250,7 +250,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D4_UploadToInboxOnlyLeavesTheDeviceDatabaseAsItIs()
+        public void UploadToInboxOnlyLeavesTheDeviceDatabaseAsItIs()
         {
             Assert.Equal(SyncResult.Ok, Run(SyncMode.Install, UploadMode.WinCeDevice).JobResult);
             Scalar(DeviceDb, "UPDATE Accession_CF SET Comment = 'Pruned', UpdateKind = 2 WHERE AccId = 1001");
@@ -264,7 +264,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D5_ResetReplacesTheDeviceDatabase()
+        public void ResetReplacesTheDeviceDatabase()
         {
             Assert.Equal(SyncResult.Ok, Run(SyncMode.Install, UploadMode.WinCeDevice).JobResult);
             Scalar(DeviceDb, "UPDATE Accession_CF SET Comment = 'Pruned', UpdateKind = 2 WHERE AccId = 1001");
@@ -276,7 +276,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D6_CancelStopsTheJobBeforeAnythingIsUploaded()
+        public void CancelStopsTheJobBeforeAnythingIsUploaded()
         {
             Assert.Equal(SyncResult.Ok, Run(SyncMode.Install, UploadMode.WinCeDevice).JobResult);
             Scalar(DeviceDb, "UPDATE Accession_CF SET Comment = 'Pruned', UpdateKind = 2 WHERE AccId = 1001");
@@ -288,7 +288,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D26_CompareDatabaseColumnsReportsEveryTable()
+        public void CompareDatabaseColumnsReportsEveryTable()
         {
             StringBuilder report = new StringBuilder();
             new IrisSynchronizer().CompareDatabaseColumns("ADM", 1, report);
@@ -299,7 +299,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void D40_DeviceConfigSyncImagesIsReadAndWritten()
+        public void DeviceConfigSyncImagesIsReadAndWritten()
         {
             ConfigFileManager config = new ConfigFileManager(UploadMode.WinCeDevice, string.Empty);
             Assert.True(config.LoadConfigFile(true));

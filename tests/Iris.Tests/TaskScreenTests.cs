@@ -283,7 +283,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void U25_TaskEditAddsALocationTogglesAndCommentsDeletesTheSavedEntryAndSaves()
+        public void TaskEditAddsALocationTogglesAndCommentsDeletesTheSavedEntryAndSaves()
         {
             CollEvent task = NewEvent(Rules.EventKind.Task, Rules.EventEntryKind.Location, "Weed");
             task.EventEntries.AddNewLocation(40, "B1", "Bed one");
@@ -325,7 +325,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void U27_InspectionEditAddsAnItemThroughTheSearchDeletesTheSavedOneAndSaves()
+        public void InspectionEditAddsAnItemThroughTheSearchDeletesTheSavedOneAndSaves()
         {
             CollEvent round = NewEvent(Rules.EventKind.Inspection, Rules.EventEntryKind.Item, "Rose check");
             round.Inspections.AddNewAccessionItem(Acc(), Acc().Cultivations[0]);
@@ -363,7 +363,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void U28_InspectionItemConditionWorkDamageAndHeightAreSavedAndLaterChangesUndoneOnNo()
+        public void InspectionItemConditionWorkDamageAndHeightAreSavedAndLaterChangesUndoneOnNo()
         {
             CollEvent round = NewEvent(Rules.EventKind.Inspection, Rules.EventEntryKind.Item, "Elm check");
             round.Inspections.AddNewAccessionItem(Acc(), Acc().Cultivations[0]);
@@ -406,7 +406,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void U29_BulkUpdateOfAnItemTaskSetsStatusAndDateLabelAndLocationOfItsItems()
+        public void BulkUpdateOfAnItemTaskSetsStatusAndDateLabelAndLocationOfItsItems()
         {
             CollEvent task = NewEvent(Rules.EventKind.Task, Rules.EventEntryKind.Item, "Relabel");
             foreach (Cultivation item in Acc().Cultivations)
@@ -452,7 +452,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void U30_TaxonPickerReturnsTheTaxonByTheDefaultKeyAndAddsEachTaxonOnce()
+        public void TaxonPickerReturnsTheTaxonByTheDefaultKeyAndAddsEachTaxonOnce()
         {
             Action<dlgTaxon, bool> pickRosaCanina = (f, add) =>
             {
@@ -485,7 +485,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void U31_LocationPickerReturnsThePlaceAndAddsEachPlaceOnce()
+        public void LocationPickerReturnsThePlaceAndAddsEachPlaceOnce()
         {
             var details = new dlgLocation.LocationDetails();
             When<dlgLocation>(f =>
@@ -512,7 +512,7 @@ namespace Iris.Tests
         }
 
         [Fact]
-        public void U33_TextPhrasesAreAddedMovedRemovedAndInsertedWithTheirPlaceholders()
+        public void TextPhrasesAreAddedMovedRemovedAndInsertedWithTheirPlaceholders()
         {
             TextPhrases.Instance.AddIfNew("By (userid) on (date)");
             string moved = null, text = null;
@@ -587,7 +587,7 @@ namespace Iris.Tests
 
 
         [Fact]
-        public void U24_NewTaskFromTheTaskListIsSavedWithItsNameAndKind()
+        public void NewTaskFromTheTaskListIsSavedWithItsNameAndKind()
         {
             DialogResult? result = null;
             When<fmTasks>(f => Tap(f, "tbAdd"));
@@ -615,7 +615,7 @@ namespace Iris.Tests
 
 
         [Fact]
-        public void U26_NewInspectionFromTheInspectionListIsSaved()
+        public void NewInspectionFromTheInspectionListIsSaved()
         {
             When<fmInspections>(f => Tap(f, "tbAdd"));
             When<dlgNewInspection>(f =>
