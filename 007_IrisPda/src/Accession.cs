@@ -195,7 +195,7 @@ public partial class Accession : BusinessBase<Accession>
 	{
 		get
 		{
-			if (_accNo < (int)0)
+			if (_accNo < 0)
 				return null;
 			else
 				return (decimal?)_accNo;
@@ -606,7 +606,7 @@ public partial class Accession : BusinessBase<Accession>
         }
         if (String.IsNullOrEmpty(_taxonName))
         {
-            if (fieldnames.Length > (int)0)
+            if (fieldnames.Length > 0)
                 fieldnames = fieldnames + " and 'Taxon Name'";
             else
                 fieldnames = "'Taxon Name'";
@@ -617,7 +617,7 @@ public partial class Accession : BusinessBase<Accession>
 
     public bool AccessionNumberAlreadyInUse()
     {
-        if (_accNo < (int)0)
+        if (_accNo < 0)
             return false;
 
         if (!Accession_CFResultSet.AccYearNoInUse(AccYear, AccNo))
@@ -774,7 +774,7 @@ public partial class Accession : BusinessBase<Accession>
             throw new System.Security.SecurityException(Resources.CannotInsert);
         if (!CanEditPartOfObject())
             throw new System.Security.SecurityException(Resources.CannotEdit);
-        if (_updateKind == (short)IrisPda.Data.UpdateKind.None && _accId < (int)0)
+        if (_updateKind == (short)IrisPda.Data.UpdateKind.None && _accId < 0)
             throw new System.Security.SecurityException(Resources.CannotEditInInbox);
 
         Accession _acc = base.Save();
@@ -794,7 +794,7 @@ public partial class Accession : BusinessBase<Accession>
     {
         if (!CanEditObject()) return false;
 
-        if (_updateKind == (short)IrisPda.Data.UpdateKind.None && _accId < (int)0)
+        if (_updateKind == (short)IrisPda.Data.UpdateKind.None && _accId < 0)
             return false;
 
         return true;

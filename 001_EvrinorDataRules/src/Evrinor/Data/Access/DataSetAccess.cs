@@ -286,7 +286,7 @@ namespace Evrinor.Data.Access
 		public void DeleteData(DataSet ds, DataTable dt)
 		{
 			foreach (DataRow rw in new ArrayList(dt.Rows))
-				if (((DataRow)rw).RowState != DataRowState.Deleted) ((DataRow)rw).Delete();
+				if (rw.RowState != DataRowState.Deleted) rw.Delete();
 			StoreData(ds);
 		}
 

@@ -767,8 +767,7 @@ namespace IrisPda.Data.AccessionRSResultSets {
                 selectCommand = sqlCeConnection.CreateCommand();
                 selectCommand.CommandText = "Cultivation_CF";
                 selectCommand.CommandType = CommandType.TableDirect;
-                selectCommand.ExecuteResultSet(resultSetOptions,
-                                                           this as SqlCeResultSet);
+                selectCommand.ExecuteResultSet(resultSetOptions, this);
             }
             catch
             {
