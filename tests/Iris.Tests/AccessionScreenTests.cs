@@ -336,13 +336,15 @@ namespace Iris.Tests
                 captions.Add(ItemCaption(f));
                 Tap(f, "tbPrior");
                 captions.Add(ItemCaption(f));
+                HardwareKeys.Press(f, CustomKeyOperation.ScrollDown);
+                captions.Add(ItemCaption(f));
                 title = Field<Label>(f, "lblTaxonName").Text;
                 SetTab(f, 0);
                 nextOnAccessionTab = Field<ToolbarItem>(f, "tbNext").Visible;
                 Tap(f, "tbBack");
             });
             Run();
-            Assert.Equal(new[] { "2/3", "3/3", "1/3", "3/3" }, captions);
+            Assert.Equal(new[] { "2/3", "3/3", "1/3", "3/3", "1/3" }, captions);
             Assert.True(priorShown);
             Assert.False(nextOnAccessionTab);
             Assert.Contains("Rosa canina", title);
@@ -399,7 +401,10 @@ namespace Iris.Tests
         public void AccessionHeaderIsEditedWithTheTaxonPicker()
         {
             Accession acc = NewAccession(1);
+            // synced without its provenance, which the save asks for
+            Exec("UPDATE Accession_CF SET ProvenanceID = NULL WHERE AccId = @p0", acc.AccId);
             string title = null;
+            bool openAfterFailedSave = false;
             Open(acc.AccId, 0, f =>
             {
                 Tap(f, "tbEdit");
@@ -411,17 +416,23 @@ namespace Iris.Tests
                 TapItem(f, "dvcTaxonName");
                 TapItem(f, "dvcComment");
                 Tap(f, "tbOk");
+                openAfterFailedSave = f.Visible;
+                Field<Item>(f, "dvcProvenance").Text = "Wild";
+                Tap(f, "tbOk");
             });
             PickTaxon("Malus", "Malus domestica");
             When<dlgTexteditor>(d => { Field<TextBox>(d, "edtText").Text = "From seed"; Click(d, "btnOk"); });
+            Answer(0); // required values missing
             Run();
 
             Accession saved = Accession.GetAccession(acc.AccId);
             Assert.Equal("Malus domestica", saved.TaxonName);
             Assert.Equal(21, saved.GenusId);
             Assert.Equal("From seed", saved.Comment);
+            Assert.Equal(60, saved.ProvenanceID);
+            Assert.True(openAfterFailedSave);
             Assert.Contains("Malus domestica", title);
-            Assert.Empty(m_messages);
+            Assert.Contains("Provenance", Assert.Single(m_messages));
         }
 
         [Fact]
@@ -754,6 +765,10 @@ namespace Iris.Tests
         {
             Accession acc = NewAccession(1);
             var tasks = new Dictionary<bool, CollEvent>();
+            CollEvent water = CollEvent.NewEvent(EventKind.Task);
+            water.EventName = "Water";
+            water.EventEntryKind = (int)pda::Pellavo.Data.Rules.EventEntryKind.Accession;
+            water.Save();
             foreach (bool item in new[] { false, true })
             {
                 CollEvent task = CollEvent.NewEvent(EventKind.Task);
@@ -778,7 +793,21 @@ namespace Iris.Tests
                 });
                 Run();
             }
+            // the dialog is kept with the item option checked; an accession without items has only itself to add
+            Accession bare = NewAccession(0);
+            Open(bare.AccId, 0, f =>
+            {
+                Tap(f, "tbAddToTask");
+                Tap(f, "tbBack");
+            });
+            When<dlgAddToCollEvent>(d =>
+            {
+                Field<Renvaren.Controls.AdvancedComboBox.TouchComboBox>(d, "cboEvent").SelectedValue = water.EventID;
+                Tap(d, "tbSave");
+            });
+            Run();
 
+            Assert.Equal(bare.AccId, Assert.Single(CollEvent.GetEvent(water.EventID).EventEntries).ObjectID);
             CollEventEntry whole = Assert.Single(CollEvent.GetEvent(tasks[false].EventID).EventEntries);
             CollEventEntry one = Assert.Single(CollEvent.GetEvent(tasks[true].EventID).EventEntries);
             Assert.Equal("whole", whole.Comment);
@@ -896,11 +925,12 @@ namespace Iris.Tests
             m_db.Logon("Guest");
             try
             {
-                bool editable = true, add = true, edit = true;
+                bool editable = true, add = true, edit = true, removePhoto = true;
                 Open(acc.AccId, acc.Cultivations[0].CultId, f =>
                 {
                     editable = Field<DetailView>(f, "dvCultivation").Enabled;
                     add = Field<ToolbarItem>(f, "tbAdd").Enabled;
+                    removePhoto = Field<MenuItem>(f, "mnuPhotoRemove").Enabled;
                     TapItem(f, "dvcCultHeight");
                     SetTab(f, 0);
                     edit = Field<ToolbarItem>(f, "tbEdit").Visible;
@@ -909,6 +939,7 @@ namespace Iris.Tests
                 Run();
                 Assert.False(editable);
                 Assert.False(add);
+                Assert.False(removePhoto);
                 Assert.False(edit);
                 Assert.Empty(m_messages);
             }

@@ -459,7 +459,7 @@ namespace Iris.Tests
         [Fact]
         public void MapShowsTheResultsHighlightsOnTheFirstTapAndOpensOnTheSecond()
         {
-            int markers = 0, tab = 0, again = 0;
+            int markers = 0, tab = 0, again = 0, rowAfterScrollDown = -1, rowAfterPrev = -1;
             string warning = null;
             bool highlighted = false;
             int openedAfterFirstTap = -1;
@@ -486,10 +486,21 @@ namespace Iris.Tests
                 TapRow(f, "alSearchMap", 0);
             });
             // the search screen shown again
-            Browse(f => again = showMap(f));
+            Browse(f =>
+            {
+                again = showMap(f);
+                // with no row chosen yet, Previous steps to the last row and the scroll-down key to the first
+                Tap(f, "tbPrev");
+                rowAfterPrev = Get<AdvancedList>(f, "alSearchMap").ActiveRowIndex;
+                showMap(f);
+                HardwareKeys.Press(f, CustomKeyOperation.ScrollDown);
+                rowAfterScrollDown = Get<AdvancedList>(f, "alSearchMap").ActiveRowIndex;
+            });
             Assert.Equal(3, tab);
             Assert.Equal(1, markers);
             Assert.Equal(1, again);
+            Assert.Equal(0, rowAfterScrollDown);
+            Assert.Equal(1, rowAfterPrev);
             Assert.Equal(Tip(Resource("MapCoordMissing")), warning);
             Assert.True(highlighted);
             Assert.Equal(0, openedAfterFirstTap);

@@ -289,6 +289,7 @@ namespace Iris.Tests
             task.EventEntries.AddNewLocation(40, "B1", "Bed one");
             task.Save();
             bool bulk = true;
+            int rowAfterScrollDown = -1;
             When<fmTask>(f =>
             {
                 ClickItem(f, "dvcComment");
@@ -298,6 +299,9 @@ namespace Iris.Tests
                 Tap(f, "tbAdd");
                 var list = Field<AdvancedList>(f, "alEntries");
                 Press(list, 1, Field<Cell>(f, "seStatusChange"));
+                list.ActiveRowIndex = 0;
+                HardwareKeys.Press(f, CustomKeyOperation.ScrollDown);
+                rowAfterScrollDown = list.ActiveRowIndex;
                 list.ActiveRowIndex = 0;
                 Tap(f, "tbDelete");
                 Tap(f, "tbSave");
@@ -318,6 +322,7 @@ namespace Iris.Tests
             Assert.Single(m_messages);
             // the bulk update takes items only
             Assert.False(bulk);
+            Assert.Equal(1, rowAfterScrollDown);
             Assert.Equal("Mulch after", CollEvent.GetEvent(task.EventID).Comment);
             // the saved entry went, the new one stayed (DoRemove took out both before)
             Assert.Equal(0, Scalar("SELECT COUNT(*) FROM CollEventEntry_CF WHERE EventID = @e AND PlaceID = 40", task.EventID));
@@ -412,6 +417,7 @@ namespace Iris.Tests
             foreach (Cultivation item in Acc().Cultivations)
                 task.EventEntries.AddNewAccessionItem(Acc(), item);
             task.Save();
+            bool labelAfterScrollDown = false;
             When<fmTask>(f =>
             {
                 Field<TabControl>(f, "tbcMain").SelectedIndex = 1;
@@ -422,6 +428,9 @@ namespace Iris.Tests
             });
             When<dlgUpdateCollEvents>(f =>
             {
+                Field<RadioButton>(f, "rbUpdateStatus").Checked = true;
+                HardwareKeys.Press(f, CustomKeyOperation.ScrollDown);
+                labelAfterScrollDown = Field<RadioButton>(f, "rbUpdateLabelType1").Checked;
                 Field<RadioButton>(f, "rbUpdateStatus").Checked = true;
                 Field<Renvaren.Controls.AdvancedComboBox.TouchComboBox>(f, "cboCultStatus").SelectedValue = 51;
                 Field<DateTimePicker>(f, "edtStatusDate").Value = new DateTime(2024, 5, 6);
@@ -448,6 +457,7 @@ namespace Iris.Tests
             OpenTask(task.EventID);
 
             Assert.Equal(3, m_messages.Count);
+            Assert.True(labelAfterScrollDown);
             Assert.Equal(2, Scalar("SELECT COUNT(*) FROM Cultivation_CF WHERE AccId = @a AND CultStatusId = 51 AND CultStatusDate = '20240506' AND LabelStatusID = 62 AND PlaceId = 41", AccId));
         }
 
@@ -590,7 +600,19 @@ namespace Iris.Tests
         public void NewTaskFromTheTaskListIsSavedWithItsNameAndKind()
         {
             DialogResult? result = null;
-            When<fmTasks>(f => Tap(f, "tbAdd"));
+            foreach (string name in new[] { "Mow", "Rake" })
+                NewEvent(Rules.EventKind.Task, Rules.EventEntryKind.Accession, name).Save();
+            int rowAfterScrollDown = -1;
+            When<fmTasks>(f =>
+            {
+                // the Ok key searches
+                HardwareKeys.Press(f, CustomKeyOperation.Ok);
+                var list = Field<AdvancedList>(f, "alSearch");
+                list.ActiveRowIndex = 0;
+                HardwareKeys.Press(f, CustomKeyOperation.ScrollDown);
+                rowAfterScrollDown = list.ActiveRowIndex;
+                Tap(f, "tbAdd");
+            });
             When<dlgNewTask>(f =>
             {
                 Field<TouchTextBox>(f, "edtEventName").Text = "Prune";
@@ -609,6 +631,7 @@ namespace Iris.Tests
             FormHelper.ShowDialogEx(fmTasks.Instance(m_start), m_start);
 
             Assert.Empty(m_messages);
+            Assert.Equal(1, rowAfterScrollDown);
             Assert.Equal(DialogResult.OK, result);
             Assert.Equal(1, Scalar("SELECT COUNT(*) FROM CollEvent_CF WHERE EventName = 'Prune' AND EventEntryKind = @k", (int)Rules.EventEntryKind.Accession));
         }

@@ -204,6 +204,10 @@ namespace IrisPda.UI
 
             dialog.TargetAccession = _targetaccession;
             dialog.TargetCultivation = _targetCultivation;
+            // The cached form may still have the item option checked from an earlier call; without
+            // an item, the accession is what is added.
+            if (_targetCultivation == null && dialog.rbAddAccessionItem.Checked)
+                dialog.rbAddAccession.Checked = true;
 
             // m_Instance is the same form as dialog here, since Instance just stored it.
             DialogResult result = FormHelper.ShowDialogEx(m_Instance, sender);

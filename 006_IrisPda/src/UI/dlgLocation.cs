@@ -337,13 +337,13 @@ namespace IrisPda.UI {
                         break;
                     }
                 case CustomKeyOperation.ScrollUp: {
-                        // true moves the selection up, false moves it down.
-                        AdvancedListControlHelper.SelectNextRow(this.alLocations, true);
+                        // false moves the selection up, true moves it down.
+                        AdvancedListControlHelper.SelectNextRow(this.alLocations, false);
                         e.Handled = true;
                         break;
                     }
                 case CustomKeyOperation.ScrollDown: {
-                        AdvancedListControlHelper.SelectNextRow(this.alLocations, false);
+                        AdvancedListControlHelper.SelectNextRow(this.alLocations, true);
                         e.Handled = true;
                         break;
                     }

@@ -450,13 +450,13 @@ namespace IrisPda.UI
 					break;
 
 				case CustomKeyOperation.ScrollUp:
-					AdvancedTreeControlHelper.NextPage( atGenus, true );
+					AdvancedTreeControlHelper.NextPage( atGenus, false );
 
 					e.Handled = true;
 					break;
 
 				case CustomKeyOperation.ScrollDown:
-					AdvancedTreeControlHelper.NextPage( atGenus, false );
+					AdvancedTreeControlHelper.NextPage( atGenus, true );
 
 					e.Handled = true;
 					break;

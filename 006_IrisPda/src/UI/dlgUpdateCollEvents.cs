@@ -567,14 +567,14 @@ namespace IrisPda.UI
 						}
 						break;
 					}
-				// ScrollDown passes false and ScrollUp passes true, so ScrollDown steps back
+				// ScrollDown passes true and ScrollUp passes false, so ScrollUp steps back
 				// toward Update status.
 				case CustomKeyOperation.ScrollDown:
-					this.DoScroll(false);
+					this.DoScroll(true);
 					e.Handled = true;
 					break;
 				case CustomKeyOperation.ScrollUp://Up
-					this.DoScroll(true);
+					this.DoScroll(false);
 					e.Handled = true;
 					break;
 				case CustomKeyOperation.Back:

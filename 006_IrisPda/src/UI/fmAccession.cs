@@ -293,13 +293,12 @@ namespace IrisPda.UI
         /// </summary>
         private void DoCommit(bool showNoChanges)
         {
-            // If this is an accession modify, we close the form immediately
+            // If this is an accession modify, the open edit is pushed first
             if (m_UpdateMode != UpdateKind.Insert)
             {
-                // For an existing accession the open edit is pushed and Close is called first;
-                // DoSave still runs afterwards with the same object.
+                // The form closes only after DoSave succeeds, so a failed save leaves it open for
+                // the user to correct.
                 EndCurrentEdit();
-                Close();
             }
 
             //

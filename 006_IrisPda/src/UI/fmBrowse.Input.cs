@@ -747,15 +747,15 @@ namespace IrisPda.UI
         }
 
         /// <summary>
-        /// Steps to the previous map row, wrapping from the first row to the last. With 5 rows,
-        /// index 0 moves to 4. It then scrolls that row into view and highlights its marker, or
+        /// Steps to the previous map row, wrapping from the first row, or from no row, to the last.
+        /// With 5 rows, index 0 moves to 4. It then scrolls that row into view and highlights its marker, or
         /// shows a warning when it has no coordinates.
         /// </summary>
         private void MoveToPrevInMap()
         {
             if (this.alSearchMap.DataRows == null) return;
             if (this.alSearchMap.DataRows.Count == 0) return;
-            if (this.alSearchMap.ActiveRowIndex == 0)
+            if (this.alSearchMap.ActiveRowIndex <= 0)
                 this.alSearchMap.ActiveRowIndex = this.alSearchMap.DataRows.Count - 1;
             else if (this.alSearchMap.ActiveRowIndex > 0)
                 this.alSearchMap.ActiveRowIndex--;
@@ -919,11 +919,11 @@ namespace IrisPda.UI
                     e.Handled = DoDefaultOperation();
                     break;
                 case CustomKeyOperation.ScrollDown :
-                    this.DoScroll(false);
+                    this.DoScroll(true);
                     e.Handled = true;
                     break;
                 case CustomKeyOperation.ScrollUp :
-                    this.DoScroll(true);
+                    this.DoScroll(false);
                     e.Handled = true;
                     break;
                 case CustomKeyOperation.Back:

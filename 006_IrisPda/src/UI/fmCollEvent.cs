@@ -1724,12 +1724,12 @@ namespace IrisPda.UI
 					e.Handled = DoDefaultOperation();
 					break;
 				case CustomKeyOperation.ScrollDown:
-					DoScroll(false);
+					DoScroll(true);
 					e.Handled = true;
 					break;
 				case CustomKeyOperation.ScrollUp:
 
-					DoScroll(true);
+					DoScroll(false);
 					e.Handled = true;
 					break;
 				case CustomKeyOperation.Back:

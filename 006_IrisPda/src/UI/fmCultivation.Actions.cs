@@ -41,6 +41,7 @@ namespace IrisPda.UI
                 dvAccession.Enabled = false;
                 dvCultivation.Enabled = false;
                 mnuPhotoEdit.Enabled = false;
+                mnuPhotoRemove.Enabled = false;
                 tbPhoto.Enabled = false;
                 tbImage.Enabled = false;
                 tbEditmapmarker.Enabled = false;

@@ -80,11 +80,11 @@ namespace IrisPda.UI
                     e.Handled = this.DoDefaultOperation();
                     break;
                 case CustomKeyOperation.ScrollDown:
-                    this.DoScroll(false);
+                    this.DoScroll(true);
                     e.Handled = true;
                     break;
                 case CustomKeyOperation.ScrollUp:
-                    this.DoScroll(true);
+                    this.DoScroll(false);
                     e.Handled = true;
                     break;
                 case CustomKeyOperation.Back:
@@ -106,7 +106,7 @@ namespace IrisPda.UI
         private void DoScroll(bool down)
         {
             // True steps to the next cultivation and false to the prior one; the key handler
-            // passes false for ScrollDown and true for ScrollUp.
+            // passes true for ScrollDown and false for ScrollUp.
             if (down) { this.GotoNextCultivation(); }
             else { this.GotoPriorCultivation(); }
         }

@@ -189,7 +189,15 @@ namespace IrisPda.UI.Barcode
       // different format list.
       m_barcodeReader.Options.PossibleFormats = formats;
 
-      var barcodeBitmap = new Bitmap(finfo.FullName);
+      Bitmap barcodeBitmap;
+      try {
+        barcodeBitmap = new Bitmap(finfo.FullName);
+      }
+      catch (Exception ex) {
+        // A file that is no image fails here, reported like a failed decode.
+        success = false;
+        return "barcoding failed: " + ex.Message;
+      }
 
       if (barcodeBitmap == null) {
         success = false;

@@ -11,21 +11,21 @@ namespace IrisPda.UI.Extentions
     public static class AdvancedListControlHelper
     {
         /// <summary>
-        /// Selects the row above (up is true) or below the active row.
+        /// Selects the row below (down is true) or above the active row.
         /// </summary>
-        public static void SelectNextRow(AdvancedList list, bool up)
+        public static void SelectNextRow(AdvancedList list, bool down)
         {
-            MoveActiveRow(list, up ? -1 : 1);
+            MoveActiveRow(list, down ? 1 : -1);
         }
 
         /// <summary>
-        /// Moves the active row one page up (up is true) or down.
+        /// Moves the active row one page down (down is true) or up.
         /// </summary>
-        public static void NextPage(AdvancedList list, bool up)
+        public static void NextPage(AdvancedList list, bool down)
         {
             int rowHeight = list.Templates[list.TemplateIndex].Height;
             int rows = rowHeight > 0 ? Math.Max(1, list.Height / rowHeight) : 1;
-            MoveActiveRow(list, up ? -rows : rows);
+            MoveActiveRow(list, down ? rows : -rows);
         }
 
         private static void MoveActiveRow(AdvancedList list, int rows)

@@ -10,10 +10,10 @@ namespace IrisPda.UI.Extentions
     public static class AdvancedTreeControlHelper
     {
         /// <summary>
-        /// Scrolls the tree one page up (up is true) or down. Nothing happens when no node is
+        /// Scrolls the tree one page down (down is true) or up. Nothing happens when no node is
         /// visible.
         /// </summary>
-        public static void NextPage(AdvancedTree tree, bool up)
+        public static void NextPage(AdvancedTree tree, bool down)
         {
             int count = tree.GetNodeCount(false);
             int first = -1;
@@ -33,7 +33,7 @@ namespace IrisPda.UI.Extentions
             int page = last - first;
             if (page < 1)
                 page = 1;
-            int top = up ? first - page : first + page;
+            int top = down ? first + page : first - page;
             if (top < 0)
                 top = 0;
             if (top > count - 1)

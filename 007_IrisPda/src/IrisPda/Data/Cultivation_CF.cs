@@ -288,8 +288,8 @@ namespace IrisPda.Data
         {
             using (SqlCeCommand command = cn.CreateCommand())
             {
-                command.CommandType = System.Data.CommandType.StoredProcedure;
-                command.CommandText = "DeleteCultivation";
+                command.CommandType = System.Data.CommandType.Text;
+                command.CommandText = "DELETE FROM Cultivation_CF WHERE CultId = @CultId";
                 command.Parameters.AddWithValue("@CultId", this._cultId);
                 command.ExecuteNonQuery();
             }

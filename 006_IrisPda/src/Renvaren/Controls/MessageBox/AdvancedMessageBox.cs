@@ -336,6 +336,7 @@ namespace Renvaren.Controls.MessageBox
 		public static T Show<T>(MessageBoxIcon icon, string text, T defaultResult, int? buttonOk, int? buttonCancel, params MenuItem[] items)
 		{
 			if (CachedForm == null) CachedForm = new AdvancedMessageBox(defaultResult);
+			CachedForm.m_defaultResult = defaultResult;
 
 			try
 			{
