@@ -748,8 +748,8 @@ namespace IrisPda.UI
 
         /// <summary>
         /// Steps to the previous map row, wrapping from the first row, or from no row, to the last.
-        /// With 5 rows, index 0 moves to 4. It then scrolls that row into view and highlights its marker, or
-        /// shows a warning when it has no coordinates.
+        /// With 5 rows, index 0 moves to 4. It then scrolls that row into view and highlights its
+        /// marker, or shows a warning when it has no coordinates.
         /// </summary>
         private void MoveToPrevInMap()
         {
